@@ -1,0 +1,7 @@
+namespace metalib.MetadataServer
+{
+    using System.CodeDom.Compiler;
+
+    [GeneratedCode("System.Web.Services", "4.0.30319.1")]
+    public delegate void GetElementSetTimestampCompletedEventHandler(object sender, GetElementSetTimestampCompletedEventArgs e);
+}

@@ -1,0 +1,18 @@
+using metalib.Parsers.XmpParsers;
+using metalib.Documents;
+using EldaRen.Common;
+using metalib.Tables;
+
+namespace metalib.Parsers.XmpParsers
+{
+    /// <summary>
+    /// Specialises XmpDocumentParser for image files; all behaviour comes from the base class.
+    /// </summary>
+    class ImagesXmpDocumentParser :XmpDocumentParser
+    {
+        public ImagesXmpDocumentParser( XmpDocument xmpDocument)
+            : base(xmpDocument)
+        {
+        }
+    }
+}

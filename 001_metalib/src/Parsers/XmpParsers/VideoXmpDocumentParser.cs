@@ -1,0 +1,17 @@
+using metalib.Parsers.XmpParsers;
+using metalib.Documents;
+using metalib.Tables;
+
+namespace metalib.Parsers.XmpParsers
+{
+    /// <summary>
+    /// Specialises XmpDocumentParser for video files; all behaviour comes from the base class.
+    /// </summary>
+    class VideoXmpDocumentParser :XmpDocumentParser
+    {
+          public VideoXmpDocumentParser( XmpDocument xmpDocument)
+            : base(xmpDocument)
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace metalib.SharePointLists
+{
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+
+    [GeneratedCode("System.Web.Services", "4.0.30319.1")]
+    public delegate void DeleteListCompletedEventHandler(object sender, AsyncCompletedEventArgs e);
+}

@@ -1,0 +1,350 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+using System.Web.Services.Protocols;
+using DevExpress.Data;
+using LogicNP.CryptoLicensing;
+using Microsoft.ExceptionMessageBox;
+using EldaRen.Actions;
+using EldaRen.Actions.Key;
+using EldaRen.CodeStudio;
+using EldaRen.CodeStudio.Actions;
+using EldaRen.CodeStudio.Actions.Block;
+using EldaRen.CodeStudio.Actions.Clipboard;
+using EldaRen.CodeStudio.Actions.Debug;
+using EldaRen.CodeStudio.Actions.Degugger;
+using EldaRen.CodeStudio.Actions.Document;
+using EldaRen.CodeStudio.Actions.Edit;
+using EldaRen.CodeStudio.Actions.File;
+using EldaRen.CodeStudio.Actions.View;
+using EldaRen.CodeStudio.Actions.Window;
+using EldaRen.CodeStudio.EditorAddons.Web;
+using EldaRen.CodeStudio.KnowledgeBase;
+using EldaRen.CodeStudio.SyntaxLanguages.CSharp;
+using EldaRen.Common.Components;
+using EldaRen.Common.Components.Logging;
+using EldaRen.Common.Delegates;
+using EldaRen.Common.DocumentCreators;
+using EldaRen.Common.DocumentInitializers;
+using EldaRen.Components;
+using EldaRen.Components.ProjectManaging;
+using EldaRen.Components.Utils;
+using EldaRen.Controls;
+using EldaRen.Controls.ctlMetadataGrid;
+using EldaRen.Resources;
+using EldaRen.Sdk.Actions;
+using EldaRen.Sdk.Actions.Project;
+using EldaRen.UpdateCheck;
+using EldaRen.VersionUpdate;
+using metalib;
+using metalib.BaseMetamodels;
+using metalib.Documents;
+using metalib.DocumentStorages;
+using metalib.LinkProvider;
+using System.Windows.Forms;
+using metalib.Exceptions;
+
+namespace EldaRen.App
+{
+    /// <summary>
+    /// Main form of the application.
+    /// </summary>
+    public partial class DockForm : Form,  IMetadataValidationTarget
+    {
+        #region Methods
+
+        /// <summary>
+        /// Only a document window's results are kept. The explorer branches do not keep a return
+        /// value, so allResults stays null there. The results list and summary are then left
+        /// untouched, and null is returned.
+        /// </summary>
+        public MetadataValidationResult ValidateMetadata()
+        {
+            MetadataValidationResult allResults = null;
+            if (dockManager.FocusedToolWindow == projectexplorerToolWindow)
+                ctlExplorer.ValidateMetadata();
+            else if (dockManager.FocusedToolWindow == ftpExplorerToolWindow)
+                ftpExplorer1.ValidateMetadata();
+            else if (SelectedDocumentWindow != null)
+            {
+                allResults = SelectedDocumentWindow.ValidateMetadata();
+            }
+            if (allResults != null)
+            {
+                this.validationResultsList.ValidationResults = allResults;
+                PrintValidationSummary(allResults);
+            }
+            return allResults;
+        }
+
+        /// <summary>
+        /// Returns the first active document that claims the result, or null when none does.
+        /// </summary>
+        private IDocumentWindow FindDocumentWindowForValidationResult(MetadataElementValidationResult result)
+        {
+            foreach (IDocumentWindow window in dockManager.ActiveDocuments)
+            {
+                if (window.ContainsValidationResultSource(result))
+                {
+                    return window;
+                }
+            }
+            return null;
+        }
+
+        public bool ContainsValidationResultSource(MetadataElementValidationResult result)
+        {
+            return FindDocumentWindowForValidationResult(result) != null;
+        }
+
+        public void FocusValidationResultSource(MetadataElementValidationResult result)
+        {
+            IDocumentWindow window = FindDocumentWindowForValidationResult(result);
+            window.FocusValidationResultSource(result);
+        }
+
+        public bool FixValidationResultSource(MetadataElementValidationResult result)
+        {
+            IDocumentWindow window = FindDocumentWindowForValidationResult(result);
+            return window.FixValidationResultSource(result);
+        }
+
+        /// <summary>
+        /// Returns false when no document is selected or the selected one is not an
+        /// IDocumentWindow.
+        /// </summary>
+        public bool CreateElementInActiveDocumentWindow(List<ClipboardElementData> elementsData, ElementConflictResolver resolver)
+        {
+            IDocumentWindow window = dockManager.SelectedDocument as IDocumentWindow;
+            if (window != null)
+            {
+                return window.CreateElements(elementsData, resolver);
+            }
+            return false;
+        }
+        #endregion
+
+        #region Event Handling
+
+        /// <summary>
+        /// A close of the batch-open target window is cancelled while loading runs. A pool thread
+        /// raises the stop flag, polls every 100 ms until loading ends, and then re-issues the
+        /// close on the UI thread. The wait stays off the UI thread so the form keeps handling
+        /// messages meanwhile. When the re-issued close comes back through this handler,
+        /// BatchOpenInProgress is already false, so it goes through.
+        /// </summary>
+        private void dockManager_WindowClosing(object sender, ActiproSoftware.UIStudio.Dock.TabbedMdiWindowClosingEventArgs e)
+        {
+            if (BatchOpenInProgress)
+            {
+                if (BatchOpenInProgress && e.TabbedMdiWindow == BatchOperationTargetWindow)
+                {
+                    e.Cancel = true;
+                    ThreadPool.QueueUserWorkItem(new WaitCallback(delegate(object b)
+                                                             {
+                                                                 this.StopBatchOpenOperation = true;
+                                                                 while (this.BatchOpenInProgress)
+                                                                     Thread.Sleep(100);
+                                                                 // Invoke is needed because the window must be closed
+                                                                 // on the thread that owns the form, not on the pool
+                                                                 // thread.
+                                                                 this.Invoke(
+                                                                     new MethodInvoker(
+                                                                         delegate
+                                                                         {
+                                                                             e.TabbedMdiWindow.Close(ActiproSoftware.UIStudio.Dock.TabbedMdiWindowCloseReason.User);
+                                                                         }));
+                                                             }));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Results are removed per URL because one window can hold several documents.
+        /// </summary>
+        private void dockManager_WindowClosed(object sender, ActiproSoftware.UIStudio.Dock.TabbedMdiWindowEventArgs e)
+        {
+            IDocumentWindow window = e.TabbedMdiWindow as IDocumentWindow;
+            if (window != null)
+            {
+                //Remove validation results for the document being closed.
+                foreach (Uri documentUri in window.DocumentUrls)
+                {
+                    this.validationResultsList.RemoveResultsForDocument(documentUri);
+                }
+
+                UpdateSaveCommands();
+            }
+
+            //Save layout
+            List<ILayoutSupportTool> layoutSupportPanels = new List<ILayoutSupportTool>();
+            FindLayoutSupportPanels(e.TabbedMdiWindow, ref layoutSupportPanels);
+            foreach (ILayoutSupportTool panel in layoutSupportPanels)
+            {
+                panel.SaveLayout();
+            }
+        }
+
+        private void DockForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            e.Cancel = !CloseCurrentProject();
+        }
+
+        /// <summary>
+        /// Returns false only on Cancel or a failed save. Answering No discards the changes and
+        /// returns true.
+        /// </summary>
+        private bool EnsureProjectSaved()
+        {
+            if (ApplicationContext.IsProjectModified)
+            {
+                DialogResult result = MessageBox.Show(Resource.ProjectSavePromptText, Resource.ProjectSavePromptTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+                switch (result)
+                {
+                    case DialogResult.Cancel:
+                        return false;
+
+                    case DialogResult.Yes:
+                        {
+                            return SaveProject();
+                        }
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Only windows opened in the project context are handled. If the user cancels the save
+        /// dialog, no window is closed and false is returned.
+        /// </summary>
+        private bool SaveAndCloseProjectDocuments()
+        {
+            List<IDocumentWindow> docs = new List<IDocumentWindow>();
+            foreach (IDocumentWindow window in this.dockManager.DocumentWindows)
+                if (window.IsOpenedInProjectContext)
+                    docs.Add(window);
+
+            List<IDocumentWindow> unsavedDocument = docs.FindAll(dw => dw.InnerDocumentState != DocumentState.Unmodified);
+
+            bool cancel = ShowSaveDocumentsForm(unsavedDocument) == DialogResult.Cancel;
+
+            //Close all associated documents.
+            this.IgnoreModifiedDocumentClose = true;
+            try
+            {
+                if (!cancel)
+                    foreach (ActiproSoftware.UIStudio.Dock.TabbedMdiWindow window in docs)
+                    {
+                        window.Close(ActiproSoftware.UIStudio.Dock.TabbedMdiWindowCloseReason.User);
+                    }
+            }
+            finally
+            {
+                this.IgnoreModifiedDocumentClose = false;
+            }
+
+            return !cancel;
+        }
+
+        /// <summary>
+        /// These are the tab captions of the active documents, in the dock manager's order.
+        /// </summary>
+        public List<string> DocumentWindows
+        {
+            get
+            {
+                var names = new List<string>();
+                foreach (ActiproSoftware.UIStudio.Dock.DocumentWindow doc in this.dockManager.ActiveDocuments)
+                {
+                    names.Add(doc.Text);
+                }
+                return names;
+            }
+        }
+
+        /// <summary>
+        /// Documents are handled before the project prompt. A cancel at either step stops the
+        /// close, and the form closing is cancelled with it.
+        /// </summary>
+        private bool CloseCurrentProject()
+        {
+            //save documents
+            if (!SaveAndCloseProjectDocuments())
+                return false;
+
+            if (!EnsureProjectSaved())
+                return false;
+
+            // The old cursor is restored in the finally, whatever the outcome.
+            Cursor oldCursor = Cursor;
+            Cursor = Cursors.WaitCursor;
+            try
+            {
+                ApplicationContext.CurrentProject = null;
+                ApplicationContext.IsProjectModified = false;
+                ApplicationContext.Logger.ClearLog();
+                return true;
+            }
+            finally
+            {
+                Cursor = oldCursor;
+            }
+        }
+
+        /// <summary>
+        /// Only Maximized is applied. Any other stored state, or a value that does not parse,
+        /// leaves the form's default state in place.
+        /// </summary>
+        private void LoadWindowState()
+        {
+            if (!String.IsNullOrEmpty(Properties.Settings.Default.MainWindowState))
+            {
+                try
+                {
+                    var state =
+                        (FormWindowState)
+                        Enum.Parse(typeof(FormWindowState), Properties.Settings.Default.MainWindowState);
+                    if (state == FormWindowState.Maximized)
+                    {
+                        this.WindowState = state;
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        private void SaveWindowState()
+        {
+            Properties.Settings.Default.MainWindowState = this.WindowState.ToString();
+        }
+
+        private void dockManager_WindowFocused(object sender, ActiproSoftware.UIStudio.Dock.TabbedMdiWindowEventArgs e)
+        {
+            UpdateToolWindowCommands();
+        }
+
+        private void dockManager_WindowActivated(object sender, ActiproSoftware.UIStudio.Dock.TabbedMdiWindowEventArgs e)
+        {
+            UpdateToolWindowCommands();
+        }
+
+        private void DockForm_Activated(object sender, EventArgs e)
+        {
+            UpdateToolWindowCommands();
+        }
+
+        private void elementsPanel_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void generalReportingToolWindow_Click(object sender, EventArgs e)
+        {
+        }
+
+        #endregion
+    }
+}

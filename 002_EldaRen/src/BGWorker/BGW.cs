@@ -1,0 +1,310 @@
+namespace EldaRen.BGWorker
+{
+    using System;
+    using System.ComponentModel;
+    using System.Threading;
+    using System.Windows.Forms;
+
+    using metalib.MetadataServer;
+
+    using EldaRen;
+    using EldaRen.Crypto;
+    using metalib;
+
+    /// <summary>
+    /// Each public call shows a modal progress dialog while one BackgroundWorker does the server
+    /// request; the field values persist across calls on the same instance.
+    /// </summary>
+    public class BGW : IDisposable
+    {
+        /// <summary>
+        /// Class will handle all background worker requests 
+        /// </summary>
+        #region Private Fields
+        private int progress = 25;
+        /// <summary>
+        /// Stays true after a cancel and is never reset, so later calls on the same instance still
+        /// report Cancelled.
+        /// </summary>
+        private bool _cancelled = false;
+        private BackgroundWorker worker;
+
+        //Process control 
+        private ProcessingDialog pd;
+        #endregion
+        #region Public Methods
+        public void GetElementSetByID(Int64 id)
+        {
+            // A new dialog and worker are made per call and replace the fields, so CancelProcess
+            // and UpdateProgressText act on the latest operation only.
+            pd = new ProcessingDialog();
+            pd.Cancel += CancelProcess;
+            pd.ShowInTaskbar = true;
+            worker = new System.ComponentModel.BackgroundWorker();
+            worker.WorkerReportsProgress = true;
+            worker.WorkerSupportsCancellation = true;
+            worker.DoWork += (s, args) =>
+            {
+                // sleep for a while to prevent event-flooding 
+                Thread.Sleep(1500);
+
+                // Cancellation is checked once, after the sleep; once the request has started it
+                // cannot be cancelled.
+                if (worker.CancellationPending)
+                {
+                    // do not forget to set the Cancel property of the event to true 
+                    // to show cancellation 
+                    args.Cancel = true;
+                }
+                else
+                {
+                    // Progress values come from the progress field, which starts at 25, so this
+                    // gives 26 on the first call and 10 at completion.
+                    progress++;
+
+                    // Retrieve a meta-data element set with all objects  
+                    MetadataService mdService = CreateMetadataService(ApplicationContext.CollabServerSelection.Url);
+                    try
+                    {
+                        // The stored password is kept encrypted and decrypted only for the call.
+                        ApplicationContext.ElementSetSelection = mdService.GetElementSetByID(
+                         ApplicationContext.CollabServerSelection.Username,
+                         Crypto2.DecryptStringAES(ApplicationContext.CollabServerSelection.Password), id);
+                    }
+                    catch
+                    {
+                        // no response from server
+                        ApplicationContext.ElementSetSelection = null;
+                        // This runs on the worker thread, so the box has no owner and may appear
+                        // behind the progress dialog.
+                        MessageBox.Show("Error no response from server.");
+                    }
+
+                    // Save Meta-Element Set
+                    MetadataElementSet.SaveServerMES(ApplicationContext.ElementSetSelection);
+
+                    // Update the process
+                    pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
+                }
+            };
+            // The completed handler runs on the thread that started the worker, which has no
+            // message loop yet when RunWorkerAsync is called, so Invoke is used to reach the
+            // dialog.
+            worker.RunWorkerCompleted += (s, args) =>
+            {
+                // cleanup 
+                progress = 10;
+                pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
+                pd.Close();
+            };
+
+            worker.RunWorkerAsync();
+            // ShowDialog blocks here until the completed handler closes the dialog, which makes
+            // the whole call synchronous for the caller.
+            pd.ShowDialog();
+        }
+
+        /// <summary>
+        /// Gets the names of all meta-data element sets on the server
+        /// </summary>
+        public bool GetElementSetsNames()
+        {
+            bool isSuccess = true;
+
+            // No server selected, or no URL, fails at once without showing a dialog.
+            if (ApplicationContext.CollabServerSelection == null)
+                return false;
+            if (string.IsNullOrEmpty(ApplicationContext.CollabServerSelection.Url))
+                return false;
+
+            pd = new ProcessingDialog();
+            pd.Cancel += CancelProcess;
+            pd.ShowInTaskbar = true;
+
+            worker = new System.ComponentModel.BackgroundWorker();
+            worker.WorkerReportsProgress = true;
+            worker.WorkerSupportsCancellation = true;
+            worker.DoWork += (s, args) =>
+            {
+                // sleep for a while to prevent event-flooding 
+                Thread.Sleep(1500);
+
+                if (worker.CancellationPending)
+                {
+                    // do not forget to set the Cancel property of the event to true 
+                    // to show cancellation 
+                    args.Cancel = true;
+                }
+                else
+                {
+                    // From 25 the steps go 50 in the worker and 75 on completion; the cap in the
+                    // completed handler keeps repeated calls at or below 100 only if progress
+                    // starts below 100.
+                    progress = progress + 25;
+                    pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
+
+                    // Retrieve a list of all meta-data element sets with OID references
+                    metalib.MetadataServer.MetadataService mdService = CreateMetadataService(ApplicationContext.CollabServerSelection.Url);
+                    try
+                    {
+                        ApplicationContext.ElementSetNameSelection = mdService.GetElementSetsNames(
+                         ApplicationContext.CollabServerSelection.Username,
+                         Crypto2.DecryptStringAES(ApplicationContext.CollabServerSelection.Password));
+
+                        // Save Meta-Element Set list
+                        MetadataElementSet.SaveMESList(ApplicationContext.ElementSetNameSelection);
+
+                        // Update the process
+                        pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
+                    }
+                    catch (Exception)
+                    {
+                        // no response from server
+                        MessageBox.Show("Error no response from server.");
+                        // The flag is captured by the lambda and is read after ShowDialog returns,
+                        // when the worker has finished.
+                        isSuccess = false;
+                    }
+
+                }
+            };
+            worker.RunWorkerCompleted += (s, args) =>
+            {
+                // cleanup 
+                if (progress < 100) progress += 25;
+                pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
+                pd.Close();
+            };
+
+            worker.RunWorkerAsync();
+            pd.ShowDialog();
+
+            return isSuccess;
+        }
+
+        /// <summary>
+        ///  Tests the EldaRen Collaboration Server's switch, based on the input user name and password 
+        /// </summary>
+        public bool TestServerConnectivity(string url, string username, string password)
+        {
+            bool isSuccess = false;
+
+            if (string.IsNullOrEmpty(url))
+                return false;
+
+            pd = new ProcessingDialog();
+            pd.Cancel += CancelProcess;
+            pd.ShowInTaskbar = true;
+            // lblStatus must be accessible outside ProcessingDialog for this text to be set.
+            pd.lblStatus.Text = "Testing connectivity with EldaRen Collaboration Server";
+
+            worker = new System.ComponentModel.BackgroundWorker();
+            worker.WorkerReportsProgress = true;
+            worker.WorkerSupportsCancellation = true;
+            worker.DoWork += (s, args) =>
+            {
+                // sleep for a while to prevent event-flooding 
+                Thread.Sleep(1500);
+
+                if (worker.CancellationPending)
+                {
+                    // do not forget to set the Cancel property of the event to true 
+                    // to show cancellation 
+                    args.Cancel = true;
+                }
+                else
+                {
+                    progress = progress + 25;
+                    pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
+
+                    metalib.MetadataServer.MetadataService mdService = CreateMetadataService(url);
+                    try
+                    {
+                        // The password is passed as given, unlike the other calls, which decrypt
+                        // the stored one.
+                        isSuccess = mdService.TestServerConnectivity(username, password);
+
+                        // Update the process
+                        pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
+                    }
+                    catch (Exception)
+                    {
+                        // Any failure, including an unreachable server, is reported only as false,
+                        // with no message.
+                        isSuccess = false;
+                    }
+
+                }
+            };
+            worker.RunWorkerCompleted += (s, args) =>
+            {
+                // cleanup 
+                if (progress < 100) progress += 25;
+                pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
+                pd.Close();
+            };
+
+            worker.RunWorkerAsync();
+            pd.ShowDialog();
+
+            return isSuccess;
+        }
+        #endregion
+
+        #region Private Methods
+        public void UpdateProgressText()
+        {
+            // Progress can be pushed before the dialog's handle exists; the check skips those
+            // updates.
+            if (pd.IsHandleCreated)
+            {
+                pd.ProgressValue = progress;
+            }
+        }
+
+        private void CancelProcess(object sender, System.EventArgs e)
+        {
+            // Sets the cancel request; DoWork only sees it if it arrives before the sleep ends.
+            worker.CancelAsync();
+            _cancelled = true;
+        }
+        #endregion
+
+        #region Public Properties
+        public bool Cancelled
+        {
+            get { return _cancelled; }
+        }
+        #endregion
+
+        #region Factory Methods
+        public static MetadataService CreateMetadataService(string url)
+        {
+            MetadataService service = new MetadataService();
+            service.Url = url;
+            if (!service.Url.EndsWith("MetadataService.asmx", StringComparison.OrdinalIgnoreCase))
+            {
+                service.Url = service.Url.TrimEnd(new char[] { '/', '\\' }) + "/MetadataService.asmx";
+            }
+            return service;
+        }
+
+        #endregion
+
+        #region Disposing
+        public void Dispose()
+        {
+            // Only the last worker is disposed; workers from earlier calls were replaced in the
+            // field.
+            if (worker != null)
+                worker.Dispose();
+        }
+        #endregion Disposing
+
+        #region Progress Bar utilities
+
+        public delegate void UpdateProgressDelegate();
+
+        #endregion
+    }
+}

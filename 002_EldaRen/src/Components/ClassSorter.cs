@@ -1,0 +1,65 @@
+#region Using directives
+
+using System;
+using System.Collections;
+
+#endregion
+
+namespace EldaRen.Components
+{
+	/// <summary>
+	/// Sorts objects by a named property through reflection. A name such as "Owner.Name" compares
+	/// the Name of each object's Owner.
+	/// </summary>
+	public class ClassSorter : IComparer
+	{
+		protected string sortBy;
+		protected SortDirection sortDirection;
+
+		public ClassSorter(string sortBy, SortDirection sortDirection)
+		{
+			this.sortBy = sortBy;
+			this.sortDirection = sortDirection;
+		}
+
+		/// <summary>
+		/// Compares two objects and returns a value indicating whether one is less than, equal to, or greater than the other.
+		/// </summary>
+		public int Compare(object x, object y)
+		{
+			return this.Compare(x, y, this.sortBy);
+		}
+
+		/// <summary>
+		/// Compares two objects and returns a value indicating whether one is less than, equal to, or greater than the other.
+		/// </summary>
+		private int Compare(object x, object y, string comparer)
+		{
+			if (comparer.IndexOf(".") != -1)
+			{
+				string[] compareSplit = comparer.Split(new Char[] {'.'});
+				// The value of the first segment becomes the new x and y, and comparison continues
+				// on the next segment.
+				return this.Compare(x.GetType().GetProperty(compareSplit[0]).GetValue(x, null), y.GetType().GetProperty(compareSplit[0]).GetValue(y, null), compareSplit[1]);
+			}
+			else
+			{
+				IComparable xElement = (IComparable) x.GetType().GetProperty(comparer).GetValue(x, null);
+				IComparable yElement = (IComparable)y.GetType().GetProperty(comparer).GetValue(y, null);
+
+				// String properties are uppercased first, so they compare case-insensitively. The
+				// property type is taken from x only.
+				if (x.GetType().GetProperty(comparer).PropertyType == typeof(string))
+				{
+					xElement = xElement.ToString().ToUpper();
+					yElement = yElement.ToString().ToUpper();
+				}
+				// Descending order swaps the operands instead of negating the result.
+				if (sortDirection == SortDirection.Descending)
+					return yElement.CompareTo(xElement);
+				else
+					return xElement.CompareTo(yElement);
+			}
+		}
+	}
+}

@@ -1,0 +1,292 @@
+namespace EldaRen.Components.Import
+{
+    using System;
+    using System.Collections;
+    using System.Text;
+    using Microsoft.Win32;
+
+    public class Dreamweaver
+    {
+        public enum DreamweaverVersion
+        {
+            DreamweaverMX = 0,
+            Dreamweaver8 = 1,
+            DreamweaverCS3 = 2,
+            DreamweaverCS4 = 3
+        }
+
+        public ArrayList DreamweaverSites;
+        public DreamweaverVersion _CurrentVersion;
+
+        public Dreamweaver()
+        {
+            // The version must be detected first, because getSites builds its registry path from
+            // _CurrentVersion.
+            getDreamweaverVersion();
+            this.DreamweaverSites = getSites();
+        }
+
+        /// <summary>
+        /// The checks run in sequence and each match overwrites the previous one, so the last match
+        /// wins in the order CS4, CS3, MX, 8. MX therefore wins over 8 when both are present. If
+        /// none match, _CurrentVersion keeps its default value 0, which is DreamweaverMX.
+        /// </summary>
+        public void getDreamweaverVersion()
+        {
+            if (isDreamweaver8())
+                this._CurrentVersion = DreamweaverVersion.Dreamweaver8;
+
+            if (isDreamweaverMX())
+                this._CurrentVersion = DreamweaverVersion.DreamweaverMX;
+
+            if (isDreamweaverCS3())
+                this._CurrentVersion = DreamweaverVersion.DreamweaverCS3;
+
+            if (isDreamweaverCS4())
+                this._CurrentVersion = DreamweaverVersion.DreamweaverCS4;
+        }
+
+        /// <summary>
+        /// Returns the "Site Name" value of every subkey under the version's Sites key. A subkey
+        /// that cannot be read is skipped. If the Sites key is missing, OpenSubKey returns null,
+        /// the following call throws, and the catch returns an empty list.
+        /// </summary>
+        public ArrayList getSites()
+        {
+            string dreamweaverImportKey;
+            ArrayList subKeys = new ArrayList();
+
+            dreamweaverImportKey = getDreamweaverImportKey(_CurrentVersion);
+
+            try
+            {
+                StringBuilder dreamweaverImportKeyBuilder = new StringBuilder(dreamweaverImportKey);
+                // The trailing backslash lets each child path be formed by appending the subkey
+                // name, for example "...\\Sites\\Site1".
+                dreamweaverImportKeyBuilder.Append("\\");
+
+                RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(dreamweaverImportKey, true);
+
+                if (dreamweaverRegistry.GetSubKeyNames() != null)
+                {
+                    RegistryKey subRegistryKey;
+                    Object registryValue;
+
+                    foreach (string site in dreamweaverRegistry.GetSubKeyNames())
+                    {
+                        try
+                        {
+                            subRegistryKey = Registry.CurrentUser.OpenSubKey(
+                                dreamweaverImportKeyBuilder.ToString() + site, true);
+
+                            registryValue = subRegistryKey.GetValue("Site Name");
+                            subKeys.Add(registryValue);
+                        }
+
+                        catch
+                        {
+                            // Do nothing catch
+                        }
+                    }
+                }
+
+                dreamweaverRegistry.Close();
+            }
+
+            catch
+            {
+                // Do nothing catch
+            }
+
+            return subKeys;
+        }
+
+        /// <summary>
+        /// Returns the "Local Directory" of the first site whose "Site Name" equals projectName by
+        /// exact, case-sensitive string comparison. Returns null when no site matches or the key
+        /// cannot be read.
+        /// </summary>
+        public string getProjectDirectory(string projectName)
+        {
+            string dreamweaverImportKey;
+            ArrayList subKeys = new ArrayList();
+
+            dreamweaverImportKey = getDreamweaverImportKey(_CurrentVersion);
+
+            try
+            {
+                StringBuilder dreamweaverImportKeyBuilder = new StringBuilder(dreamweaverImportKey);
+                dreamweaverImportKeyBuilder.Append("\\");
+
+                RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(dreamweaverImportKey, true);
+
+                if (dreamweaverRegistry.GetSubKeyNames() != null)
+                {
+                    RegistryKey subRegistryKey;
+                    Object registryValue;
+
+                    foreach (string site in dreamweaverRegistry.GetSubKeyNames())
+                    {
+                        try
+                        {
+                            subRegistryKey = Registry.CurrentUser.OpenSubKey(
+                                dreamweaverImportKeyBuilder.ToString() + site, true);
+
+                            registryValue = subRegistryKey.GetValue("Site Name");
+                            if (registryValue.ToString() == projectName)
+                            {
+                                registryValue = subRegistryKey.GetValue("Local Directory");
+                                return registryValue.ToString();
+                            }
+                        }
+
+                        catch
+                        {
+                            System.Console.WriteLine("Regkey not found");
+                        }
+                    }
+                }
+
+                dreamweaverRegistry.Close();
+            }
+
+            catch
+            {
+                // Do nothing catch
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// A value outside the four listed versions yields an empty string.
+        /// </summary>
+        string getDreamweaverImportKey(DreamweaverVersion dreamweaverVersion)
+        {
+            string dreamweaverImportKey = String.Empty;
+
+            switch (dreamweaverVersion)
+            {
+                case DreamweaverVersion.Dreamweaver8:
+                    dreamweaverImportKey = "Software\\Macromedia\\Common\\8\\Sites"; break;
+
+                case DreamweaverVersion.DreamweaverMX:
+                    dreamweaverImportKey = "Software\\Macromedia\\Common\\2004\\Sites"; break;
+
+                case DreamweaverVersion.DreamweaverCS3:
+                    dreamweaverImportKey = "Software\\Adobe\\Common\\9\\Sites"; break;
+
+                case DreamweaverVersion.DreamweaverCS4:
+                    dreamweaverImportKey = "Software\\Adobe\\Common\\10\\Sites"; break;
+            }
+
+            return dreamweaverImportKey;
+        }
+
+        /// <summary>
+        /// A key counts as present only if it can be opened with write access, so a denied or
+        /// missing key both give false.
+        /// </summary>
+        bool isDreamweaver8()
+        {
+            try
+            {
+                RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
+                    getDreamweaverImportKey(DreamweaverVersion.Dreamweaver8), true);
+
+                return dreamweaverRegistry != null;
+            }
+
+            catch
+            {
+                return false;
+            }
+        }
+
+        bool isDreamweaverMX()
+        {
+            try
+            {
+                RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
+                    getDreamweaverImportKey(DreamweaverVersion.DreamweaverMX), true);
+
+                return dreamweaverRegistry != null;
+            }
+
+            catch
+            {
+                return false;
+            }
+        }
+
+        bool isDreamweaverCS3()
+        {
+            try
+            {
+                RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
+                    getDreamweaverImportKey(DreamweaverVersion.DreamweaverCS3), true);
+
+                return dreamweaverRegistry != null;
+            }
+
+            catch
+            {
+                return false;
+            }
+        }
+
+        bool isDreamweaverCS4()
+        {
+            try
+            {
+                RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
+                    getDreamweaverImportKey(DreamweaverVersion.DreamweaverCS4), true);
+
+                return dreamweaverRegistry != null;
+            }
+
+            catch
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// These properties query the registry on every read and are independent of
+        /// _CurrentVersion.
+        /// </summary>
+        public bool Dreamweaver8
+        {
+            get
+            {
+                return isDreamweaver8();
+            }
+        }
+
+        public bool DreamweaverMX
+        {
+            get
+            {
+                return isDreamweaverMX();
+            }
+        }
+
+        public bool DreamweaverCS3
+        {
+            get
+            {
+                return isDreamweaverCS3();
+            }
+        }
+
+        public bool DreamweaverCS4
+        {
+            get
+            {
+                return isDreamweaverCS4();
+            }
+        }
+
+
+    }
+}

@@ -1,0 +1,10 @@
+namespace EldaRen.Controls
+{
+	public enum WizardPageStyle
+	{
+		Standard,
+		Welcome,
+		Finish,
+		Custom
+	}
+}

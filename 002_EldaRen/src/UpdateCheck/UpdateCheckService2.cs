@@ -1,0 +1,8 @@
+using System.CodeDom.Compiler;
+
+namespace EldaRen.UpdateCheck
+{
+	[GeneratedCode("System.Web.Services", "4.0.30319.1")]
+	public delegate void GetNewVersionDownloadUrlCompletedEventHandler(object sender, GetNewVersionDownloadUrlCompletedEventArgs e);
+	
+}

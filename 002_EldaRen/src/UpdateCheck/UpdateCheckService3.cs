@@ -1,0 +1,9 @@
+using System.CodeDom.Compiler;
+
+namespace EldaRen.UpdateCheck
+{
+	[GeneratedCode("System.Web.Services", "4.0.30319.1")]
+	public delegate void IsNewVersionAvailableExpressCompletedEventHandler(object sender, IsNewVersionAvailableExpressCompletedEventArgs e);
+
+	
+}
