@@ -9,6 +9,10 @@ namespace metalib
         Edit = 4,
         None = 0,
         Remove = 3,
-        Repair = 2
+        Repair = 2,
+        /// <summary>
+        /// The result has no row in the grid to locate or fix.
+        /// </summary>
+        Error = 5
     }
 }

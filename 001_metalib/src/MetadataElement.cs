@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using metalib.MetadataServer;
-using EldaRen.Common;
 using System.Reflection;
 using System.Xml;
 using System.ComponentModel;
@@ -91,7 +90,7 @@ namespace metalib
             mee._maxLength = serverEditor.MaxLength;
             mee._minLength = serverEditor.MinLength;
             mee._notes = serverEditor.Notes;
-            mee._editorType = serverEditor.EditorType;
+            mee._editorType = (EditorType)serverEditor.EditorType;
             mee._formatString = serverEditor.FormatString;
 
             return mee;
@@ -212,9 +211,9 @@ namespace metalib
         }
 
         /// <summary>
-        /// Shoud is the value used when nothing else is assigned.
+        /// Recommended is the value used when nothing else is assigned.
         /// </summary>
-        private MetadataElementRecommendationLevel _recommendationLevel = MetadataElementRecommendationLevel.Shoud;
+        private MetadataElementRecommendationLevel _recommendationLevel = MetadataElementRecommendationLevel.Recommended;
         [XmlElement("RecommendationLevel")]
         public MetadataElementRecommendationLevel RecommendationLevel
         {

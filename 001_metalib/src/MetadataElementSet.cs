@@ -1,6 +1,5 @@
 namespace metalib
 {
-    using EldaRen.Common;
     using System;
     using System.Collections.Generic;
     using System.IO;
@@ -17,7 +16,7 @@ namespace metalib
     [XmlRoot("ElementSet")]
     public class MetadataElementSet
     {
-        private Language _language;
+        private Language _language = Language.None;
         private List<MetadataElement> _elements;
         private string _name = "";
         /// <summary>
@@ -25,6 +24,14 @@ namespace metalib
         /// set's Version.
         /// </summary>
         private long _serverTimeStamp = -1L;
+
+        /// <summary>
+        /// Used by XmlSerializer and for a set that belongs to no server.
+        /// </summary>
+        public MetadataElementSet()
+            : this(null)
+        {
+        }
 
         public MetadataElementSet(Guid? serverID)
         {

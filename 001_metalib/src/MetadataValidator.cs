@@ -185,12 +185,12 @@ namespace metalib
                             // 12-character value gives ValueTooLong carrying 10.
                             if (editor.MaxLength.HasValue && element.Value.Length > editor.MaxLength.Value)
                             {
-                                result.ValidationErrors.Add(new MetadataElementValidationResult(element, ValidationErrorSeverity.Error, ValidationErrorClass.ValueTooLong, editor.MaxLength.Value));
+                                result.ValidationErrors.Add(new MetadataElementValidationResult(element, ValidationErrorSeverity.Error, ValidationErrorClass.ContentTooLarge, editor.MaxLength.Value));
                                 invalidElements.Add(element);
                             }
                             if (editor.MinLength.HasValue && element.Value.Length < editor.MinLength.Value)
                             {
-                                result.ValidationErrors.Add(new MetadataElementValidationResult(element, ValidationErrorSeverity.Error, ValidationErrorClass.ValueTooShort, editor.MinLength.Value));
+                                result.ValidationErrors.Add(new MetadataElementValidationResult(element, ValidationErrorSeverity.Error, ValidationErrorClass.ContentTooSmall, editor.MinLength.Value));
                                 invalidElements.Add(element);
                             }
                         }

@@ -1,6 +1,5 @@
 namespace metalib
 {
-    using EldaRen.Common;
     using System.Collections.Generic;
 
     /// <summary>

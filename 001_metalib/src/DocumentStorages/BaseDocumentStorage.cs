@@ -8,7 +8,6 @@ using System.Collections;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.Web.Services.Protocols;
-using metalib.SdmsOfficeService;
 
 namespace metalib.DocumentStorages
 {

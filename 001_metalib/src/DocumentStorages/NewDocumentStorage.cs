@@ -1,5 +1,4 @@
 using System;
-using metalib.Utilities;
 using System.IO;
 
 namespace metalib.DocumentStorages
@@ -20,6 +19,14 @@ namespace metalib.DocumentStorages
             // The local copy begins as a fresh empty temp file.
             LocalCopyPath = Path.GetTempFileName();
             base.CreateLocalCopy();
+        }
+
+        /// <summary>
+        /// A new document has no place of its own yet: it is saved with SaveAs.
+        /// </summary>
+        public override void Save()
+        {
+            throw new InvalidOperationException("The new document has not been saved yet: use Save As");
         }
     }
 }

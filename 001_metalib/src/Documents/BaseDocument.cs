@@ -4,7 +4,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
-using EldaRen.Common;
 using metalib.DocumentStorages;
 using metalib.DocumentTypePlugins;
 using metalib.Parsers;

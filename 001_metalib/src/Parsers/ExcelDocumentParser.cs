@@ -2,11 +2,9 @@ using System;
 using System.Reflection;
 using MT = Microsoft.Office.Interop.Excel;
 using metalib.Documents;
-using metalib.Utilities;
 using System.Globalization;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using EldaRen.Logging;
 using EldaRen.Controls;
 
 namespace metalib.Parsers

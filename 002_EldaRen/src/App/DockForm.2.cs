@@ -490,7 +490,7 @@ namespace EldaRen.App
         {
             // Any state other than NotModified prompts, unless the whole form is closing, in which
             // case OnClosing has already asked.
-            if (SelectedDocumentWindow.InnerDocumentState != DocumentState.NotModified && !IgnoreModifiedDocumentClose)
+            if (SelectedDocumentWindow.InnerDocumentState != DocumentState.Unchanged && !IgnoreModifiedDocumentClose)
             {
                 DialogResult result = PerformSaveDocAction(SelectedDocumentWindow);
                 e.Cancel = (result == DialogResult.Cancel); //This effectively cancells the closing event of the document window
@@ -541,7 +541,7 @@ namespace EldaRen.App
             foreach (IDocumentWindow document in dockManager.DocumentWindows)
             {
                 // Any state other than NotModified counts as changed.
-                if (document.InnerDocumentState != DocumentState.NotModified)
+                if (document.InnerDocumentState != DocumentState.Unchanged)
                     changedDocuments.Add(document);
             }
 

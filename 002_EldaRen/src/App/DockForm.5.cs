@@ -226,7 +226,7 @@ namespace EldaRen.App
                 if (window.IsOpenedInProjectContext)
                     docs.Add(window);
 
-            List<IDocumentWindow> unsavedDocument = docs.FindAll(dw => dw.InnerDocumentState != DocumentState.Unmodified);
+            List<IDocumentWindow> unsavedDocument = docs.FindAll(dw => dw.InnerDocumentState != DocumentState.Unchanged);
 
             bool cancel = ShowSaveDocumentsForm(unsavedDocument) == DialogResult.Cancel;
 

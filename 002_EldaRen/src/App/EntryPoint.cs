@@ -203,10 +203,10 @@ namespace EldaRen.App
       {
           switch (Properties.Settings.Default.ShowExceptionMode)
           {
-              case ShowExceptionMode.ModalDialog:
+              case ShowExceptionMode.InExceptionWindow:
                   ShowExceptionForm(ex);
                   break;
-              case ShowExceptionMode.OutputWindow:
+              case ShowExceptionMode.InGeneralWindow:
                   WriteToGeneralWnd(ex);
                   break;
           }

@@ -572,10 +572,10 @@ namespace EldaRen.Controls
 		/// a tag state here, and every other change type raises nothing.
 		/// </summary>
 		void DefaultView_ListChanged(object sender, ListChangedEventArgs e) {
-			TagState tagState = TagState.Unknown;
+			TagState tagState = TagState.Unchanged;
 			switch (e.ListChangedType) {
 				case ListChangedType.ItemAdded:
-					tagState = TagState.Inserted;
+					tagState = TagState.New;
 					break;
 				case ListChangedType.ItemChanged:
 					tagState = TagState.Changed;
@@ -586,7 +586,7 @@ namespace EldaRen.Controls
 			// raises the event.
 			DataRow oldrow = TryGetDataRow(view, e.OldIndex);
 			DataRow newrow = TryGetDataRow(view, e.NewIndex);
-			if (tagState != TagState.Unknown) {
+			if (tagState != TagState.Unchanged) {
 				RaiseMetaTagsValueChanged(oldrow, tagState);
 				RaiseMetaTagsValueChanged(newrow, tagState);
 			}
@@ -859,7 +859,7 @@ namespace EldaRen.Controls
 			IList<IMetadataElement> result = tags.Elements;
 			Refresh();
 			gridControl.Refresh();
-			if (tags.ElementsType == MetadataTagsContainer.MetaElementsType.HtmlElements) {
+			if (tags.ElementsType == MetadataTagsContainer.MetaElementsType.Html) {
 				this.gridControl.MainView = this.gridViewHTML;
 				this.AddHtmlElements(result);
 			} else {
@@ -1601,15 +1601,15 @@ namespace EldaRen.Controls
 			RowElementComparer rowElementComparer = IsInHtmlMode ? new RowElementComparer(HtmlRowElementComparer) : new RowElementComparer(GenericRowElementComparer);
 			ColumnView focusedView = (ColumnView)this.gridControl.FocusedView;
 			switch (result.FixAction) {
-				case FixAction.RemoveElement:
+				case FixAction.Remove:
 					RemoveElement(result, rowElementComparer, focusedView);
 					break;
-				case FixAction.KeepBothElements:
+				case FixAction.Add:
 					// The resolver ignores the existing element and always answers with the action
 					// named by the result.
 					CreateElement(result.Element.Name, result.Element.Value, result.Element.ElementType, result.DocumentUrl, delegate(IMetadataElement element) { return ElementConflictResolution.KeepBoth; }, result.Element.Language);
 					break;
-				case FixAction.ReplaceElement:
+				case FixAction.Repair:
 					CreateElement(result.Element.Name, result.Element.Value, result.Element.ElementType, result.DocumentUrl, delegate(IMetadataElement element) { return ElementConflictResolution.Replace; },	result.Element.Language);
 					break;
 				default:

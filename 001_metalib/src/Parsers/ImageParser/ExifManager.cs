@@ -137,7 +137,7 @@ namespace metalib.Parsers.ImageParser
         /// <summary>
         /// The order matters. The image cannot be saved over the file it was loaded from while that
         /// file is open, so it is written to a side file first, then released, and only then is the
-        /// original deleted and replaced by the copy.
+        /// original deleted and the side file moved in its place.
         /// </summary>
         private void SaveImage()
         {
@@ -146,9 +146,9 @@ namespace metalib.Parsers.ImageParser
             InnerImage.Save(tmpFile);
             ReleaseInnerImage();
 
-            //// copy bitmap to original image
+            //// move bitmap to original image
             File.Delete(ImagePath);
-            File.Copy(tmpFile, ImagePath);
+            File.Move(tmpFile, ImagePath);
         }
 
         private string GetPropertyName(int propertyID)

@@ -1,7 +1,5 @@
 using metalib.Parsers.XmpParsers;
 using metalib.Documents;
-using EldaRen.Common;
-using metalib.Tables;
 
 namespace metalib.Parsers.XmpParsers
 {

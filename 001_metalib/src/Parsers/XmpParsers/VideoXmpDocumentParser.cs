@@ -1,6 +1,5 @@
 using metalib.Parsers.XmpParsers;
 using metalib.Documents;
-using metalib.Tables;
 
 namespace metalib.Parsers.XmpParsers
 {
