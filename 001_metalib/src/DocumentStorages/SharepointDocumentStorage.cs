@@ -623,7 +623,7 @@ namespace metalib.DocumentStorages
 					string fullName = DecodeSharepointFieldName(name);
 					string value = attr.Value;
 
-					SharepointMetadataElement newElement = new SharepointMetadataElement(name, fullName, value, HttpUtility.UrlDecode(Url.AbsoluteUri));
+					SharepointMetadataElement newElement = new SharepointMetadataElement(name, fullName, value, WebUtility.UrlDecode(Url.AbsoluteUri));
 					result.Add(newElement);
 					names.Remove(name);
 				}
@@ -635,7 +635,7 @@ namespace metalib.DocumentStorages
 			{
 				string fullName = DecodeSharepointFieldName(name);
 
-				SharepointMetadataElement newElement = new SharepointMetadataElement(name, fullName, "", HttpUtility.UrlDecode(Url.AbsoluteUri));
+				SharepointMetadataElement newElement = new SharepointMetadataElement(name, fullName, "", WebUtility.UrlDecode(Url.AbsoluteUri));
 				result.Add(newElement);
 			}
 
@@ -652,7 +652,7 @@ namespace metalib.DocumentStorages
 				// empty values until Save.
 				if (kvp.Value != null)
 				{
-					SharepointMetadataElement newElement = new SharepointMetadataElement(kvp.Key, DecodeSharepointFieldName(kvp.Key), kvp.Value, HttpUtility.UrlDecode(Url.AbsoluteUri));
+					SharepointMetadataElement newElement = new SharepointMetadataElement(kvp.Key, DecodeSharepointFieldName(kvp.Key), kvp.Value, WebUtility.UrlDecode(Url.AbsoluteUri));
 					result.Add(newElement);
 				}
 			}

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Web;
+using System.Net;
 using metalib.Documents;
 
 namespace metalib.Parsers
@@ -44,7 +44,7 @@ namespace metalib.Parsers
                 Dictionary<string, string> attributes = new Dictionary<string, string>();
                 foreach (Match attribute in AttributeRegex.Matches(tag.Value))
                 {
-                    attributes[attribute.Groups["name"].Value.ToLowerInvariant()] = HttpUtility.HtmlDecode(attribute.Groups["value"].Value);
+                    attributes[attribute.Groups["name"].Value.ToLowerInvariant()] = WebUtility.HtmlDecode(attribute.Groups["value"].Value);
                 }
 
                 HtmlMetaElement element = new HtmlMetaElement(Document.Storage.Url.ToString(), Document.Storage.DocumentProperties);
@@ -147,7 +147,7 @@ namespace metalib.Parsers
             AppendAttribute(tag, "http-equiv", element.HttpEquiv);
             if (!string.IsNullOrEmpty(element.Name) || !string.IsNullOrEmpty(element.HttpEquiv))
             {
-                tag.AppendFormat(" content=\"{0}\"", HttpUtility.HtmlAttributeEncode(element.Content ?? ""));
+                tag.AppendFormat(" content=\"{0}\"", WebUtility.HtmlEncode(element.Content ?? ""));
             }
             else
             {
@@ -163,7 +163,7 @@ namespace metalib.Parsers
         {
             if (!string.IsNullOrEmpty(value))
             {
-                tag.AppendFormat(" {0}=\"{1}\"", name, HttpUtility.HtmlAttributeEncode(value));
+                tag.AppendFormat(" {0}=\"{1}\"", name, WebUtility.HtmlEncode(value));
             }
         }
 

@@ -2,7 +2,7 @@ using System;
 using System.Xml;
 using System.IO;
 using System.Text;
-using System.Web;
+using System.Net;
 using System.Collections.Generic;
 using metalib.Documents;
 
@@ -140,7 +140,7 @@ namespace metalib.Parsers
                     // none exists.
                     if ( currentUrl != element.ResourceUrl )
                     {
-                        var encodedResourceUrl = HttpUtility.HtmlEncode( element.ResourceUrl );
+                        var encodedResourceUrl = WebUtility.HtmlEncode( element.ResourceUrl );
 
                         // The URL is HTML-encoded so a quote inside it cannot end the XPath string
                         // literal.
@@ -168,7 +168,7 @@ namespace metalib.Parsers
                 }
                 else // New element
                 {
-                    var encodedResourceUrl = HttpUtility.HtmlEncode( element.ResourceUrl );
+                    var encodedResourceUrl = WebUtility.HtmlEncode( element.ResourceUrl );
 
                     XmlNode descriptionNode = document.SelectSingleNode(
                         string.Format( "//rdf:Description[@rdf:about = '{0}']", encodedResourceUrl ),
@@ -236,6 +236,13 @@ namespace metalib.Parsers
 
             string newContent = sb.ToString();
 
+            // The writer declares its own UTF-16 encoding; the declaration is kept as the document
+            // has it, since the text is saved in the document's own encoding.
+            if ( document.FirstChild is XmlDeclaration )
+            {
+                newContent = document.FirstChild.OuterXml + newContent.Substring( newContent.IndexOf( "?>" ) + 2 );
+            }
+
             ReplayContentChanges( contentHolder, newContent );
         }
 
@@ -267,9 +274,10 @@ namespace metalib.Parsers
 
         private static void ReplayContentChanges( ITextContentHolder contentHolder, string newContent )
         {
-            // XmlDocument.Save converts "\r\n" line breakers to "\n",
-            // remove all "\r\n" to avoid extra diff changes.
-            newContent = newContent.Replace( "\r\n", "\r" );
+            // XmlDocument.Save writes the platform's line breaks; they are turned into the held
+            // text's own to avoid extra diff changes.
+            string newLine = contentHolder.Content.Contains( "\r\n" ) ? "\r\n" : "\n";
+            newContent = newContent.Replace( "\r\n", "\n" ).Replace( "\n", newLine );
 
             // The diff runs over raw UTF-16 code units, so every offset below is a character index
             // into the held text, not a byte or line position.
@@ -335,7 +343,7 @@ namespace metalib.Parsers
                 tag.OriginalNode = node;
                 // Whitespace around the text is dropped and HTML entities are decoded to get the
                 // stored value.
-                tag.Value = HttpUtility.HtmlDecode( node.InnerText.Trim() );
+                tag.Value = WebUtility.HtmlDecode( node.InnerText.Trim() );
 
                 // Xml language tag
                 XmlAttribute langAttribute = node.Attributes[ "lang", xmlNamespaceUri ];

@@ -16,7 +16,7 @@ using System.Diagnostics;
 using EldaRen.App;
 using System.Drawing;
 using System.Reflection;
-using System.Web;
+using System.Net;
 using System.Text;
 using ActiproSoftware.UIStudio.Bar;
 using ActiproSoftware.UIStudio.Dock;
@@ -1677,7 +1677,7 @@ namespace EldaRen.Controls
 			bool operationAborted = false;
 			string documentLocation = DocumentUrlUtility.FormatLocalUrl(documentUrl.AbsoluteUri);
 			// Adjustment for Chinese characters (MET-62)
-			documentLocation = HttpUtility.UrlDecode(documentLocation);
+			documentLocation = WebUtility.UrlDecode(documentLocation);
 			// we create elements from the metadata
 			// if there already exists metadata element for some of the clipboard elements
 			// we check first if it is allowed to create metadata in this element type, if it is not allowed

@@ -141,6 +141,16 @@ namespace metalib.Parsers.ImageParser
         /// </summary>
         private void SaveImage()
         {
+            // A JPEG keeps its compressed picture: only its Exif segment is written anew, so the
+            // picture loses no quality.
+            if (InnerImage.RawFormat.Equals(ImageFormat.Jpeg))
+            {
+                PropertyItem[] propertyItems = InnerImage.PropertyItems;
+                ReleaseInnerImage();
+                JpegExifWriter.Write(ImagePath, propertyItems);
+                return;
+            }
+
             // save bitmap to temporary file
             string tmpFile = ImagePath + ".tmp";
             InnerImage.Save(tmpFile);

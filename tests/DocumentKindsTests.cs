@@ -1,0 +1,144 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Text;
+using metalib;
+using metalib.Documents;
+using NPOI.HSSF.UserModel;
+using Xunit;
+
+namespace EldaRen.Tests
+{
+    /// <summary>
+    /// Each kind of document opens through the configured plugins, lists its metadata, takes a
+    /// changed value and keeps it in the file.
+    /// </summary>
+    public class DocumentKindsTests
+    {
+        /// <summary>
+        /// Opens the file, changes the element that holds oldValue to newValue, saves and returns
+        /// the value read back from the reopened file.
+        /// </summary>
+        private static IMetadataElement ChangeAndReopen(string path, string elementType, string oldValue, string newValue)
+        {
+            BaseDocument document = BaseDocument.Open(new Uri(path));
+            var elements = document.Parser.ExtractMetaTags().Elements;
+            IMetadataElement element = elements.Single(el => el.Value == oldValue);
+            Assert.Equal(elementType, element.ElementType);
+
+            element.Value = newValue;
+            document.Parser.UpdateMetaTags(elements, new IMetadataElement[0]);
+            document.Save();
+            document.Close();
+
+            return BaseDocument.Open(new Uri(path)).Parser.ExtractMetaTags().Elements.Single(el => el.Name == element.Name);
+        }
+
+        [Fact]
+        public void RdfDublinCoreValueIsRewrittenInPlace()
+        {
+            using (TempFolder folder = new TempFolder())
+            {
+                string rdf = "<?xml version=\"1.0\"?>\n<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\" xmlns:dc=\"http://purl.org/dc/elements/1.1/\">\n  <rdf:Description rdf:about=\"http://example.org/a\">\n    <dc:title>Old title</dc:title>\n    <dc:creator>Ann</dc:creator>\n  </rdf:Description>\n</rdf:RDF>";
+                string path = folder.File("a.rdf", rdf);
+
+                Assert.Equal("New title", ChangeAndReopen(path, "XML/RDF", "Old title", "New title").Value);
+                Assert.Equal(rdf.Replace("Old title", "New title"), File.ReadAllText(path));
+            }
+        }
+
+        [Fact]
+        public void ExcelDocumentPropertyIsWrittenToTheWorkbook()
+        {
+            using (TempFolder folder = new TempFolder())
+            {
+                string path = Path.Combine(folder.Path, "book.xls");
+                HSSFWorkbook workbook = new HSSFWorkbook();
+                workbook.CreateSheet("Sheet1");
+                workbook.CreateInformationProperties();
+                workbook.SummaryInformation.Title = "Old title";
+                using (FileStream stream = File.Create(path))
+                {
+                    workbook.Write(stream);
+                }
+
+                Assert.Equal("New title", ChangeAndReopen(path, "Microsoft Office", "Old title", "New title").Value);
+            }
+        }
+
+        [Fact]
+        public void ExifTagOfAJpegIsRewrittenWithoutASideFile()
+        {
+            using (TempFolder folder = new TempFolder())
+            {
+                string path = Path.Combine(folder.Path, "photo.jpg");
+                File.WriteAllBytes(path, CreateJpegWithDescription("Old caption"));
+                byte[] picture = ReadPictureData(path);
+
+                Assert.Equal("New caption", ChangeAndReopen(path, "EXIF/IPTC", "Old caption\0", "New caption").Value);
+                Assert.Equal(new[] { path }, Directory.GetFiles(folder.Path));
+                Assert.Equal(picture, ReadPictureData(path));
+            }
+        }
+
+        /// <summary>
+        /// An 8x8 JPEG with an Exif segment holding ImageDescription (tag 0x010E).
+        /// </summary>
+        private static byte[] CreateJpegWithDescription(string description)
+        {
+            byte[] jpeg;
+            using (Bitmap bitmap = new Bitmap(8, 8))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                bitmap.Save(stream, ImageFormat.Jpeg);
+                jpeg = stream.ToArray();
+            }
+            byte[] text = Encoding.ASCII.GetBytes(description + "\0");
+            MemoryStream segment = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(segment);
+            writer.Write(Encoding.ASCII.GetBytes("Exif\0\0II"));
+            writer.Write((short)42);
+            writer.Write(8);
+            writer.Write((short)1);
+            writer.Write((short)0x010E);
+            writer.Write((short)2);
+            writer.Write(text.Length);
+            writer.Write(26);
+            writer.Write(0);
+            writer.Write(text);
+            int length = (int)segment.Length + 2;
+            return jpeg.Take(2).Concat(new byte[] { 0xFF, 0xE1, (byte)(length >> 8), (byte)length }).Concat(segment.ToArray()).Concat(jpeg.Skip(2)).ToArray();
+        }
+
+        /// <summary>
+        /// The bytes from the start of the scan (SOS marker) to the end: the compressed picture.
+        /// </summary>
+        private static byte[] ReadPictureData(string path)
+        {
+            byte[] jpeg = File.ReadAllBytes(path);
+            int position = 2;
+            while (jpeg[position + 1] != 0xDA)
+            {
+                position += ((jpeg[position + 2] << 8) | jpeg[position + 3]) + 2;
+            }
+            return jpeg.Skip(position).ToArray();
+        }
+
+        [Fact]
+        public void XmpPropertyOfAPdfIsRewrittenInItsPacket()
+        {
+            using (TempFolder folder = new TempFolder())
+            {
+                string packet = "<?xpacket begin=\"\uFEFF\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?><x:xmpmeta xmlns:x=\"adobe:ns:meta/\"><rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\"><rdf:Description rdf:about=\"\" xmlns:xmp=\"http://ns.adobe.com/xap/1.0/\"><xmp:CreatorTool>Old tool</xmp:CreatorTool></rdf:Description></rdf:RDF></x:xmpmeta>"
+                    + new string(' ', 2048) + "<?xpacket end=\"w\"?>";
+                string path = folder.File("doc.pdf", "%PDF-1.4\n" + packet + "\n%%EOF\n");
+                long length = new FileInfo(path).Length;
+
+                Assert.Equal("New tool", ChangeAndReopen(path, "XML/RDF", "Old tool", "New tool").Value);
+                Assert.Equal(length, new FileInfo(path).Length);
+            }
+        }
+    }
+}
