@@ -3,7 +3,7 @@ namespace metalib
     using System;
 
     /// <summary>
-    /// HasUpdatedTags (3) shares bits with NewDocument (1) and HasNewTags (2), so 1|2 equals it.
+    /// Flags of what changed in a document; Unchanged is 0.
     /// </summary>
     [Flags]
     public enum DocumentState
@@ -11,7 +11,7 @@ namespace metalib
         NewDocument = 1,
         HasDeletedTags = 4,
         HasNewTags = 2,
-        HasUpdatedTags = 3,
+        HasUpdatedTags = 8,
         Unchanged = 0
     }
 }

@@ -108,8 +108,12 @@ namespace EldaRen
 		{
 			get
 			{
-				// The built-in default list is created only in memory. It reaches Settings only
-				// when the setter is called.
+				// The saved list is read back; without one, the built-in default list is created
+				// only in memory. It reaches Settings only when the setter is called.
+				if (_collaborationServers == null)
+				{
+					_collaborationServers = CollaborationServersSettings.Load(Settings.Default.CollaborationServersList);
+				}
 				if (_collaborationServers == null)
 				{
 					_collaborationServers = new CollaborationServersSettings
@@ -119,7 +123,7 @@ namespace EldaRen
 							new CollaborationServerInfo
 							{
 								Name = "Public Metadata Standards Server",
-								Url = "https://collaboration.example/",
+								Url = Settings.Default.DefaultCollaborationServerUrl,
 								ServerID = new Guid("{4B1090EC-889C-46B8-AF91-B8091CA340A2}"),
 								Username= "guest",
 								Password = EldaRen.Crypto.Crypto2.EncryptStringAES("GUEST_PASSWORD"),

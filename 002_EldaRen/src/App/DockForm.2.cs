@@ -11,10 +11,8 @@ using metalib.Documents;
 using metalib;
 using metalib.DocumentStorages;
 using metalib.DocumentMetadataComponents;
-using metalib.MetadataErrors;
 using metalib.DocumentTypePlugins;
 using EldaRen.Forms;
-using EldaRen.Helpers;
 using ActiproSoftware.Shared.UI;
 using System.Threading;
 using System.Reflection;
@@ -32,8 +30,8 @@ namespace EldaRen.App
         /// </summary>
         private bool IgnoreModifiedDocumentClose
         {
-            get { return this.bh; }
-            set { this.bh = value; }
+            get { return this._flag1; }
+            set { this._flag1 = value; }
         }
 
         /// <summary>
@@ -819,6 +817,8 @@ namespace EldaRen.App
             if (documentsToOpen.Count > 1)
             {
                 BatchDocumentWindow documentWindow = new BatchDocumentWindow();
+                documentWindow.DockManager = this.dockManager;
+                documentWindow.Activate(true);
                 documentWindow.ModifiedChanged += new EventHandler(DocumentWindow_ModifiedChanged);
 
                 // The flags are set before the work item is queued, because DocumentOpenerWorker
@@ -910,14 +910,14 @@ namespace EldaRen.App
 
         public BatchDocumentWindow BatchOperationTargetWindow
         {
-            get { return this.bl; }
-            set { this.bl = value; }
+            get { return this._batchDocumentWindow; }
+            set { this._batchDocumentWindow = value; }
         }
 
         public bool ApplicationIdle
         {
-            get { return this.bj; }
-            set { this.bj = value; }
+            get { return this._flag3; }
+            set { this._flag3 = value; }
         }
 
         /// <summary>
@@ -949,8 +949,8 @@ namespace EldaRen.App
         /// </summary>
         public bool StopBatchOpenOperation
         {
-            get { return this.bk; }
-            set { this.bk = value; }
+            get { return this._flag4; }
+            set { this._flag4 = value; }
         }
 
         /// <summary>
@@ -958,8 +958,8 @@ namespace EldaRen.App
         /// </summary>
         public Boolean Initialized
         {
-            get { return this.bi; }
-            set { this.bi = value; }
+            get { return this._flag2; }
+            set { this._flag2 = value; }
         }
         #endregion
     }

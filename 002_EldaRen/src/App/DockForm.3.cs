@@ -9,12 +9,7 @@ using metalib;
 using metalib.DocumentStorages.Ftp;
 using metalib.DocumentStorages;
 using metalib.DocumentTypePlugins;
-using metalib.DocumentTypePlugins.Html;
 using metalib.Documents;
-using metalib.FormatConvertor;
-using metalib.Metadata;
-using metalib.MetadataValidator;
-using EldaRen.Common;
 using EldaRen.Components;
 using EldaRen.Components.Commands;
 using EldaRen.Controls;
@@ -25,7 +20,6 @@ using System.Timers;
 using ActiproSoftware.UIStudio.Bar;
 using ActiproSoftware.UIStudio.Dock;
 using EldaRen.Forms;
-using EldaRen.Batch;
 
 namespace EldaRen.App
 {
@@ -1320,11 +1314,14 @@ namespace EldaRen.App
                         case "Window.Tabbed":
                             // Not handled
                             break;
-                        case "Window.TradditionalMDI":
+                        case "Window.TraditionalMDI":
                             // Not handled
                             break;
-                        case "Window.DropDownButton":
+                        case "Window.Drop-DownButton":
                             this.Handle_WindowDropDownButton_Action();
+                            break;
+                        case "Window.ScrollButtons":
+                            this.Handle_WindowMDIButtonScroll_Action();
                             break;
                         case "Window.RestoreAllPanels":
                             this.Handle_WindowRestoreAllPanels_Action();

@@ -16,21 +16,16 @@ using DevExpress.XtraEditors.Controls;
 using LogicNP.FolderView;
 using Microsoft.ExceptionMessageBox;
 
-using EldaRen.Common;
 using EldaRen.Components;
 using EldaRen.Components.CollaborationServer;
 using EldaRen.Controls;
-using EldaRen.Controls.SyntaxErrorHighlighter;
 using EldaRen.Data;
-using EldaRen.Data.Alert;
 using EldaRen.Properties;
-using EldaRen.Reports;
 using EldaRen.Resources;
 using EldaRen.UpdateCheck;
 using System.Reflection;
 using metalib;
 using metalib.MetadataServer;
-using EldaRen.Common.Id;
 using EldaRen.Components.Commands;
 using EldaRen.BGWorker;
 
@@ -907,6 +902,10 @@ namespace EldaRen.App
             if (Settings.Default.ShowNewProjectWizardOnStartup && String.IsNullOrEmpty(ApplicationContext.StartupProjectPath))
             {
                 Handle_FileNewProject_Action();
+            }
+            else if (!String.IsNullOrEmpty(ApplicationContext.StartupProjectPath))
+            {
+                OpenProject(ApplicationContext.StartupProjectPath);
             }
 
             StartVersionCheck(false);

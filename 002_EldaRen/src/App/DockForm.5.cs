@@ -6,44 +6,16 @@ using System.Web.Services.Protocols;
 using DevExpress.Data;
 using LogicNP.CryptoLicensing;
 using Microsoft.ExceptionMessageBox;
-using EldaRen.Actions;
-using EldaRen.Actions.Key;
-using EldaRen.CodeStudio;
-using EldaRen.CodeStudio.Actions;
-using EldaRen.CodeStudio.Actions.Block;
-using EldaRen.CodeStudio.Actions.Clipboard;
-using EldaRen.CodeStudio.Actions.Debug;
-using EldaRen.CodeStudio.Actions.Degugger;
-using EldaRen.CodeStudio.Actions.Document;
-using EldaRen.CodeStudio.Actions.Edit;
-using EldaRen.CodeStudio.Actions.File;
-using EldaRen.CodeStudio.Actions.View;
-using EldaRen.CodeStudio.Actions.Window;
-using EldaRen.CodeStudio.EditorAddons.Web;
-using EldaRen.CodeStudio.KnowledgeBase;
-using EldaRen.CodeStudio.SyntaxLanguages.CSharp;
-using EldaRen.Common.Components;
-using EldaRen.Common.Components.Logging;
-using EldaRen.Common.Delegates;
-using EldaRen.Common.DocumentCreators;
-using EldaRen.Common.DocumentInitializers;
 using EldaRen.Components;
-using EldaRen.Components.ProjectManaging;
 using EldaRen.Components.Utils;
 using EldaRen.Controls;
-using EldaRen.Controls.ctlMetadataGrid;
+using ElementConflictResolver = EldaRen.Controls.ctlMetadataGrid.ElementConflictResolver;
 using EldaRen.Resources;
-using EldaRen.Sdk.Actions;
-using EldaRen.Sdk.Actions.Project;
 using EldaRen.UpdateCheck;
-using EldaRen.VersionUpdate;
 using metalib;
-using metalib.BaseMetamodels;
 using metalib.Documents;
 using metalib.DocumentStorages;
-using metalib.LinkProvider;
 using System.Windows.Forms;
-using metalib.Exceptions;
 
 namespace EldaRen.App
 {
@@ -76,6 +48,17 @@ namespace EldaRen.App
                 PrintValidationSummary(allResults);
             }
             return allResults;
+        }
+
+        /// <summary>
+        /// Each open document window adds its findings for the listed documents.
+        /// </summary>
+        public void ValidateMetadata(MetadataValidationResult result, List<Uri> urlsOfDocumentsToValidate)
+        {
+            foreach (IDocumentWindow window in dockManager.DocumentWindows)
+            {
+                window.ValidateMetadata(result, urlsOfDocumentsToValidate);
+            }
         }
 
         /// <summary>

@@ -7,16 +7,8 @@ namespace EldaRen.App {
     using LogicNP.FolderView;
     using metalib;
     using metalib.DocumentStorages;
-    using metalib.RuleConfigurations;
-    using EldaRen.AddIns.MetadataProvider.SharepointClient;
-    using EldaRen.App.Actions;
-    using EldaRen.Common;
-    using EldaRen.Common.Plugins;
-    using EldaRen.Common.Validation;
     using EldaRen.Components;
-    using EldaRen.Components.Actions;
     using EldaRen.Components.Commands;
-    using EldaRen.Components.Windows;
     using EldaRen.Controls;
     using System.ComponentModel;
     using System.Reflection;
@@ -81,13 +73,13 @@ namespace EldaRen.App {
         /// stays reachable after the form closes until it is overwritten or cleared.
         /// </summary>
         private static DockForm _instance;
-        private bool _batchOpenInProgress;
+        private volatile bool _batchOpenInProgress;
         private bool _canValidateMetaData;
         public FindReplaceMetadataForm _findReplaceMetadataForm;
         private bool _flag1;
         private bool _flag2;
-        private bool _flag3;
-        private bool _flag4;
+        private volatile bool _flag3;
+        private volatile bool _flag4;
         private BatchDocumentWindow _batchDocumentWindow;
     }
 }

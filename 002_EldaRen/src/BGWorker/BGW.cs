@@ -8,6 +8,7 @@ namespace EldaRen.BGWorker
     using metalib.MetadataServer;
 
     using EldaRen;
+    using ApplicationContext = EldaRen.ApplicationContext;
     using EldaRen.Crypto;
     using metalib;
 

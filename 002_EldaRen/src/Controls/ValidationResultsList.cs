@@ -11,8 +11,6 @@ using metalib;
 using System.Drawing;
 using EldaRen.Components;
 
-using ValidationErrors = metalib.Resources.ValidationErrors;
-using ValidationFixActions = metalib.Resources.ValidationFixActions;
 using DevExpress.XtraEditors.Repository;
 using ActiproSoftware.UIStudio.Bar;
 using EldaRen.Components.Utils;

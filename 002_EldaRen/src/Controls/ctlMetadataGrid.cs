@@ -24,7 +24,6 @@ using EldaRen.Resources;
 using DevExpress.XtraEditors;
 using EldaRen.Components;
 using EldaRen.Components.Utils;
-using EldaRen.Common;
 using System.Xml;
 using System.Xml.Xsl;
 using System.Xml.XPath;
@@ -1595,6 +1594,169 @@ namespace EldaRen.Controls
 			}
 			return null;
 		}
+
+		#region ISearchResultProvider Members
+		/// <summary>
+		/// The query of the last Find. FindNext and FindPrevious step through its matches.
+		/// </summary>
+		private string _lastSearchTagName;
+		private string _lastSearchValue;
+
+		/// <summary>
+		/// Finds the rows whose element name or label equals tagName and whose value contains
+		/// value, in the order the grid shows them. Both comparisons ignore case, and a null or
+		/// empty argument matches every row. Rows hidden by a filter are not searched.
+		/// </summary>
+		public IEnumerable<ISearchResult> Find(string tagName, string value) {
+			_lastSearchTagName = tagName;
+			_lastSearchValue = value;
+			List<ISearchResult> results = new List<ISearchResult>();
+			if (data == null) {
+				return results;
+			}
+			GridView gridView = IsInHtmlMode ? gridViewHTML : gridViewRDF;
+			foreach (int rowHandle in FindSearchRowHandles(gridView, tagName, value)) {
+				results.Add(CreateSearchResult(gridView, rowHandle));
+			}
+			return results;
+		}
+
+		/// <summary>
+		/// Focuses and selects the row of a search result, as FocusResult does for a validation
+		/// result. A result whose row is gone changes nothing.
+		/// </summary>
+		public void FocusResult(ISearchResult result) {
+			if (data == null || result == null || result.Element == null) {
+				return;
+			}
+			GridView gridView = IsInHtmlMode ? gridViewHTML : gridViewRDF;
+			int rowHandle = FindSearchResultRowHandle(gridView, result.Element);
+			if (rowHandle < 0) {
+				return;
+			}
+			this.Focus();
+			ResetSelectedRows(gridView);
+			gridView.FocusedRowHandle = rowHandle;
+			gridView.SelectRow(rowHandle);
+			gridView.SelectCells(rowHandle, gridView.Columns[0], rowHandle, gridView.Columns[gridView.Columns.Count - 1]);
+		}
+
+		/// <summary>
+		/// The match of the last Find that follows the given result's row, or the first match when
+		/// the result is null or its row is gone. Null after the last match.
+		/// </summary>
+		public ISearchResult FindNext(ISearchResult result) {
+			return StepSearchResult(result, true);
+		}
+
+		/// <summary>
+		/// The match of the last Find that precedes the given result's row, or the last match when
+		/// the result is null or its row is gone. Null before the first match.
+		/// </summary>
+		public ISearchResult FindPrevious(ISearchResult result) {
+			return StepSearchResult(result, false);
+		}
+
+		private ISearchResult StepSearchResult(ISearchResult result, bool forward) {
+			if (data == null) {
+				return null;
+			}
+			GridView gridView = IsInHtmlMode ? gridViewHTML : gridViewRDF;
+			// The matches are found again, so rows added, edited or deleted since the last Find
+			// are taken into account.
+			List<int> rowHandles = FindSearchRowHandles(gridView, _lastSearchTagName, _lastSearchValue);
+			int currentRowHandle = (result != null && result.Element != null) ? FindSearchResultRowHandle(gridView, result.Element) : -1;
+			if (forward) {
+				foreach (int rowHandle in rowHandles) {
+					if (currentRowHandle < 0 || rowHandle > currentRowHandle) {
+						return CreateSearchResult(gridView, rowHandle);
+					}
+				}
+			} else {
+				for (int i = rowHandles.Count - 1; i >= 0; i--) {
+					if (currentRowHandle < 0 || rowHandles[i] < currentRowHandle) {
+						return CreateSearchResult(gridView, rowHandles[i]);
+					}
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The handles of the matching data rows, ascending. Data row handles run from 0 to
+		/// DataRowCount - 1 in display order.
+		/// </summary>
+		private List<int> FindSearchRowHandles(GridView gridView, string tagName, string value) {
+			string nameColumn = IsInHtmlMode ? "name" : "Name";
+			string valueColumn = IsInHtmlMode ? "content" : "Value";
+			List<int> rowHandles = new List<int>();
+			for (int rowHandle = 0; rowHandle < gridView.DataRowCount; rowHandle++) {
+				DataRow row = gridView.GetDataRow(rowHandle);
+				if (row == null) {
+					continue;
+				}
+				// The name cell holds the label, which is mapped back to the element name.
+				string label = row[nameColumn].ToString();
+				string elementName = LabelsMapper.TranslateElementLabelToName(label, row["type"] as string);
+				string rowValue = row[valueColumn].ToString();
+				bool nameMatches = string.IsNullOrEmpty(tagName)
+					|| string.Equals(label, tagName, StringComparison.OrdinalIgnoreCase)
+					|| string.Equals(elementName, tagName, StringComparison.OrdinalIgnoreCase);
+				bool valueMatches = string.IsNullOrEmpty(value)
+					|| rowValue.IndexOf(value, StringComparison.OrdinalIgnoreCase) >= 0;
+				if (nameMatches && valueMatches) {
+					rowHandles.Add(rowHandle);
+				}
+			}
+			return rowHandles;
+		}
+
+		private ISearchResult CreateSearchResult(GridView gridView, int rowHandle) {
+			DataRow row = gridView.GetDataRow(rowHandle);
+			IMetadataElement element = IsInHtmlMode ? ExtractHtmlElementFromRow(row) : ExtractElementFromRow(row);
+			return new MetadataSearchResult(this, element);
+		}
+
+		/// <summary>
+		/// The handle of the row an element came from, or -1. A row loaded from the document holds
+		/// the element itself in its "tag" cell. Other rows are matched with the validation
+		/// comparers (document location and name), and a row created in the grid also by the
+		/// element it gives now (same document, name, type and value).
+		/// </summary>
+		private int FindSearchResultRowHandle(GridView gridView, IMetadataElement element) {
+			for (int rowHandle = 0; rowHandle < gridView.DataRowCount; rowHandle++) {
+				DataRowView rowView = (DataRowView)gridView.GetRow(rowHandle);
+				if (rowView != null && object.ReferenceEquals(rowView["tag"], element)) {
+					return rowHandle;
+				}
+			}
+			RowElementComparer comparer = IsInHtmlMode ? new RowElementComparer(HtmlRowElementComparer) : new RowElementComparer(GenericRowElementComparer);
+			ElementExtractor extractor = IsInHtmlMode ? new ElementExtractor(ExtractHtmlElementFromRow) : new ElementExtractor(ExtractElementFromRow);
+			// The comparers read DocumentUrl and Name without a null check.
+			bool canCompare = element.DocumentUrl != null && element.Name != null;
+			for (int rowHandle = 0; rowHandle < gridView.DataRowCount; rowHandle++) {
+				DataRowView rowView = (DataRowView)gridView.GetRow(rowHandle);
+				if (rowView == null) {
+					continue;
+				}
+				if (canCompare && comparer(rowView, element)) {
+					return rowHandle;
+				}
+				object tag = rowView["tag"];
+				if (tag == null || tag == DBNull.Value) {
+					IMetadataElement rowElement = extractor(rowView.Row);
+					if (rowElement != null
+						&& rowElement.DocumentUrl == element.DocumentUrl
+						&& rowElement.Name == element.Name
+						&& rowElement.ElementType == element.ElementType
+						&& rowElement.Value == element.Value) {
+						return rowHandle;
+					}
+				}
+			}
+			return -1;
+		}
+		#endregion
 		#region metavalidation: corrections
 
 		internal bool FixResultSource(MetadataElementValidationResult result) {

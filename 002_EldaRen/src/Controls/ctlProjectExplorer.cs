@@ -11,6 +11,7 @@ namespace EldaRen.Controls
 	using LogicNP.FolderViewControl;
 	using EldaRen.App;
 	using EldaRen.Properties;
+	using ApplicationContext = EldaRen.ApplicationContext;
 
 	public class ctlProjectExplorer : System.Windows.Forms.UserControl
 	{

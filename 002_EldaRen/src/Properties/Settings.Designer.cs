@@ -676,5 +676,27 @@ namespace EldaRen.Properties {
                 this["ExtensionsToDisplayInProjectExplorer"] = value;
             }
         }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("2000-01-01T00:00:00")]
+        public global::System.DateTime NewVersionDownloadTime {
+            get {
+                return ((global::System.DateTime)(this["NewVersionDownloadTime"]));
+            }
+            set {
+                this["NewVersionDownloadTime"] = value;
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://collaboration.example/")]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        public string DefaultCollaborationServerUrl {
+            get {
+                return ((string)(this["DefaultCollaborationServerUrl"]));
+            }
+        }
     }
 }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System;
 using System.Collections.Generic;
 using metalib;
-using EldaRen.Common;
 
 #endregion
 
@@ -25,7 +24,7 @@ namespace EldaRen.Controls.MetadataElementEditors
 			// The Clear checkbox is created only when no element in the set is Required;
 			// ShouldClearValue relies on the same test, so the two conditions must stay identical
 			// or it dereferences a null checkbox.
-			if (Elements.Find(el => el.RecommendationLevel == MetadataElementRecommendationLevel.Required) == null)
+			if (Elements.Find(el => el.RecommendationLevel == MetadataElementRecommendationLevel.Mandatory) == null)
 			{
 				// Создаем checkbox для типа Обязательный только для "не обязательных элементов"
 				this.CheckBoxClearValue = new CheckBox()
@@ -42,32 +41,32 @@ namespace EldaRen.Controls.MetadataElementEditors
 		private void CreateEditorControl(MetadataElement element)
 		{
 			// A missing editor description falls back to a single-line text box.
-			var editorType = EditorType.Text;
+			var editorType = EditorType.SingleLineTextEditor;
 			if (element.Editor != null) editorType = element.Editor.EditorType;
 			switch (editorType)
 			{
-			case EditorType.Url:
+			case EditorType.HyperlinkEditor:
 				this.CreateTextBoxEditor(element, false, true);
 				break;
-			case EditorType.Text:
-			case EditorType.Other:
+			case EditorType.SingleLineTextEditor:
+			case EditorType.UnknownEditorType:
 				this.CreateTextBoxEditor(element, false, false);
 				break;
-			case EditorType.Date:
+			case EditorType.DateEditor:
 				this.CreateDateEditor(element);
 				break;
-			// Email and Number get a multiline box, the same as any unlisted editor type.
-			case EditorType.Email:
-			case EditorType.Number:
+			// The memo editors get a multiline box, the same as any unlisted editor type.
+			case EditorType.GridTextEditor:
+			case EditorType.MultyLineTextEditor:
 				this.CreateTextBoxEditor(element, true, false);
 				break;
-			case EditorType.ComboBox:
+			case EditorType.ComboBoxEditor:
 				this.CreateComboBoxEditor(element);
 				break;
-			case EditorType.Radio:
+			case EditorType.RadioButtonEditor:
 				this.CreateRadioEditor(element);
 				break;
-			case EditorType.CheckBox:
+			case EditorType.CheckBoxEditor:
 				this.CreateCheckBoxEditor(element);
 				break;
 			default:
@@ -307,7 +306,7 @@ namespace EldaRen.Controls.MetadataElementEditors
 				// Mirrors the constructor's test: for a set with a Required element
 				// CheckBoxClearValue was never created, so returning here is what keeps the next
 				// line from throwing.
-				if (Elements.Find(el => el.RecommendationLevel == MetadataElementRecommendationLevel.Required) != null)
+				if (Elements.Find(el => el.RecommendationLevel == MetadataElementRecommendationLevel.Mandatory) != null)
 				{
 					return false;	
 				}

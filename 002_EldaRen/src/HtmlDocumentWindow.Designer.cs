@@ -1,0 +1,74 @@
+namespace EldaRen
+{
+	partial class HtmlDocumentWindow
+	{
+		/// <summary>
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Component Designer generated code
+
+		private void InitializeComponent()
+		{
+			this.splitContainer = new System.Windows.Forms.SplitContainer();
+			this.metadataGrid = new EldaRen.Controls.ctlMetadataGrid();
+			this.syntaxEditor = new ActiproSoftware.SyntaxEditor.SyntaxEditor();
+			this.splitContainer.Panel1.SuspendLayout();
+			this.splitContainer.Panel2.SuspendLayout();
+			this.splitContainer.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// splitContainer
+			// 
+			this.splitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.splitContainer.Name = "splitContainer";
+			this.splitContainer.Orientation = System.Windows.Forms.Orientation.Horizontal;
+			this.splitContainer.Panel1.Controls.Add(this.metadataGrid);
+			this.splitContainer.Panel2.Controls.Add(this.syntaxEditor);
+			this.splitContainer.Size = new System.Drawing.Size(640, 480);
+			this.splitContainer.SplitterDistance = 240;
+			this.splitContainer.TabIndex = 0;
+			// 
+			// metadataGrid
+			// 
+			this.metadataGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.metadataGrid.Name = "metadataGrid";
+			this.metadataGrid.TabIndex = 0;
+			// 
+			// syntaxEditor
+			// 
+			this.syntaxEditor.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.syntaxEditor.Name = "syntaxEditor";
+			this.syntaxEditor.TabIndex = 0;
+			// 
+			// HtmlDocumentWindow
+			// 
+			this.Controls.Add(this.splitContainer);
+			this.Name = "HtmlDocumentWindow";
+			this.Size = new System.Drawing.Size(640, 480);
+			this.splitContainer.Panel1.ResumeLayout(false);
+			this.splitContainer.Panel2.ResumeLayout(false);
+			this.splitContainer.ResumeLayout(false);
+			this.ResumeLayout(false);
+		}
+
+		#endregion
+
+		private System.Windows.Forms.SplitContainer splitContainer;
+		private EldaRen.Controls.ctlMetadataGrid metadataGrid;
+		private ActiproSoftware.SyntaxEditor.SyntaxEditor syntaxEditor;
+	}
+}

@@ -1,0 +1,254 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using ActiproSoftware.SyntaxEditor;
+using ActiproSoftware.UIStudio.Dock;
+using DevExpress.XtraGrid.Views.Grid;
+using metalib;
+using metalib.Documents;
+using metalib.DocumentStorages;
+using metalib.DocumentTypePlugins;
+using EldaRen.App;
+using EldaRen.Components;
+using EldaRen.Controls;
+using EldaRen.Properties;
+
+namespace EldaRen
+{
+	/// <summary>
+	/// The window of one document: its metadata in the grid and, for a text document, its text in
+	/// the code view. Grid edits are written into the document through its parser and mark the
+	/// window modified; saving writes the document back to its storage.
+	/// </summary>
+	public partial class HtmlDocumentWindow : MetadataDocumentWindow
+	{
+		#region Fields
+
+		private BaseDocument _document;
+
+		#endregion
+
+		#region Constructors
+
+		/// <summary>
+		/// A new, empty document of the type.
+		/// </summary>
+		public HtmlDocumentWindow(DocumentType documentType)
+			: this(BaseDocument.CreateEmptyDocument(documentType))
+		{
+		}
+
+		public HtmlDocumentWindow(BaseDocumentStorage storage, DocumentType documentType)
+			: this(BaseDocument.Open(storage))
+		{
+		}
+
+		private HtmlDocumentWindow(BaseDocument document)
+		{
+			InitializeComponent();
+			metadataGrid.IsInSingleDocumentMode = true;
+			metadataGrid.EnableUndoRedoTracking = true;
+			metadataGrid.ValidateElementType += metadataGrid_ValidateElementType;
+			metadataGrid.FillingElementNames += metadataGrid_FillingElementNames;
+			metadataGrid.MetaTagsValueChanged += metadataGrid_MetaTagsValueChanged;
+			metadataGrid.CommandsAvailabilityChanged += delegate { OnCommandsAvailabilityChanged(); };
+			this.Closed += delegate { _document.Close(); };
+			LineModificationMarkingEnabled = Settings.Default.SyntaxEditorMarkLineModifications;
+			ShowDocument(document);
+		}
+
+		#endregion
+
+		#region Document
+
+		/// <summary>
+		/// Shows the document's metadata, and its text when it is a text document, whose content
+		/// holder becomes the code view's document.
+		/// </summary>
+		private void ShowDocument(BaseDocument document)
+		{
+			_document = document;
+			Text = Path.GetFileName(Uri.UnescapeDataString(document.Storage.Url.AbsolutePath));
+			Key = DocumentPath;
+			TextDocument textDocument = document as TextDocument;
+			splitContainer.Panel2Collapsed = textDocument == null;
+			if (textDocument != null)
+			{
+				syntaxEditor.Document.Text = textDocument.Content;
+				syntaxEditor.Document.Modified = false;
+				textDocument.ContentHolder = new SyntaxEditorContentHolder(syntaxEditor.Document);
+			}
+			metadataGrid.DocumentUrl = document.Storage.Url.AbsoluteUri;
+			metadataGrid.FillGrid(document.Parser.ExtractMetaTags(), metadataGrid_MetadataUpdate);
+			SetModified(false);
+		}
+
+		private void metadataGrid_MetadataUpdate(object sender, MetadataUpdateEventArgs e)
+		{
+			_document.Parser.UpdateMetaTags(e.UpdatedElements, new List<IMetadataElement>(e.DeletedElements));
+		}
+
+		private void metadataGrid_ValidateElementType(object sender, ValidateElementTypeEventArgs e)
+		{
+			e.Cancel = !_document.IsElementTypeSupported(e.ElementType);
+		}
+
+		private void metadataGrid_FillingElementNames(object sender, FillElementNamesEventArgs e)
+		{
+			e.ElementNames.AddRange(_document.BuiltInElementNames);
+			e.IsCustomElementNamesSupported = _document.IsCustomElementNamesSupported;
+		}
+
+		/// <summary>
+		/// A change in the grid marks the document modified, with the kind of change.
+		/// </summary>
+		private void metadataGrid_MetaTagsValueChanged(object sender, MetaTagsValueChangedEventArgs e)
+		{
+			switch (e.State)
+			{
+				case TagState.New:
+					_document.DocumentState |= DocumentState.HasNewTags;
+					break;
+				case TagState.Deleted:
+					_document.DocumentState |= DocumentState.HasDeletedTags;
+					break;
+				default:
+					_document.DocumentState |= DocumentState.HasUpdatedTags;
+					break;
+			}
+			SetModified(true);
+		}
+
+		public override DocumentState InnerDocumentState
+		{
+			get { return _document.DocumentState; }
+		}
+
+		/// <summary>
+		/// The local path of a file, otherwise the URL (new://… for a document never saved).
+		/// </summary>
+		public override string DocumentPath
+		{
+			get { return _document.Storage.Url.IsFile ? _document.Storage.Url.LocalPath : _document.Storage.Url.AbsoluteUri; }
+		}
+
+		public override IEnumerable<Uri> DocumentUrls
+		{
+			get { return new Uri[] { _document.Storage.Url }; }
+		}
+
+		public override bool ContainsDocument(Uri documentUrl)
+		{
+			return _document.Storage.Url.Equals(documentUrl);
+		}
+
+		/// <summary>
+		/// Writes the grid's changes into the document and saves it; a new document is saved as.
+		/// </summary>
+		public override bool SaveDocument()
+		{
+			if (_document.Storage is NewDocumentStorage)
+				return SaveDocumentAs();
+			metadataGrid.SaveMetdata(false);
+			_document.Save();
+			SetModified(false);
+			return true;
+		}
+
+		public override bool SaveDocumentAs()
+		{
+			using (SaveFileDialog dialog = new SaveFileDialog())
+			{
+				string extension = Path.GetExtension(_document.Storage.Url.AbsolutePath);
+				dialog.FileName = Text;
+				dialog.Filter = string.Format("*{0}|*{0}", extension);
+				if (dialog.ShowDialog(this) != DialogResult.OK)
+					return false;
+				metadataGrid.SaveMetdata(false);
+				BaseDocument saved = _document.SaveAs(new Uri(dialog.FileName));
+				_document.Close();
+				ShowDocument(saved);
+				return true;
+			}
+		}
+
+		public override bool CanSaveDocumentAs
+		{
+			get { return true; }
+		}
+
+		protected override ctlMetadataGrid MetadataGrid
+		{
+			get { return metadataGrid; }
+		}
+
+		#endregion
+
+		#region Views
+
+		/// <summary>
+		/// Shows the views the DefaultModeForSingleDocumentWindow setting names.
+		/// </summary>
+		public void UpdateLayout()
+		{
+			if (Settings.Default.DefaultModeForSingleDocumentWindow == "Code" && CanViewCode)
+				ViewCode();
+			else
+				ViewFull();
+		}
+
+		public override bool CanViewCode
+		{
+			get { return _document is TextDocument; }
+		}
+
+		public override bool CanViewPreview
+		{
+			get { return false; }
+		}
+
+		public override bool CanViewSplit
+		{
+			get { return false; }
+		}
+
+		public override bool CanViewFull
+		{
+			get { return true; }
+		}
+
+		/// <summary>
+		/// The metadata above the document's text.
+		/// </summary>
+		public void ViewCode()
+		{
+			splitContainer.Panel2Collapsed = !CanViewCode;
+		}
+
+		public void ViewPreview()
+		{
+			ViewCode();
+		}
+
+		public void ViewSplit()
+		{
+			ViewCode();
+		}
+
+		/// <summary>
+		/// The metadata alone, over the whole window.
+		/// </summary>
+		public void ViewFull()
+		{
+			splitContainer.Panel2Collapsed = true;
+		}
+
+		public override SyntaxEditor SyntaxEditor
+		{
+			get { return syntaxEditor; }
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,36 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+
+namespace EldaRen.UpdateCheck
+{
+	/// <summary>
+	/// Result of the asynchronous IsNewVersionAvailable call, handed to IsNewVersionAvailableCompletedEventHandler.
+	/// </summary>
+	[GeneratedCode("System.Web.Services", "4.0.30319.1")]
+	[DebuggerStepThrough()]
+	[DesignerCategory("code")]
+	public class IsNewVersionAvailableCompletedEventArgs : AsyncCompletedEventArgs
+	{
+		private readonly object[] _results;
+
+		internal IsNewVersionAvailableCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+			: base(exception, cancelled, userState)
+		{
+			_results = results;
+		}
+
+		/// <summary>
+		/// The service's answer; throws the call's error if it failed or was cancelled.
+		/// </summary>
+		public bool Result
+		{
+			get
+			{
+				RaiseExceptionIfNecessary();
+				return (bool)_results[0];
+			}
+		}
+	}
+}
