@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using EldaRen.Controls.OptionsPages;
@@ -27,7 +28,7 @@ namespace EldaRen
             InitializeComponent();
             // These two nodes have no entry in CategoryPanelTypes, so selecting them would throw
             // in GetCategoryPanel.
-            foreach (TreeNode node in this.treeViewOptionsGroup.Nodes)
+            foreach (TreeNode node in new List<TreeNode>(this.treeViewOptionsGroup.Nodes.Cast<TreeNode>()))
             {
                 if (node.Tag == "FTP Servers")
                     this.treeViewOptionsGroup.Nodes.Remove(node);
