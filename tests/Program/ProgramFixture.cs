@@ -35,6 +35,9 @@ namespace EldaRen.Tests
 
         public ProgramFixture()
         {
+            // Under Mono the test host loses its configuration file once the program's settings
+            // load; the document types of the metalib section are read (and kept) before that.
+            metalib.Documents.BaseDocument.DocumentTypePlugins.ToString();
             string directory = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(directory, "EldaRen.sln")))
             {

@@ -28,10 +28,10 @@ namespace EldaRen.Components
 		/// will be trimmed from any side of the searched text. If matches with whitespace only are sought this option will be 
 		/// disregarded. 
 		/// </summary>
-		IgnoreWhitespace = 3,
+		IgnoreWhitespace = 4,
 		/// <summary>
 		/// Specifies that the find operation should locate matches based on the specified regular expression in the searchText.
 		/// </summary>
-        UseRegularExpression = 4
+        UseRegularExpression = 8
 	}
 }

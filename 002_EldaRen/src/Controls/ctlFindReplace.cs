@@ -216,7 +216,7 @@ namespace EldaRen.Controls
 					GridColumn colItem = new GridColumn();
 					colItem = mainGrid.Columns[this.selectedGridColumns[i].ColumnHandle];
 					// begin iteration over grid rows using lastRowPos as the last row position
-					for (j = lastRowPos; j <= mainGrid.RowCount; j++)
+					for (j = lastRowPos; j < mainGrid.RowCount; j++)
 					{
 						currentCellText = null;		
 						if(mainGrid.GetRowCellValue(j, colItem) != null)

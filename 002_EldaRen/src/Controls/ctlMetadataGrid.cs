@@ -209,6 +209,8 @@ namespace EldaRen.Controls
 			// method.
 			Settings.Default.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(Settings_PropertyChanged);
 			ApplicationContext.ElementSetChanged -= new EventHandler(ApplicationContext_ElementSetChanged);
+			// The closed grid's edits can no longer be undone or redone.
+			DockForm.Instance.UndoRedoHistory.RemoveAssociatedCommands(this);
 		}
 
 		TabbedMdiWindow ParentMdiWindow {
@@ -560,7 +562,7 @@ namespace EldaRen.Controls
 			// This is raised before the row leaves the table, while its cells can still be read to
 			// find the document URL.
 			RaiseMetaTagsValueChanged(TagState.Deleted, e.Row);
-			if (EnableUndoRedoTracking) {
+			if (EnableUndoRedoTracking && ParentDockForm != null) {
 				ParentDockForm.UndoRedoHistory.RemoveAssociatedRedoCommands(this);
 				ParentDockForm.UndoRedoHistory.RegisterUndoCommand(
 					new MetadataEditorCommand(this, ListChangedType.ItemDeleted, e.Row, null));
@@ -1521,10 +1523,11 @@ namespace EldaRen.Controls
 					MetadataElementEditor editor = ApplicationContext.CurrentProject.ElementSet.FindEditorForElement(element.Name, element.ElementType);
 					if (editor != null && editor.EditorType == EditorType.DateEditor) {
 						DateTime date;
-						// Only date-editor cells are reformatted, and parsing uses the current
-						// culture. Text that does not parse is shown unchanged.
-						if (DateTime.TryParse(value.ToString(), out date)) {
-							string formatString = (String.IsNullOrEmpty(editor.FormatString)) ? "yyyy-MM-dd" : editor.FormatString;
+						// Only date-editor cells are reformatted. A text already in the editor's
+						// format is read in it, any other with the current culture. Text that does
+						// not parse is shown unchanged.
+						string formatString = (String.IsNullOrEmpty(editor.FormatString)) ? "yyyy-MM-dd" : editor.FormatString;
+						if (DateTime.TryParseExact(value.ToString(), formatString, null, System.Globalization.DateTimeStyles.None, out date) || DateTime.TryParse(value.ToString(), out date)) {
 							return date.ToString(formatString);
 						}
 					}
@@ -2150,8 +2153,8 @@ namespace EldaRen.Controls
 		private void PasteRowsFromClipboard() {
 			if (Clipboard.ContainsData(ClipboardMetadataObject.Format)) {
 				ClipboardMetadataObject clip = (ClipboardMetadataObject)Clipboard.GetData(ClipboardMetadataObject.Format);
-				// Pasting without a resolver keeps both rows when an element already exists.
-				CreateElements(clip.Elements, null);
+				// A conflict with an existing element is asked as in the Elements panel.
+				CreateElements(clip.Elements, new ConflictsResolverScope().ElementConflictResolver);
 			}
 		}
 
@@ -2255,7 +2258,8 @@ namespace EldaRen.Controls
 		}
 
 		public void Paste() {
-			if (gridControl.FocusedView.IsEditing) {
+			BaseEdit editor = ((GridView)(this.gridControl.FocusedView)).ActiveEditor;
+			if (gridControl.FocusedView.IsEditing && editor != null && editor.IsEditorActive) {
 				Invoke(((GridView)(this.gridControl.FocusedView)).ActiveEditor, "Paste");
 			} else {
 				PasteRowsFromClipboard();
@@ -2505,23 +2509,6 @@ namespace EldaRen.Controls
 			return resultString.ToString();
 		}
 
-        private void gridControl_ProcessGridKey(object sender, KeyEventArgs e) {
-            if ((e.Control) && (e.KeyCode == Keys.C)) {
-                Console.WriteLine("ProcessGridKey: <Ctrl>-C");
-                MessageBox.Show("Control+C");
-            }
-            else if ((e.Control) && (e.KeyCode == Keys.V)) {
-                Console.WriteLine("ProcessGridKey: <Ctrl>-V");
-                MessageBox.Show("Control+C");
-            }
-            else if ((e.Control) && (e.KeyCode == Keys.X)) {
-                Console.WriteLine("ProcessGridKey: <Ctrl>-X");
-                MessageBox.Show("Control+C");
-            }
-            else {
-                Console.WriteLine("ProcessGridKey: " + e.KeyCode);
-            }
-        }
         #endregion
 
         /// <summary> 
@@ -2657,7 +2644,6 @@ namespace EldaRen.Controls
             this.gridControl.Leave += new System.EventHandler(this.gridControl1_Leave);
             this.gridControl.DragDrop += new System.Windows.Forms.DragEventHandler(this.gridControl_DragDrop);
             this.gridControl.DragEnter += new System.Windows.Forms.DragEventHandler(this.gridControl_DragEnter);
-			this.gridControl.ProcessGridKey += new System.Windows.Forms.KeyEventHandler(this.gridControl_ProcessGridKey);
             this.gridControl.KeyDown += new System.Windows.Forms.KeyEventHandler(this.gridControl1_KeyDown);
             // 
             // gridViewRDF

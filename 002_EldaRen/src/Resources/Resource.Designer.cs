@@ -132,7 +132,7 @@ namespace EldaRen.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Project Metadata Editor.
+        ///   Looks up a localized string similar to Project Metadata Editor - {0}.
         /// </summary>
         internal static string EditMetadataFormTitle {
             get {

@@ -90,9 +90,8 @@ namespace EldaRen.Controls.MetadataElementEditors
 			{
 				Name = "checkBoxValue",
 			};
-			// The value is reported as the bool's text, "True" or "False", not as a localised
-			// word.
-			this.ValueExtractor = delegate { return checkBox.Checked.ToString(); };
+			// The value is written as the grid's check editor reads it, "true" or "false".
+			this.ValueExtractor = delegate { return checkBox.Checked ? "true" : "false"; };
 			checkBox.CheckedChanged += delegate { IsValueChanged = true; };
 			flowLayoutPanel.Controls.Add(checkBox);
 		}
@@ -181,10 +180,10 @@ namespace EldaRen.Controls.MetadataElementEditors
 			};
 			// Editor is read without a null check here, unlike the text path, so a Date editor
 			// type implies element.Editor is set; the value keeps only the date part, formatted by
-			// FormatString when one is given.
+			// FormatString when one is given, else as the grid's date editor does (yyyy-MM-dd).
 			if (String.IsNullOrEmpty(element.Editor.FormatString))
 			{
-				this.ValueExtractor = delegate { return picker.Value.Date.ToString(); };
+				this.ValueExtractor = delegate { return picker.Value.Date.ToString("yyyy-MM-dd"); };
 			}
 			else
 			{
@@ -246,7 +245,7 @@ namespace EldaRen.Controls.MetadataElementEditors
 			valueTextBox.TextChanged += delegate { IsValueChanged = true; };
 			// A controlled list takes priority over URL autocompletion, so a Url editor with a
 			// list suggests only the list items.
-			if (element.IsControlledListSet)
+			if (element.IsControlledListSet && element.ControlledList != null)
 			{
 				valueTextBox.AutoCompleteMode = AutoCompleteMode.Suggest;
 				valueTextBox.AutoCompleteSource = AutoCompleteSource.CustomSource;

@@ -1,0 +1,354 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ActiproSoftware.UIStudio.Dock;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Views.Grid;
+using EldaRen.App;
+using EldaRen.Controls;
+using EldaRen.Controls.MetadataElementEditors;
+using metalib;
+using Xunit;
+
+namespace EldaRen.Tests
+{
+    /// <summary>
+    /// Editing a document's metadata in its window: the element editors, undo and redo, the
+    /// clipboard, find and replace, and Global Change, each reached as the main window reaches it.
+    /// </summary>
+    [Collection("Program")]
+    public class MetadataEditingTests : IDisposable
+    {
+        private readonly ProgramFixture _program;
+        private readonly TempFolder _folder = new TempFolder();
+        private MetadataElementSet _savedSet;
+        private readonly List<IDocumentWindow> _windows = new List<IDocumentWindow>();
+
+        public MetadataEditingTests(ProgramFixture program)
+        {
+            _program = program;
+            _program.Run(form =>
+            {
+                _savedSet = ApplicationContext.CurrentProject.ElementSet;
+                MetadataElementSet set = new MetadataElementSet();
+                set.Elements.Add(Element("description", "Description", EditorType.SingleLineTextEditor, null));
+                set.Elements.Add(Element("abstract", "Abstract", EditorType.GridTextEditor, null));
+                set.Elements.Add(Element("notes", "Notes", EditorType.MultyLineTextEditor, null));
+                set.Elements.Add(Element("keywords", "Keywords", EditorType.ComboBoxEditor, "alpha", "beta"));
+                set.Elements.Add(Element("robots", "Robots", EditorType.RadioButtonEditor, "index", "noindex"));
+                set.Elements.Add(Element("reviewed", "Reviewed", EditorType.CheckBoxEditor, null));
+                set.Elements.Add(Element("issued", "Issued", EditorType.DateEditor, null));
+                set.Elements.Add(Element("source", "Source", EditorType.HyperlinkEditor, null));
+                ApplicationContext.CurrentProject.ElementSet = set;
+            });
+        }
+
+        private static MetadataElement Element(string name, string label, EditorType editorType, params string[] list)
+        {
+            MetadataElement element = new MetadataElement { Name = name, Label = label, ElementType = "HTML" };
+            element.Editor = new MetadataElementEditor { EditorType = editorType, FormatString = editorType == EditorType.DateEditor ? "dd.MM.yyyy" : null };
+            if (list != null)
+            {
+                element.ControlledListID = 1;
+                element.ControlledList = new ControlledList();
+                element.ControlledList.Items.AddRange(list);
+            }
+            return element;
+        }
+
+        public void Dispose()
+        {
+            _program.Run(form =>
+            {
+                // Edited documents are closed without saving.
+                foreach (IDocumentWindow window in _windows)
+                {
+                    if (window.InnerDocumentState != DocumentState.Unchanged)
+                        _program.Expect(dialog => { dialog.DialogResult = DialogResult.No; dialog.Close(); return true; });
+                    ((DocumentWindow)window).Close();
+                }
+                ApplicationContext.CurrentProject.ElementSet = _savedSet;
+            });
+            _folder.Dispose();
+        }
+
+        #region Helpers
+
+        private string Html(string name, params string[] metas)
+        {
+            return _folder.File(name, "<html><head><title>t</title>\n"
+                + string.Concat(metas.Select(m => "<meta name=\"" + m.Split('=')[0] + "\" content=\"" + m.Split('=')[1] + "\">\n"))
+                + "</head><body></body></html>");
+        }
+
+        private static ctlMetadataGrid Grid(IDocumentWindow window)
+        {
+            return (ctlMetadataGrid)window.CurrentGridView.GridControl.Parent;
+        }
+
+        private static string[] Rows(IDocumentWindow window)
+        {
+            GridView view = window.CurrentGridView;
+            return Enumerable.Range(0, view.DataRowCount).Select(h => view.GetDataRow(h)).Where(r => r != null)
+                .Select(r => r["name"] + "=" + r["content"]).ToArray();
+        }
+
+        private static int RowOf(GridView view, string label)
+        {
+            return Enumerable.Range(0, view.DataRowCount).First(h => (string)view.GetDataRow(h)["name"] == label);
+        }
+
+        /// <summary>Clicks a main-menu item as the user does; false when it is disabled.</summary>
+        private static bool Click(DockForm form, string menu, string item)
+        {
+            MenuStrip strip = ProgramFixture.AllControls(form).OfType<MenuStrip>().First(s => s.Visible);
+            ToolStripMenuItem top = strip.Items.OfType<ToolStripMenuItem>().First(i => i.Text.Replace("&", "") == menu);
+            top.ShowDropDown();
+            ToolStripMenuItem found = top.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text.Replace("&", "") == item);
+            top.HideDropDown();
+            if (!found.Enabled)
+                return false;
+            found.PerformClick();
+            return true;
+        }
+
+        /// <summary>Selects the row as a click on its name cell does.</summary>
+        private static void Select(GridView view, string label)
+        {
+            view.FocusedRowHandle = RowOf(view, label);
+            view.FocusedColumn = view.Columns["name"];
+            view.SelectRow(view.FocusedRowHandle);
+        }
+
+        private static void Focus(GridView view, int rowHandle, string column)
+        {
+            view.FocusedRowHandle = rowHandle;
+            view.FocusedColumn = view.Columns[column];
+            view.ShowEditor();
+        }
+
+        private IDocumentWindow Open(DockForm form, string path)
+        {
+            IDocumentWindow window = form.OpenDocument(path);
+            _windows.Add(window);
+            return window;
+        }
+
+        private static Control Control(Control parent, string name)
+        {
+            return ProgramFixture.AllControls(parent).First(c => c.Name == name);
+        }
+
+        #endregion
+
+        [Fact]
+        public void EditingAValueOpensTheEditorOfItsElementAndEditsReachTheDocument()
+        {
+            string path = Html("editors.html", "description=d", "abstract=a", "notes=n", "keywords=alpha", "robots=index",
+                "reviewed=false", "issued=01.02.2020", "source=http://x.org/");
+            _program.Run(form =>
+            {
+                IDocumentWindow window = Open(form, path);
+                GridView view = window.CurrentGridView;
+                Dictionary<string, RepositoryItem> items = new Dictionary<string, RepositoryItem>();
+                CustomRowCellEditEventHandler record = (sender, e) => items[(string)view.GetDataRow(e.RowHandle)["name"] + "." + e.Column.FieldName] = e.RepositoryItem;
+                view.CustomRowCellEdit += record;
+                try
+                {
+                    foreach (string label in new[] { "Description", "Abstract", "Notes", "Keywords", "Robots", "Reviewed", "Issued", "Source" })
+                    {
+                        Focus(view, RowOf(view, label), "content");
+                        view.HideEditor();
+                    }
+                    Focus(view, RowOf(view, "Description"), "name");
+                    view.HideEditor();
+                }
+                finally
+                {
+                    view.CustomRowCellEdit -= record;
+                }
+                Assert.IsType<RepositoryItemTextEdit>(items["Description.content"]);
+                Assert.IsType<RepositoryItemMemoEdit>(items["Abstract.content"]);
+                Assert.IsType<RepositoryItemMemoExEdit>(items["Notes.content"]);
+                Assert.Equal(new object[] { "alpha", "beta" }, ((RepositoryItemComboBox)items["Keywords.content"]).Items.Cast<object>().ToArray());
+                Assert.IsType<RepositoryItemRadioGroup>(items["Robots.content"]);
+                Assert.IsType<RepositoryItemCheckEdit>(items["Reviewed.content"]);
+                Assert.Equal("dd.MM.yyyy", ((RepositoryItemDateEdit)items["Issued.content"]).DisplayFormat.FormatString);
+                Assert.IsType<RepositoryItemHyperLinkEdit>(items["Source.content"]);
+                Assert.Contains("Keywords", ((RepositoryItemComboBox)items["Description.name"]).Items.Cast<object>());
+
+                // A change goes to every selected cell of the column, a deleted row leaves the
+                // document, and a row added in the new-item row joins it, on save.
+                view.FocusedRowHandle = RowOf(view, "Description");
+                view.FocusedColumn = view.Columns["content"];
+                view.SelectCells(RowOf(view, "Description"), view.Columns["content"], RowOf(view, "Abstract"), view.Columns["content"]);
+                view.ShowEditor();
+                view.ActiveEditor.Text = "same";
+                view.CloseEditor();
+                Assert.True(view.UpdateCurrentRow());
+                Assert.Contains("Abstract=same", Rows(window));
+                Select(view, "Notes");
+                Assert.True(Click(form, "Edit", "Delete"));
+                view.AddNewRow();
+                view.FocusedColumn = view.Columns["name"];
+                view.ShowEditor();
+                view.ActiveEditor.Text = "Source";
+                view.CloseEditor();
+                view.FocusedColumn = view.Columns["content"];
+                view.ShowEditor();
+                view.ActiveEditor.Text = "http://y.org/";
+                view.CloseEditor();
+                Assert.True(view.UpdateCurrentRow());
+                Assert.True(Click(form, "File", "Save"));
+            });
+            string saved = File.ReadAllText(path);
+            Assert.Contains("name=\"description\" content=\"same\"", saved);
+            Assert.Contains("name=\"abstract\" content=\"same\"", saved);
+            Assert.Contains("content=\"http://y.org/\"", saved);
+            Assert.DoesNotContain("notes", saved);
+        }
+
+        [Fact]
+        public void UnknownNameAsksBeforeItIsKept()
+        {
+            string path = Html("unknown.html", "description=d");
+            _program.Run(form =>
+            {
+                IDocumentWindow window = Open(form, path);
+                GridView view = window.CurrentGridView;
+                bool ignore = EldaRen.Properties.Settings.Default.IgnoreUnknownElementNames;
+                EldaRen.Properties.Settings.Default.IgnoreUnknownElementNames = false;
+                try
+                {
+                    _program.Expect<YesNoDialog>(DialogResult.No);
+                    Focus(view, RowOf(view, "Description"), "name");
+                    view.ActiveEditor.Text = "mystery";
+                    view.CloseEditor();
+                    Assert.Equal(new[] { "Description=d" }, Rows(window));
+                    _program.Expect<YesNoDialog>(DialogResult.Yes);
+                    view.ShowEditor();
+                    view.ActiveEditor.Text = "mystery";
+                    view.CloseEditor();
+                    Assert.Equal(new[] { "mystery=d" }, Rows(window));
+                }
+                finally
+                {
+                    EldaRen.Properties.Settings.Default.IgnoreUnknownElementNames = ignore;
+                }
+            });
+        }
+
+        [Fact]
+        public void UndoAndRedoReverseGridEditsAndSetTheMenu()
+        {
+            string path = Html("undo.html", "description=before");
+            _program.Run(form =>
+            {
+                IDocumentWindow window = Open(form, path);
+                GridView view = window.CurrentGridView;
+                Focus(view, RowOf(view, "Description"), "content");
+                view.ActiveEditor.Text = "after";
+                view.CloseEditor();
+                Assert.True(view.UpdateCurrentRow());
+                Assert.True(Click(form, "Edit", "Undo"));
+                Assert.Equal(new[] { "Description=before" }, Rows(window));
+                Assert.True(Click(form, "Edit", "Redo"));
+                Assert.Equal(new[] { "Description=after" }, Rows(window));
+                Select(view, "Description");
+                Assert.True(Click(form, "Edit", "Delete"));
+                Assert.Empty(Rows(window));
+                Assert.True(Click(form, "Edit", "Undo"));
+                Assert.Equal(new[] { "Description=after" }, Rows(window));
+                Assert.True(Click(form, "Edit", "Undo"));
+                Assert.Equal(new[] { "Description=before" }, Rows(window));
+                Assert.False(Click(form, "Edit", "Undo"));
+                Assert.True(Click(form, "Edit", "Redo"));
+            });
+        }
+
+        [Fact]
+        public void RowsAreCutCopiedAndPastedBetweenDocuments()
+        {
+            string first = Html("first.html", "description=one", "keywords=alpha");
+            string second = Html("second.html", "description=two");
+            _program.Run(form =>
+            {
+                IDocumentWindow source = Open(form, first);
+                IDocumentWindow target = Open(form, second);
+                ((DocumentWindow)source).Activate();
+                GridView view = source.CurrentGridView;
+                Select(view, "Keywords");
+                Assert.True(Click(form, "Edit", "Cut"));
+                Assert.Equal(new[] { "Description=one" }, Rows(source));
+                Select(view, "Description");
+                Assert.True(Click(form, "Edit", "Copy"));
+                ((DocumentWindow)target).Activate();
+                // The name exists in the target: the conflict is asked as in the Elements panel.
+                _program.Expect<ConflictResolutionForm>(DialogResult.Yes);
+                Assert.True(Click(form, "Edit", "Paste"));
+                Assert.Equal(new[] { "Description=one" }, Rows(target));
+            });
+        }
+
+        [Fact]
+        public void FindAndReplaceMetadataFindsAndReplacesInTheCurrentGrid()
+        {
+            string path = Html("find.html", "description=red fox", "abstract=a red hen");
+            _program.Run(form =>
+            {
+                IDocumentWindow window = Open(form, path);
+                Assert.True(Click(form, "Edit", "Find and Replace Metadata"));
+                FindReplaceMetadataForm find = form._findReplaceMetadataForm;
+                Assert.True(find.Visible);
+                Control(find, "txtTerm").Text = "red";
+                Control(find, "txtReplace").Text = "blue";
+                ((Button)Control(find, "btnFind")).PerformClick();
+                GridView view = window.CurrentGridView;
+                TextEdit editor = (TextEdit)view.ActiveEditor;
+                Assert.Equal(new[] { 0, 3 }, new[] { editor.SelectionStart, editor.SelectionLength });
+                _program.ExpectMessage(DialogResult.Yes);
+                _program.ExpectMessage(DialogResult.OK);
+                ((Button)Control(find, "btnReplaceAll")).PerformClick();
+                Assert.Equal(new[] { "Abstract=a blue hen", "Description=blue fox" }, Rows(window).OrderBy(r => r).ToArray());
+                find.Close();
+            });
+        }
+
+        [Fact]
+        public void GlobalChangeSetsAndClearsValuesInTheWindowsDocuments()
+        {
+            string path = Html("global.html", "description=d", "reviewed=false", "abstract=a");
+            _program.Run(form =>
+            {
+                IDocumentWindow window = Open(form, path);
+                string title = null;
+                _program.Expect(dialog =>
+                {
+                    EditMetadataForm edit = dialog as EditMetadataForm;
+                    if (edit == null)
+                        return false;
+                    title = edit.Text;
+                    List<MasterMetadataEditor> editors = ProgramFixture.AllControls(edit).OfType<MasterMetadataEditor>().ToList();
+                    MasterMetadataEditor description = editors.First(e => e.Elements[0].Name == "description");
+                    ProgramFixture.AllControls(description).OfType<TextBox>().First().Text = "global";
+                    ProgramFixture.AllControls(editors.First(e => e.Elements[0].Name == "reviewed")).OfType<CheckBox>().First(c => c.Text != "Clear").Checked = true;
+                    ProgramFixture.AllControls(editors.First(e => e.Elements[0].Name == "issued")).OfType<DateTimePicker>().First().Value = new DateTime(2021, 3, 4);
+                    ProgramFixture.AllControls(editors.First(e => e.Elements[0].Name == "abstract")).OfType<CheckBox>().First(c => c.Text == "Clear").Checked = true;
+                    ((Button)Control(edit, "buttonOk")).PerformClick();
+                    return true;
+                });
+                Assert.True(Click(form, "Tools", "Global Change"));
+                Assert.Contains("global.html", title);
+                string[] rows = Rows(window);
+                Assert.Contains("Description=global", rows);
+                Assert.Contains("Reviewed=true", rows);
+                Assert.Contains("Issued=04.03.2021", rows);
+                Assert.DoesNotContain(rows, r => r.StartsWith("Abstract=a"));
+            });
+        }
+    }
+}
