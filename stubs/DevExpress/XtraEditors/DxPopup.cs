@@ -35,11 +35,9 @@ namespace DevExpress.XtraEditors
             dropDown.Padding = Padding.Empty;
             dropDown.Items.Add(host);
             OpenCount++;
-            dropDown.Closed += delegate
-            {
-                OpenCount--;
-                dropDown.BeginInvoke((MethodInvoker)dropDown.Dispose);
-            };
+            // The closed drop-down is not disposed: Mono's message loop may still hold it as its
+            // keyboard capture and reads its handle on the next click.
+            dropDown.Closed += delegate { OpenCount--; };
             dropDown.Show(owner, new Point(below.Left, below.Bottom));
             content.Focus();
             return dropDown;
