@@ -42,6 +42,7 @@ namespace EldaRen.Tests
                 set.Elements.Add(Element("robots", "Robots", EditorType.RadioButtonEditor, "index", "noindex"));
                 set.Elements.Add(Element("reviewed", "Reviewed", EditorType.CheckBoxEditor, null));
                 set.Elements.Add(Element("issued", "Issued", EditorType.DateEditor, null));
+                set.Elements.Add(Element("modified", "Modified", EditorType.DateEditor, null));
                 set.Elements.Add(Element("source", "Source", EditorType.HyperlinkEditor, null));
                 ApplicationContext.CurrentProject.ElementSet = set;
             });
@@ -50,7 +51,7 @@ namespace EldaRen.Tests
         private static MetadataElement Element(string name, string label, EditorType editorType, params string[] list)
         {
             MetadataElement element = new MetadataElement { Name = name, Label = label, ElementType = "HTML" };
-            element.Editor = new MetadataElementEditor { EditorType = editorType, FormatString = editorType == EditorType.DateEditor ? "dd.MM.yyyy" : null };
+            element.Editor = new MetadataElementEditor { EditorType = editorType, FormatString = name == "issued" ? "dd.MM.yyyy" : null };
             if (list != null)
             {
                 element.ControlledListID = 1;
@@ -193,6 +194,10 @@ namespace EldaRen.Tests
                 Assert.Contains("Abstract=same", Rows(window));
                 Select(view, "Notes");
                 Assert.True(Click(form, "Edit", "Delete"));
+                NewItemRowPosition position = EldaRen.Properties.Settings.Default.MetadataEditorNewItemRowPosition;
+                EldaRen.Properties.Settings.Default.MetadataEditorNewItemRowPosition = NewItemRowPosition.Bottom;
+                Assert.Equal(NewItemRowPosition.Bottom, view.OptionsView.NewItemRowPosition);
+                EldaRen.Properties.Settings.Default.MetadataEditorNewItemRowPosition = position;
                 view.AddNewRow();
                 view.FocusedColumn = view.Columns["name"];
                 view.ShowEditor();
@@ -336,7 +341,8 @@ namespace EldaRen.Tests
                     MasterMetadataEditor description = editors.First(e => e.Elements[0].Name == "description");
                     ProgramFixture.AllControls(description).OfType<TextBox>().First().Text = "global";
                     ProgramFixture.AllControls(editors.First(e => e.Elements[0].Name == "reviewed")).OfType<CheckBox>().First(c => c.Text != "Clear").Checked = true;
-                    ProgramFixture.AllControls(editors.First(e => e.Elements[0].Name == "issued")).OfType<DateTimePicker>().First().Value = new DateTime(2021, 3, 4);
+                    foreach (string date in new[] { "issued", "modified" })
+                        ProgramFixture.AllControls(editors.First(e => e.Elements[0].Name == date)).OfType<DateTimePicker>().First().Value = new DateTime(2021, 3, 4);
                     ProgramFixture.AllControls(editors.First(e => e.Elements[0].Name == "abstract")).OfType<CheckBox>().First(c => c.Text == "Clear").Checked = true;
                     ((Button)Control(edit, "buttonOk")).PerformClick();
                     return true;
@@ -347,6 +353,7 @@ namespace EldaRen.Tests
                 Assert.Contains("Description=global", rows);
                 Assert.Contains("Reviewed=true", rows);
                 Assert.Contains("Issued=04.03.2021", rows);
+                Assert.Contains("Modified=2021-03-04", rows);
                 Assert.DoesNotContain(rows, r => r.StartsWith("Abstract=a"));
             });
         }
