@@ -272,6 +272,15 @@ namespace EldaRen.Tests
                 Assert.Equal(new[] { "Description=before" }, Rows(window));
                 Assert.False(Click(form, "Edit", "Undo"));
                 Assert.True(Click(form, "Edit", "Redo"));
+                view.AddNewRow();
+                view.FocusedColumn = view.Columns["content"];
+                view.ShowEditor();
+                view.ActiveEditor.Text = "added";
+                view.CloseEditor();
+                Assert.True(view.UpdateCurrentRow());
+                Assert.Equal(2, Rows(window).Length);
+                Assert.True(Click(form, "Edit", "Undo"));
+                Assert.Equal(new[] { "Description=after" }, Rows(window));
             });
         }
 
