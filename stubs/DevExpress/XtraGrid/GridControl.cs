@@ -25,13 +25,6 @@ namespace DevExpress.XtraGrid
         internal int _initCount;
         #endregion
 
-        #region Events
-        /// <summary>
-        /// Raised for every key pressed on the grid surface (not in an open cell editor).
-        /// </summary>
-        public event KeyEventHandler ProcessGridKey;
-        #endregion
-
         #region Constructors
         public GridControl()
         {
@@ -304,10 +297,6 @@ namespace DevExpress.XtraGrid
 
             protected override void OnKeyDown(KeyEventArgs e)
             {
-                if (_grid.ProcessGridKey != null)
-                {
-                    _grid.ProcessGridKey(_grid, e);
-                }
                 _grid.OnKeyDown(e);
                 if (!e.Handled && View != null)
                 {
