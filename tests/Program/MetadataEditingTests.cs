@@ -285,7 +285,7 @@ namespace EldaRen.Tests
         }
 
         [Fact]
-        public void RowsAreCutCopiedAndPastedBetweenDocuments()
+        public void RowsAreCutCopiedAndPastedWithinAndBetweenDocuments()
         {
             string first = Html("first.html", "description=one", "keywords=alpha");
             string second = Html("second.html", "description=two");
@@ -295,16 +295,18 @@ namespace EldaRen.Tests
                 IDocumentWindow target = Open(form, second);
                 ((DocumentWindow)source).Activate();
                 GridView view = source.CurrentGridView;
-                Select(view, "Keywords");
-                Assert.True(Click(form, "Edit", "Cut"));
-                Assert.Equal(new[] { "Description=one" }, Rows(source));
                 Select(view, "Description");
                 Assert.True(Click(form, "Edit", "Copy"));
-                ((DocumentWindow)target).Activate();
-                // The name exists in the target: the conflict is asked as in the Elements panel.
-                _program.Expect<ConflictResolutionForm>(DialogResult.Yes);
+                // The name exists: the conflict is asked as in the Elements panel.
+                _program.Expect<ConflictResolutionForm>(DialogResult.No);
                 Assert.True(Click(form, "Edit", "Paste"));
-                Assert.Equal(new[] { "Description=one" }, Rows(target));
+                Assert.Equal(new[] { "Description=one", "Description=one", "Keywords=alpha" }, Rows(source).OrderBy(r => r).ToArray());
+                Select(view, "Keywords");
+                Assert.True(Click(form, "Edit", "Cut"));
+                Assert.DoesNotContain("Keywords=alpha", Rows(source));
+                ((DocumentWindow)target).Activate();
+                Assert.True(Click(form, "Edit", "Paste"));
+                Assert.Equal(new[] { "Description=two", "Keywords=alpha" }, Rows(target));
             });
         }
 

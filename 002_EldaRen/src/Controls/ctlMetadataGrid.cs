@@ -2165,6 +2165,8 @@ namespace EldaRen.Controls
 			};
 			Clipboard.Clear();
 			Clipboard.SetData(ClipboardMetadataObject.Format, metaData);
+			// Paste becomes available.
+			OnCommandsAvailabilityChanged();
 		}
 
 		private void CutSelectedRows() {
