@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -86,11 +85,6 @@ namespace EldaRen.Tests
                 + "</head><body></body></html>");
         }
 
-        private static ctlMetadataGrid Grid(IDocumentWindow window)
-        {
-            return (ctlMetadataGrid)window.CurrentGridView.GridControl.Parent;
-        }
-
         private static string[] Rows(IDocumentWindow window)
         {
             GridView view = window.CurrentGridView;
@@ -117,7 +111,7 @@ namespace EldaRen.Tests
             return true;
         }
 
-        /// <summary>Selects the row as a click on its name cell does.</summary>
+        /// <summary>Focuses and selects the row, as a click on its row indicator does.</summary>
         private static void Select(GridView view, string label)
         {
             view.FocusedRowHandle = RowOf(view, label);
