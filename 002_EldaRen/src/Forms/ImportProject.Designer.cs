@@ -27,37 +27,59 @@ namespace EldaRen.Forms
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.labelNote = new System.Windows.Forms.Label();
-			this.buttonClose = new System.Windows.Forms.Button();
+			this.labelSites = new System.Windows.Forms.Label();
+			this.listBoxSites = new System.Windows.Forms.ListBox();
+			this.buttonOk = new System.Windows.Forms.Button();
+			this.buttonCancel = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
-			// labelNote
+			// labelSites
 			// 
-			this.labelNote.Location = new System.Drawing.Point(12, 12);
-			this.labelNote.Name = "labelNote";
-			this.labelNote.Size = new System.Drawing.Size(330, 45);
-			this.labelNote.TabIndex = 0;
-			this.labelNote.Text = "Importing a Dreamweaver site is not available in this version. Use File > New > Project... and choose the site's local folder instead.";
+			this.labelSites.Location = new System.Drawing.Point(12, 9);
+			this.labelSites.Name = "labelSites";
+			this.labelSites.Size = new System.Drawing.Size(330, 30);
+			this.labelSites.TabIndex = 0;
+			this.labelSites.Text = "Choose the Dreamweaver site to import. The new project opens the site's local folder.";
 			// 
-			// buttonClose
+			// listBoxSites
 			// 
-			this.buttonClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.buttonClose.Location = new System.Drawing.Point(267, 66);
-			this.buttonClose.Name = "buttonClose";
-			this.buttonClose.Size = new System.Drawing.Size(75, 23);
-			this.buttonClose.TabIndex = 1;
-			this.buttonClose.Text = "Close";
-			this.buttonClose.UseVisualStyleBackColor = true;
+			this.listBoxSites.Location = new System.Drawing.Point(12, 42);
+			this.listBoxSites.Name = "listBoxSites";
+			this.listBoxSites.Size = new System.Drawing.Size(330, 121);
+			this.listBoxSites.TabIndex = 1;
+			this.listBoxSites.DoubleClick += new System.EventHandler(this.buttonOk_Click);
+			// 
+			// buttonOk
+			// 
+			this.buttonOk.Location = new System.Drawing.Point(186, 172);
+			this.buttonOk.Name = "buttonOk";
+			this.buttonOk.Size = new System.Drawing.Size(75, 23);
+			this.buttonOk.TabIndex = 2;
+			this.buttonOk.Text = "Import";
+			this.buttonOk.UseVisualStyleBackColor = true;
+			this.buttonOk.Click += new System.EventHandler(this.buttonOk_Click);
+			// 
+			// buttonCancel
+			// 
+			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.buttonCancel.Location = new System.Drawing.Point(267, 172);
+			this.buttonCancel.Name = "buttonCancel";
+			this.buttonCancel.Size = new System.Drawing.Size(75, 23);
+			this.buttonCancel.TabIndex = 3;
+			this.buttonCancel.Text = "Cancel";
+			this.buttonCancel.UseVisualStyleBackColor = true;
 			// 
 			// ImportProject
 			// 
-			this.AcceptButton = this.buttonClose;
+			this.AcceptButton = this.buttonOk;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.CancelButton = this.buttonClose;
-			this.ClientSize = new System.Drawing.Size(354, 101);
-			this.Controls.Add(this.buttonClose);
-			this.Controls.Add(this.labelNote);
+			this.CancelButton = this.buttonCancel;
+			this.ClientSize = new System.Drawing.Size(354, 207);
+			this.Controls.Add(this.buttonCancel);
+			this.Controls.Add(this.buttonOk);
+			this.Controls.Add(this.listBoxSites);
+			this.Controls.Add(this.labelSites);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -71,7 +93,9 @@ namespace EldaRen.Forms
 
 		#endregion
 
-		private System.Windows.Forms.Label labelNote;
-		private System.Windows.Forms.Button buttonClose;
+		private System.Windows.Forms.Label labelSites;
+		private System.Windows.Forms.ListBox listBoxSites;
+		private System.Windows.Forms.Button buttonOk;
+		private System.Windows.Forms.Button buttonCancel;
 	}
 }

@@ -27,17 +27,17 @@ namespace EldaRen.Components.Import
         }
 
         /// <summary>
-        /// The checks run in sequence and each match overwrites the previous one, so the last match
-        /// wins in the order CS4, CS3, MX, 8. MX therefore wins over 8 when both are present. If
-        /// none match, _CurrentVersion keeps its default value 0, which is DreamweaverMX.
+        /// The checks run in sequence and each match overwrites the previous one, so the newest
+        /// version present wins: CS4, CS3, 8, MX. If none match, _CurrentVersion keeps its default
+        /// value 0, which is DreamweaverMX.
         /// </summary>
         public void getDreamweaverVersion()
         {
-            if (isDreamweaver8())
-                this._CurrentVersion = DreamweaverVersion.Dreamweaver8;
-
             if (isDreamweaverMX())
                 this._CurrentVersion = DreamweaverVersion.DreamweaverMX;
+
+            if (isDreamweaver8())
+                this._CurrentVersion = DreamweaverVersion.Dreamweaver8;
 
             if (isDreamweaverCS3())
                 this._CurrentVersion = DreamweaverVersion.DreamweaverCS3;
@@ -65,7 +65,7 @@ namespace EldaRen.Components.Import
                 // name, for example "...\\Sites\\Site1".
                 dreamweaverImportKeyBuilder.Append("\\");
 
-                RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(dreamweaverImportKey, true);
+                RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(dreamweaverImportKey);
 
                 if (dreamweaverRegistry.GetSubKeyNames() != null)
                 {
@@ -77,7 +77,7 @@ namespace EldaRen.Components.Import
                         try
                         {
                             subRegistryKey = Registry.CurrentUser.OpenSubKey(
-                                dreamweaverImportKeyBuilder.ToString() + site, true);
+                                dreamweaverImportKeyBuilder.ToString() + site);
 
                             registryValue = subRegistryKey.GetValue("Site Name");
                             subKeys.Add(registryValue);
@@ -118,7 +118,7 @@ namespace EldaRen.Components.Import
                 StringBuilder dreamweaverImportKeyBuilder = new StringBuilder(dreamweaverImportKey);
                 dreamweaverImportKeyBuilder.Append("\\");
 
-                RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(dreamweaverImportKey, true);
+                RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(dreamweaverImportKey);
 
                 if (dreamweaverRegistry.GetSubKeyNames() != null)
                 {
@@ -130,7 +130,7 @@ namespace EldaRen.Components.Import
                         try
                         {
                             subRegistryKey = Registry.CurrentUser.OpenSubKey(
-                                dreamweaverImportKeyBuilder.ToString() + site, true);
+                                dreamweaverImportKeyBuilder.ToString() + site);
 
                             registryValue = subRegistryKey.GetValue("Site Name");
                             if (registryValue.ToString() == projectName)
@@ -184,15 +184,15 @@ namespace EldaRen.Components.Import
         }
 
         /// <summary>
-        /// A key counts as present only if it can be opened with write access, so a denied or
-        /// missing key both give false.
+        /// A key counts as present if it can be opened for reading; a denied or missing key both
+        /// give false.
         /// </summary>
         bool isDreamweaver8()
         {
             try
             {
                 RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
-                    getDreamweaverImportKey(DreamweaverVersion.Dreamweaver8), true);
+                    getDreamweaverImportKey(DreamweaverVersion.Dreamweaver8));
 
                 return dreamweaverRegistry != null;
             }
@@ -208,7 +208,7 @@ namespace EldaRen.Components.Import
             try
             {
                 RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
-                    getDreamweaverImportKey(DreamweaverVersion.DreamweaverMX), true);
+                    getDreamweaverImportKey(DreamweaverVersion.DreamweaverMX));
 
                 return dreamweaverRegistry != null;
             }
@@ -224,7 +224,7 @@ namespace EldaRen.Components.Import
             try
             {
                 RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
-                    getDreamweaverImportKey(DreamweaverVersion.DreamweaverCS3), true);
+                    getDreamweaverImportKey(DreamweaverVersion.DreamweaverCS3));
 
                 return dreamweaverRegistry != null;
             }
@@ -240,7 +240,7 @@ namespace EldaRen.Components.Import
             try
             {
                 RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
-                    getDreamweaverImportKey(DreamweaverVersion.DreamweaverCS4), true);
+                    getDreamweaverImportKey(DreamweaverVersion.DreamweaverCS4));
 
                 return dreamweaverRegistry != null;
             }
