@@ -34,6 +34,8 @@ namespace EldaRen.Controls
 			this.buttonBrowse = new System.Windows.Forms.Button();
 			this.buttonOk = new System.Windows.Forms.Button();
 			this.buttonCancel = new System.Windows.Forms.Button();
+			this.labelElementSet = new System.Windows.Forms.Label();
+			this.comboBoxElementSet = new System.Windows.Forms.ComboBox();
 			this.SuspendLayout();
 			// 
 			// labelName
@@ -78,9 +80,26 @@ namespace EldaRen.Controls
 			this.buttonBrowse.UseVisualStyleBackColor = true;
 			this.buttonBrowse.Click += new System.EventHandler(this.buttonBrowse_Click);
 			// 
+			// labelElementSet
+			// 
+			this.labelElementSet.AutoSize = true;
+			this.labelElementSet.Location = new System.Drawing.Point(12, 75);
+			this.labelElementSet.Name = "labelElementSet";
+			this.labelElementSet.Size = new System.Drawing.Size(66, 13);
+			this.labelElementSet.TabIndex = 7;
+			this.labelElementSet.Text = "Element set:";
+			// 
+			// comboBoxElementSet
+			// 
+			this.comboBoxElementSet.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.comboBoxElementSet.Location = new System.Drawing.Point(100, 72);
+			this.comboBoxElementSet.Name = "comboBoxElementSet";
+			this.comboBoxElementSet.Size = new System.Drawing.Size(322, 21);
+			this.comboBoxElementSet.TabIndex = 8;
+			// 
 			// buttonOk
 			// 
-			this.buttonOk.Location = new System.Drawing.Point(266, 80);
+			this.buttonOk.Location = new System.Drawing.Point(266, 110);
 			this.buttonOk.Name = "buttonOk";
 			this.buttonOk.Size = new System.Drawing.Size(75, 23);
 			this.buttonOk.TabIndex = 5;
@@ -91,7 +110,7 @@ namespace EldaRen.Controls
 			// buttonCancel
 			// 
 			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.buttonCancel.Location = new System.Drawing.Point(347, 80);
+			this.buttonCancel.Location = new System.Drawing.Point(347, 110);
 			this.buttonCancel.Name = "buttonCancel";
 			this.buttonCancel.Size = new System.Drawing.Size(75, 23);
 			this.buttonCancel.TabIndex = 6;
@@ -104,7 +123,9 @@ namespace EldaRen.Controls
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new System.Drawing.Size(434, 115);
+			this.ClientSize = new System.Drawing.Size(434, 145);
+			this.Controls.Add(this.comboBoxElementSet);
+			this.Controls.Add(this.labelElementSet);
 			this.Controls.Add(this.buttonCancel);
 			this.Controls.Add(this.buttonOk);
 			this.Controls.Add(this.buttonBrowse);
@@ -133,5 +154,7 @@ namespace EldaRen.Controls
 		private System.Windows.Forms.Button buttonBrowse;
 		private System.Windows.Forms.Button buttonOk;
 		private System.Windows.Forms.Button buttonCancel;
+		private System.Windows.Forms.Label labelElementSet;
+		private System.Windows.Forms.ComboBox comboBoxElementSet;
 	}
 }

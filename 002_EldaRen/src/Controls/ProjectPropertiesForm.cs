@@ -1,14 +1,17 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using metalib;
+using metalib.MetadataServer;
 using EldaRen.Data;
+using EldaRen.Forms;
 using EldaRen.Resources;
 
 namespace EldaRen.Controls
 {
 	/// <summary>
-	/// Edits the name and root folder of the current project. OK writes them to the project and
-	/// tells the listeners through ApplicationContext.RaiseProjectPropertiesChanged.
+	/// Edits the name, root folder and element set of the current project. OK writes them to the
+	/// project and tells the listeners through ApplicationContext.RaiseProjectPropertiesChanged.
 	/// </summary>
 	public partial class ProjectPropertiesForm : Form
 	{
@@ -36,12 +39,23 @@ namespace EldaRen.Controls
 			textBoxName.Enabled = hasProject;
 			textBoxPath.Enabled = hasProject;
 			buttonBrowse.Enabled = hasProject;
+			comboBoxElementSet.Enabled = hasProject;
 			buttonOk.Enabled = hasProject;
 
 			if (hasProject)
 			{
 				textBoxName.Text = project.Name;
 				textBoxPath.Text = project.Path;
+				// The sets offered are those of the selected server, as in the toolbar.
+				if (ApplicationContext.ElementSetNameSelection != null)
+				{
+					foreach (ServerMetadataElementSetName name in ApplicationContext.ElementSetNameSelection)
+					{
+						comboBoxElementSet.Items.Add(name.Name.Trim());
+						if (name.ID == project.ServerMetadataElementSetID)
+							comboBoxElementSet.SelectedIndex = comboBoxElementSet.Items.Count - 1;
+					}
+				}
 			}
 		}
 
@@ -87,6 +101,18 @@ namespace EldaRen.Controls
 			if (project == null || !ValidateFields())
 				return;
 
+			// Another set is fetched from the server; the project keeps its set if none comes.
+			if (comboBoxElementSet.SelectedIndex >= 0)
+			{
+				long id = ApplicationContext.ElementSetNameSelection[comboBoxElementSet.SelectedIndex].ID;
+				MetadataElementSet elementSet = (id != project.ServerMetadataElementSetID) ? ProjectWizard.FetchElementSet(id) : null;
+				if (elementSet != null)
+				{
+					project.ElementSet = elementSet;
+					project.ServerMetadataElementSetID = id;
+					project.CollaborationServerUrl = ApplicationContext.CollabServerSelection.Url;
+				}
+			}
 			project.Name = textBoxName.Text.Trim();
 			// The Path setter raises PathChanged, which moves the Project Explorer to the folder.
 			project.Path = textBoxPath.Text.Trim();

@@ -35,6 +35,17 @@ namespace EldaRen.Forms
 			this.buttonBrowse = new System.Windows.Forms.Button();
 			this.buttonOk = new System.Windows.Forms.Button();
 			this.buttonCancel = new System.Windows.Forms.Button();
+			this.panelProject = new System.Windows.Forms.Panel();
+			this.panelElementSet = new System.Windows.Forms.Panel();
+			this.labelElementSetIntro = new System.Windows.Forms.Label();
+			this.labelServer = new System.Windows.Forms.Label();
+			this.comboBoxServer = new System.Windows.Forms.ComboBox();
+			this.labelElementSet = new System.Windows.Forms.Label();
+			this.comboBoxElementSet = new System.Windows.Forms.ComboBox();
+			this.buttonBack = new System.Windows.Forms.Button();
+			this.buttonNext = new System.Windows.Forms.Button();
+			this.panelProject.SuspendLayout();
+			this.panelElementSet.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// labelIntro
@@ -43,7 +54,7 @@ namespace EldaRen.Forms
 			this.labelIntro.Name = "labelIntro";
 			this.labelIntro.Size = new System.Drawing.Size(410, 30);
 			this.labelIntro.TabIndex = 0;
-			this.labelIntro.Text = "Enter the name of the new project and the folder that holds its documents. The project uses the selected server and element set.";
+			this.labelIntro.Text = "Enter the name of the new project and the folder that holds its documents.";
 			// 
 			// labelName
 			// 
@@ -90,6 +101,7 @@ namespace EldaRen.Forms
 			// 
 			// buttonOk
 			// 
+			this.buttonOk.Enabled = false;
 			this.buttonOk.Location = new System.Drawing.Point(266, 116);
 			this.buttonOk.Name = "buttonOk";
 			this.buttonOk.Size = new System.Drawing.Size(75, 23);
@@ -108,21 +120,111 @@ namespace EldaRen.Forms
 			this.buttonCancel.Text = "Cancel";
 			this.buttonCancel.UseVisualStyleBackColor = true;
 			// 
+			// panelProject
+			// 
+			this.panelProject.Controls.Add(this.labelIntro);
+			this.panelProject.Controls.Add(this.labelName);
+			this.panelProject.Controls.Add(this.textBoxName);
+			this.panelProject.Controls.Add(this.labelLocation);
+			this.panelProject.Controls.Add(this.textBoxLocation);
+			this.panelProject.Controls.Add(this.buttonBrowse);
+			this.panelProject.Location = new System.Drawing.Point(0, 0);
+			this.panelProject.Name = "panelProject";
+			this.panelProject.Size = new System.Drawing.Size(434, 110);
+			this.panelProject.TabIndex = 0;
+			this.panelProject.Tag = EldaRen.Controls.WizardPageStyle.Standard;
+			// 
+			// labelElementSetIntro
+			// 
+			this.labelElementSetIntro.Location = new System.Drawing.Point(12, 9);
+			this.labelElementSetIntro.Name = "labelElementSetIntro";
+			this.labelElementSetIntro.Size = new System.Drawing.Size(410, 30);
+			this.labelElementSetIntro.TabIndex = 0;
+			this.labelElementSetIntro.Text = "Choose the collaboration server and the element set that the project's documents are checked against.";
+			// 
+			// labelServer
+			// 
+			this.labelServer.AutoSize = true;
+			this.labelServer.Location = new System.Drawing.Point(12, 51);
+			this.labelServer.Name = "labelServer";
+			this.labelServer.Size = new System.Drawing.Size(41, 13);
+			this.labelServer.TabIndex = 1;
+			this.labelServer.Text = "Server:";
+			// 
+			// comboBoxServer
+			// 
+			this.comboBoxServer.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.comboBoxServer.Location = new System.Drawing.Point(100, 48);
+			this.comboBoxServer.Name = "comboBoxServer";
+			this.comboBoxServer.Size = new System.Drawing.Size(322, 21);
+			this.comboBoxServer.TabIndex = 2;
+			this.comboBoxServer.SelectedIndexChanged += new System.EventHandler(this.comboBoxServer_SelectedIndexChanged);
+			// 
+			// labelElementSet
+			// 
+			this.labelElementSet.AutoSize = true;
+			this.labelElementSet.Location = new System.Drawing.Point(12, 81);
+			this.labelElementSet.Name = "labelElementSet";
+			this.labelElementSet.Size = new System.Drawing.Size(66, 13);
+			this.labelElementSet.TabIndex = 3;
+			this.labelElementSet.Text = "Element set:";
+			// 
+			// comboBoxElementSet
+			// 
+			this.comboBoxElementSet.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.comboBoxElementSet.Location = new System.Drawing.Point(100, 78);
+			this.comboBoxElementSet.Name = "comboBoxElementSet";
+			this.comboBoxElementSet.Size = new System.Drawing.Size(322, 21);
+			this.comboBoxElementSet.TabIndex = 4;
+			// 
+			// panelElementSet
+			// 
+			this.panelElementSet.Controls.Add(this.labelElementSetIntro);
+			this.panelElementSet.Controls.Add(this.labelServer);
+			this.panelElementSet.Controls.Add(this.comboBoxServer);
+			this.panelElementSet.Controls.Add(this.labelElementSet);
+			this.panelElementSet.Controls.Add(this.comboBoxElementSet);
+			this.panelElementSet.Location = new System.Drawing.Point(0, 0);
+			this.panelElementSet.Name = "panelElementSet";
+			this.panelElementSet.Size = new System.Drawing.Size(434, 110);
+			this.panelElementSet.TabIndex = 1;
+			this.panelElementSet.Tag = EldaRen.Controls.WizardPageStyle.Finish;
+			this.panelElementSet.Visible = false;
+			// 
+			// buttonBack
+			// 
+			this.buttonBack.Enabled = false;
+			this.buttonBack.Location = new System.Drawing.Point(104, 116);
+			this.buttonBack.Name = "buttonBack";
+			this.buttonBack.Size = new System.Drawing.Size(75, 23);
+			this.buttonBack.TabIndex = 2;
+			this.buttonBack.Text = "< Back";
+			this.buttonBack.UseVisualStyleBackColor = true;
+			this.buttonBack.Click += new System.EventHandler(this.buttonBack_Click);
+			// 
+			// buttonNext
+			// 
+			this.buttonNext.Location = new System.Drawing.Point(185, 116);
+			this.buttonNext.Name = "buttonNext";
+			this.buttonNext.Size = new System.Drawing.Size(75, 23);
+			this.buttonNext.TabIndex = 3;
+			this.buttonNext.Text = "Next >";
+			this.buttonNext.UseVisualStyleBackColor = true;
+			this.buttonNext.Click += new System.EventHandler(this.buttonNext_Click);
+			// 
 			// ProjectWizard
 			// 
-			this.AcceptButton = this.buttonOk;
+			this.AcceptButton = this.buttonNext;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.buttonCancel;
 			this.ClientSize = new System.Drawing.Size(434, 151);
 			this.Controls.Add(this.buttonCancel);
 			this.Controls.Add(this.buttonOk);
-			this.Controls.Add(this.buttonBrowse);
-			this.Controls.Add(this.textBoxLocation);
-			this.Controls.Add(this.labelLocation);
-			this.Controls.Add(this.textBoxName);
-			this.Controls.Add(this.labelName);
-			this.Controls.Add(this.labelIntro);
+			this.Controls.Add(this.buttonNext);
+			this.Controls.Add(this.buttonBack);
+			this.Controls.Add(this.panelElementSet);
+			this.Controls.Add(this.panelProject);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
@@ -130,6 +232,10 @@ namespace EldaRen.Forms
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "New Project";
+			this.panelProject.ResumeLayout(false);
+			this.panelProject.PerformLayout();
+			this.panelElementSet.ResumeLayout(false);
+			this.panelElementSet.PerformLayout();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 
@@ -145,5 +251,14 @@ namespace EldaRen.Forms
 		private System.Windows.Forms.Button buttonBrowse;
 		private System.Windows.Forms.Button buttonOk;
 		private System.Windows.Forms.Button buttonCancel;
+		private System.Windows.Forms.Panel panelProject;
+		private System.Windows.Forms.Panel panelElementSet;
+		private System.Windows.Forms.Label labelElementSetIntro;
+		private System.Windows.Forms.Label labelServer;
+		private System.Windows.Forms.ComboBox comboBoxServer;
+		private System.Windows.Forms.Label labelElementSet;
+		private System.Windows.Forms.ComboBox comboBoxElementSet;
+		private System.Windows.Forms.Button buttonBack;
+		private System.Windows.Forms.Button buttonNext;
 	}
 }
