@@ -30,8 +30,8 @@ namespace EldaRen
 
 		private static void OnCurrentProjectChanged()
 		{
-			// Any project or element-set notice marks the project as modified. The flag is cleared
-			// only when no project is open.
+			// A properties or element-set notice marks the project as modified; the CurrentProject
+			// setter then sets the flag for the project it made current.
 			UpdateProjectModificationFlag();
 			if (CurrentProjectChanged != null)
 				CurrentProjectChanged(null, EventArgs.Empty);
@@ -86,6 +86,9 @@ namespace EldaRen
 				// listeners already see the new project.
 				OnCurrentProjectChanged();
 				OnElementSetChanged();
+				// A project just made current has no changes; only a new, never saved one is
+				// modified.
+				IsProjectModified = value != null && value.ProjectFilePath == null;
 			}
 		}
 

@@ -568,6 +568,7 @@ namespace EldaRen.App
                 }
                 else if (asksave == DialogResult.No)
                 {
+                    ApplicationContext.IsProjectModified = false;
                     this.Handle_FileCloseProject_Action();
                     EldaRen.Forms.ImportProject ip = new Forms.ImportProject();
                     ip.ShowDialog();
@@ -632,9 +633,9 @@ namespace EldaRen.App
         /// <returns>True if the file path is the project file.</returns>
         private static bool IsProjectFilePath(string path)
         {
-            // The comparison is ordinal and case-sensitive, so only the exact lowercase ".rmproj"
-            // extension opens as a project. Any other file goes through OpenDocument.
-            return Path.GetExtension(path) == ".rmproj";
+            // The comparison ignores case, so ".RMPROJ" opens as a project too. Any other file goes
+            // through OpenDocument.
+            return string.Equals(Path.GetExtension(path), ".rmproj", StringComparison.OrdinalIgnoreCase);
         }
 
         private string BuildOpenDialogFileFilter()
@@ -732,8 +733,10 @@ namespace EldaRen.App
                         // Activate project explorer panel
                         projectexplorerToolWindow.Activate();
 
-                        // Set current project
+                        // Set current project; the toolbar boxes show the wizard's server and set
                         ApplicationContext.CurrentProject = wizard.Project;
+                        UpdateServerComboBoxes();
+                        UpdateElementSetComboBoxes();
                     }
                     finally
                     {

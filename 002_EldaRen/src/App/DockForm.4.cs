@@ -874,7 +874,7 @@ namespace EldaRen.App
 
                  // With no stored selection, the combo boxes are filled first and the project uses
                  // the first configured server's URL. With one, the project reuses the stored
-                 // element set and the last server name from settings.
+                 // element set and selects the server last used (named in settings).
                  if (ApplicationContext.ElementSetSelection == null )
                  {
                     UpdateServerComboBoxes();
@@ -885,17 +885,18 @@ namespace EldaRen.App
                 else
                  {
                     mes = MetadataElementSet.LoadMES();
-                    DefCurrentProject = new Project("Untitled Project", Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System)), mes, Settings.Default.CollaborationServerLast, ApplicationContext.ElementSetSelection.ID);
+                    ApplicationContext.CollabServerSelection = ApplicationContext.CollaborationServers.Servers.Find(server => server.Name == Settings.Default.CollaborationServerLast);
+                    UpdateServerComboBoxes();
+                    DefCurrentProject = new Project("Untitled Project", Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System)), mes, ApplicationContext.CollabServerSelection.Url, ApplicationContext.ElementSetSelection.ID);
 
                  }
             }
             catch
             { }
 
-            // The default project is marked modified and becomes current before the wizard may
-            // replace it.
-            ApplicationContext.IsProjectModified = true;
+            // The default project becomes current, unmodified, before the wizard may replace it.
             ApplicationContext.CurrentProject = DefCurrentProject;
+            ApplicationContext.IsProjectModified = false;
 
             // The new-project wizard opens only when enabled in settings and no project path was
             // given at startup.

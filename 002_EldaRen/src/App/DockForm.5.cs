@@ -182,7 +182,7 @@ namespace EldaRen.App
         {
             if (ApplicationContext.IsProjectModified)
             {
-                DialogResult result = MessageBox.Show(Resource.ProjectSavePromptText, Resource.ProjectSavePromptTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+                DialogResult result = MessageBox.Show(string.Format(Resource.ProjectSavePromptText, ApplicationContext.CurrentProject.Name), Resource.ProjectSavePromptTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                 switch (result)
                 {
                     case DialogResult.Cancel:

@@ -77,7 +77,8 @@ namespace EldaRen.Data
 
 		/// <summary>
 		/// Replacing the element set of the current project tells the listeners of
-		/// ApplicationContext.ElementSetChanged.
+		/// ApplicationContext.ElementSetChanged. The same version of the same server set (as the
+		/// toolbar's refresh gives again) is no change.
 		/// </summary>
 		[XmlElement("ElementSet")]
 		public MetadataElementSet ElementSet
@@ -85,8 +86,9 @@ namespace EldaRen.Data
 			get { return _elementSet; }
 			set
 			{
+				bool same = _elementSet != null && value != null && _elementSet.Name == value.Name && _elementSet.ServerID == value.ServerID && _elementSet.ServerTimestamp == value.ServerTimestamp;
 				_elementSet = value;
-				if (ApplicationContext.CurrentProject == this)
+				if (!same && ApplicationContext.CurrentProject == this)
 					ApplicationContext.RaiseElementSetChanged();
 			}
 		}
