@@ -654,7 +654,7 @@ namespace EldaRen.App
 
                     // The stored set is reselected only if its name is listed and the project
                     // already has an element set. Otherwise the first entry is selected.
-                    if (idx != -1 && ApplicationContext.CurrentProject.ElementSet != null)
+                    if (idx != -1 && ApplicationContext.CurrentProject != null && ApplicationContext.CurrentProject.ElementSet != null)
                     {
                         elementSetControl.SelectedIndex = idx;
                         ApplicationContext.MetadataElementSet = ApplicationContext.CurrentProject.ElementSet;
@@ -879,7 +879,7 @@ namespace EldaRen.App
                  {
                     UpdateServerComboBoxes();
                     UpdateElementSetComboBoxes();
-                    DefCurrentProject = new Project("Untitled Project", Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System)), ApplicationContext.MetadataElementSet, ApplicationContext.CollaborationServers.Servers[0].Url, ApplicationContext.ElementSetSelection.ID);
+                    DefCurrentProject = new Project("Untitled Project", Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory), ApplicationContext.MetadataElementSet, ApplicationContext.CollaborationServers.Servers[0].Url, ApplicationContext.ElementSetSelection.ID);
 
                  }
                 else
@@ -887,7 +887,7 @@ namespace EldaRen.App
                     mes = MetadataElementSet.LoadMES();
                     ApplicationContext.CollabServerSelection = ApplicationContext.CollaborationServers.Servers.Find(server => server.Name == Settings.Default.CollaborationServerLast);
                     UpdateServerComboBoxes();
-                    DefCurrentProject = new Project("Untitled Project", Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System)), mes, ApplicationContext.CollabServerSelection.Url, ApplicationContext.ElementSetSelection.ID);
+                    DefCurrentProject = new Project("Untitled Project", Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory), mes, ApplicationContext.CollabServerSelection.Url, ApplicationContext.ElementSetSelection.ID);
 
                  }
             }
