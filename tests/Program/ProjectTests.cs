@@ -121,10 +121,11 @@ namespace EldaRen.Tests
 			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 		}
 
-		private string NewProjectFile(string name, string folder)
+		/// <summary>A project file in the test's folder, rooted there, with the program's element set.</summary>
+		private string NewProjectFile(string name)
 		{
 			string path = Path.Combine(_folder.Path, name);
-			new Project(Path.GetFileNameWithoutExtension(name), folder, _project.ElementSet, _project.CollaborationServerUrl, _project.ServerMetadataElementSetID).Save(path);
+			new Project(Path.GetFileNameWithoutExtension(name), _folder.Path, _project.ElementSet, _project.CollaborationServerUrl, _project.ServerMetadataElementSetID).Save(path);
 			return path;
 		}
 
@@ -166,7 +167,7 @@ namespace EldaRen.Tests
 		[Fact]
 		public void OpenDocumentOnAProjectFileOpensItUnmodifiedAndClosingAsksNothing()
 		{
-			string path = NewProjectFile("Other.RMPROJ", _folder.Path);
+			string path = NewProjectFile("Other.RMPROJ");
 			_program.Run(form =>
 			{
 				ApplicationContext.IsProjectModified = false;
@@ -191,8 +192,8 @@ namespace EldaRen.Tests
 		[Fact]
 		public void OpenProjectThenRecentProjectsReopensIt()
 		{
-			string first = NewProjectFile("First.rmproj", _folder.Path);
-			string second = NewProjectFile("Second.rmproj", _folder.Path);
+			string first = NewProjectFile("First.rmproj");
+			string second = NewProjectFile("Second.rmproj");
 			_program.Run(form =>
 			{
 				ApplicationContext.IsProjectModified = false;
@@ -211,7 +212,7 @@ namespace EldaRen.Tests
 		[Fact]
 		public void SaveProjectAsRenamesTheProjectAndSaveProjectWritesItsFile()
 		{
-			string path = NewProjectFile("Draft.rmproj", _folder.Path);
+			string path = NewProjectFile("Draft.rmproj");
 			string renamed = Path.Combine(_folder.Path, "Renamed.rmproj");
 			string other = Directory.CreateDirectory(Path.Combine(_folder.Path, "other")).FullName;
 			_program.Run(form =>
@@ -239,7 +240,7 @@ namespace EldaRen.Tests
 		[Fact]
 		public void CloseProjectAsksToSaveAChangedProject()
 		{
-			string path = NewProjectFile("Changed.rmproj", _folder.Path);
+			string path = NewProjectFile("Changed.rmproj");
 			List<string> messages = new List<string>();
 			_program.Run(form =>
 			{
@@ -266,7 +267,7 @@ namespace EldaRen.Tests
 		public void ProjectPropertiesEditNameFolderAndElementSetOfTheCurrentProject()
 		{
 			_selectionChanged = true;
-			string path = NewProjectFile("Props.rmproj", _folder.Path);
+			string path = NewProjectFile("Props.rmproj");
 			string folder = Directory.CreateDirectory(Path.Combine(_folder.Path, "moved")).FullName;
 			File.WriteAllText(Path.Combine(folder, "page.htm"), "<html><head><title>t</title></head></html>");
 			_program.Run(form =>
