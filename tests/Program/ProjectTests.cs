@@ -329,12 +329,14 @@ namespace EldaRen.Tests
 					Assert.Equal(new[] { "a.htm" }, Windows(form).Select(w => Path.GetFileName(w.Text)).ToArray());
 					Check(node("a.htm"), false);
 
-					// A folder asks whether to go into its subfolders: Yes opens c.htm two levels down.
+					// A folder asks whether to go into its subfolders: Yes opens and validates c.htm
+					// two levels down.
 					EldaRen.Properties.Settings.Default.DontAskForRecursivelyApplyTemplate = false;
 					_program.Expect<RecursivelyApplyTemplateDialog>(DialogResult.Yes);
 					Check(node("sub"), true);
-					button("Open").PerformClick();
+					button("Open and Validate").PerformClick();
 					Assert.Contains("c.htm", Windows(form).Select(w => Path.GetFileName(w.Text)));
+					Assert.Contains(Field<ValidationResultsList>(form, "validationResultsList").ValidationResults.ValidatedDocumentsUrls, url => url.ToString().EndsWith("/c.htm"));
 					Assert.True(EldaRen.Properties.Settings.Default.RecursivelyApplyTemplate);
 
 					// Not asked again: the stored No takes only the folder's own files (none).
