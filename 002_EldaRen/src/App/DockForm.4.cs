@@ -654,7 +654,7 @@ namespace EldaRen.App
 
                     // The stored set is reselected only if its name is listed and the project
                     // already has an element set. Otherwise the first entry is selected.
-                    if (idx != -1 && ApplicationContext.CurrentProject.ElementSet != null)
+                    if (idx != -1 && ApplicationContext.CurrentProject != null && ApplicationContext.CurrentProject.ElementSet != null)
                     {
                         elementSetControl.SelectedIndex = idx;
                         ApplicationContext.MetadataElementSet = ApplicationContext.CurrentProject.ElementSet;
@@ -874,28 +874,29 @@ namespace EldaRen.App
 
                  // With no stored selection, the combo boxes are filled first and the project uses
                  // the first configured server's URL. With one, the project reuses the stored
-                 // element set and the last server name from settings.
+                 // element set and selects the server last used (named in settings).
                  if (ApplicationContext.ElementSetSelection == null )
                  {
                     UpdateServerComboBoxes();
                     UpdateElementSetComboBoxes();
-                    DefCurrentProject = new Project("Untitled Project", Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System)), ApplicationContext.MetadataElementSet, ApplicationContext.CollaborationServers.Servers[0].Url, ApplicationContext.ElementSetSelection.ID);
+                    DefCurrentProject = new Project("Untitled Project", Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory), ApplicationContext.MetadataElementSet, ApplicationContext.CollaborationServers.Servers[0].Url, ApplicationContext.ElementSetSelection.ID);
 
                  }
                 else
                  {
                     mes = MetadataElementSet.LoadMES();
-                    DefCurrentProject = new Project("Untitled Project", Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System)), mes, Settings.Default.CollaborationServerLast, ApplicationContext.ElementSetSelection.ID);
+                    ApplicationContext.CollabServerSelection = ApplicationContext.CollaborationServers.Servers.Find(server => server.Name == Settings.Default.CollaborationServerLast);
+                    UpdateServerComboBoxes();
+                    DefCurrentProject = new Project("Untitled Project", Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory), mes, ApplicationContext.CollabServerSelection.Url, ApplicationContext.ElementSetSelection.ID);
 
                  }
             }
             catch
             { }
 
-            // The default project is marked modified and becomes current before the wizard may
-            // replace it.
-            ApplicationContext.IsProjectModified = true;
+            // The default project becomes current, unmodified, before the wizard may replace it.
             ApplicationContext.CurrentProject = DefCurrentProject;
+            ApplicationContext.IsProjectModified = false;
 
             // The new-project wizard opens only when enabled in settings and no project path was
             // given at startup.
