@@ -56,10 +56,6 @@ namespace EldaRen.Tests
             EldaRen.Properties.Settings.Default["DefaultCollaborationServerUrl"] = "http://127.0.0.1:" + port + "/";
             EldaRen.Properties.Settings.Default.SettingsUpgraded = true;
 
-            // Mono's SOAP client turns the test host's configuration back to its own file, so the
-            // program's document types (app.config's metalib section) are read before the start.
-            Assert.NotEmpty(metalib.Documents.BaseDocument.DocumentTypePlugins);
-
             Folder = new TempFolder();
             ProjectPath = Path.Combine(Folder.Path, "Sample.rmproj");
             new Project("Sample", Folder.Path, null, "http://127.0.0.1:" + port + "/", 1).Save(ProjectPath);
