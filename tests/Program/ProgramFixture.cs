@@ -35,6 +35,9 @@ namespace EldaRen.Tests
 
         public ProgramFixture()
         {
+            // Under Mono the test host loses its configuration file once the program's settings
+            // load; the document types of the metalib section are read (and kept) before that.
+            metalib.Documents.BaseDocument.DocumentTypePlugins.ToString();
             string directory = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(directory, "EldaRen.sln")))
             {
@@ -52,6 +55,11 @@ namespace EldaRen.Tests
             // and marked upgraded so that Main's settings upgrade does not reload the defaults.
             EldaRen.Properties.Settings.Default["DefaultCollaborationServerUrl"] = "http://127.0.0.1:" + port + "/";
             EldaRen.Properties.Settings.Default.SettingsUpgraded = true;
+            _root = directory;
+            Server("UpdateCheckServer/start");
+            Server("ErrorReportServer/start");
+            EldaRen.Properties.Settings.Default["EldaRen_UpdateCheck_UpdateCheck"] = "http://127.0.0.1:" + Port("UPDATE_CHECK_SERVER_PORT", "8088") + "/UpdateCheck.asmx";
+            EldaRen.Properties.Settings.Default["EldaRen_ErrorReporting_ETTService"] = "http://127.0.0.1:" + Port("ERROR_REPORT_SERVER_PORT", "8089") + "/ETTService.asmx";
 
             Folder = new TempFolder();
             ProjectPath = Path.Combine(Folder.Path, "Sample.rmproj");
@@ -62,6 +70,25 @@ namespace EldaRen.Tests
             _ui.Start();
             if (!_ready.WaitOne(TimeSpan.FromSeconds(90)) || _startFailure != null)
                 throw new InvalidOperationException("the main window did not open its project in time", _startFailure);
+        }
+
+        private readonly string _root;
+
+        /// <summary>The port of a stand-in server: its environment variable, or the default.</summary>
+        public static string Port(string variable, string fallback)
+        {
+            return Environment.GetEnvironmentVariable(variable) ?? fallback;
+        }
+
+        /// <summary>Runs a stand-in server's script ("UpdateCheckServer/start") with extra "NAME=value" variables.</summary>
+        public void Server(string script, params string[] environment)
+        {
+            ProcessStartInfo start = new ProcessStartInfo("bash", Path.Combine(_root, "stubs", script));
+            start.UseShellExecute = false;
+            foreach (string variable in environment)
+                start.EnvironmentVariables[variable.Substring(0, variable.IndexOf('='))] = variable.Substring(variable.IndexOf('=') + 1);
+            using (Process process = Process.Start(start))
+                process.WaitForExit();
         }
 
         private void RunMain()
