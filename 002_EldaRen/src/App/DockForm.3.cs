@@ -457,6 +457,9 @@ namespace EldaRen.App
         private void Handle_WindowRestoreAllPanels_Action()
         {
             this.dockManager.ActivateAllInactiveToolWindows();
+            // The explorers this edition closes at start-up stay closed.
+            this.ftpExplorerToolWindow.Close();
+            this.sharepointExplorerToolWindow.Close();
         }
 
         /// <summary>

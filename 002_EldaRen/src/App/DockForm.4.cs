@@ -946,7 +946,7 @@ namespace EldaRen.App
                 else if ((bool)e.UserState)
                 {
                     MessageBox.Show(
-                        Resource.NoNewVersionAvailable,
+                        string.Format(Resource.NoNewVersionAvailable, Assembly.GetExecutingAssembly().GetName().Version),
                         Resource.NewVersionDialogTitle,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Asterisk);
@@ -965,7 +965,7 @@ namespace EldaRen.App
                 else if ((bool)e.UserState)
                 {
                     MessageBox.Show(
-                        Resource.NoNewVersionAvailable,
+                        string.Format(Resource.NoNewVersionAvailable, Assembly.GetExecutingAssembly().GetName().Version),
                         Resource.NewVersionDialogTitle,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Asterisk);
@@ -984,8 +984,8 @@ namespace EldaRen.App
                     if (MessageBox.Show(
                         Resource.NewVersionAvailable,
                         Resource.NewVersionDialogTitle,
-                        MessageBoxButtons.OK,
-                        MessageBoxIcon.Information) == DialogResult.OK)
+                        MessageBoxButtons.YesNo,
+                        MessageBoxIcon.Information) == DialogResult.Yes)
                     {
                         Properties.Settings.Default.NewVersionDownloadTime = DateTime.Now;
                         OpenDownloadUrl(e.Result);
@@ -1003,8 +1003,8 @@ namespace EldaRen.App
                     if (MessageBox.Show(
                             Resource.NewVersionAvailable,
                             Resource.NewVersionDialogTitle,
-                            MessageBoxButtons.OK,
-                            MessageBoxIcon.Information) == DialogResult.OK)
+                            MessageBoxButtons.YesNo,
+                            MessageBoxIcon.Information) == DialogResult.Yes)
                     {
                         Properties.Settings.Default.NewVersionDownloadTime = DateTime.Now;
                         OpenDownloadUrl(e.Result);

@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using System.Windows.Forms;
 using EldaRen.Resources;
+using LogicNP.CryptoLicensing;
 
 namespace EldaRen.Forms
 {
@@ -42,9 +43,10 @@ namespace EldaRen.Forms
 				GetAttributeText<AssemblyDescriptionAttribute>(assembly, a => a.Description));
 			labelDeveloper.Text = developedBy.Replace("<br>", Environment.NewLine).Trim();
 
-			// No licence validates in this build (the licensing library accepts none, so
-			// EntryPoint.CheckActivation would refuse it); the evaluation is reported as expired.
-			labelLicense.Text = Resource.ActivationTrialExpired;
+			// The licence state is what the licensing library reports for the stored licence: a
+			// loaded licence that is not an evaluation is activated, anything else has expired.
+			CryptoLicense license = new CryptoLicense(LicenseStorageMode.ToRegistry, "<CRYPTOLICENSING_VALIDATION_KEY>");
+			labelLicense.Text = (license.Load() && !license.IsEvaluationLicense()) ? Resource.ActivationActivated : Resource.ActivationTrialExpired;
 		}
 
 		/// <summary>

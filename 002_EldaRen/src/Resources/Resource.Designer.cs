@@ -303,7 +303,7 @@ namespace EldaRen.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to New version of EldaRen v{0}.{1}.{2}.{3} is available.
+        ///   Looks up a localized string similar to New version of EldaRen is available.
         /// Do you want to download and install latest version?.
         /// </summary>
         internal static string NewVersionAvailable {
@@ -331,7 +331,7 @@ namespace EldaRen.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to EldaRen v{0}.{1}.{2}.{3} is up to date..
+        ///   Looks up a localized string similar to EldaRen v{0} is up to date..
         /// </summary>
         internal static string NoNewVersionAvailable {
             get {

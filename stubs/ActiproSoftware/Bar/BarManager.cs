@@ -24,6 +24,7 @@ namespace ActiproSoftware.UIStudio.Bar
         private Control _hostContainerControl;
         private BarCustomizeMode _customizeMode;
         private bool _initializing;
+        private ContextMenuStrip _toolBarMenu;
 
         #endregion
 
@@ -350,7 +351,11 @@ namespace ActiproSoftware.UIStudio.Bar
         {
             if (!CustomizeEnabled)
                 return;
-            ContextMenuStrip menu = new ContextMenuStrip();
+            // One menu, filled again each time (as a popup menu is).
+            if (_toolBarMenu == null)
+                _toolBarMenu = new ContextMenuStrip();
+            ContextMenuStrip menu = _toolBarMenu;
+            menu.Items.Clear();
             foreach (DockableToolBar bar in _dockableToolBars.List)
             {
                 if (bar.IsMenu)
