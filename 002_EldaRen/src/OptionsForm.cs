@@ -30,9 +30,9 @@ namespace EldaRen
             // in GetCategoryPanel.
             foreach (TreeNode node in new List<TreeNode>(this.treeViewOptionsGroup.Nodes.Cast<TreeNode>()))
             {
-                if (node.Tag == "FTP Servers")
+                if ("FTP Servers".Equals(node.Tag))
                     this.treeViewOptionsGroup.Nodes.Remove(node);
-                if (node.Tag == "SharePoint Servers")
+                if ("SharePoint Servers".Equals(node.Tag))
                     this.treeViewOptionsGroup.Nodes.Remove(node);
             }
 			// Loads the General page and selects its tree node before the form is shown.

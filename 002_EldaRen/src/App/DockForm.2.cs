@@ -143,7 +143,6 @@ namespace EldaRen.App
 
             // The FTP and SharePoint tool windows are closed and their commands removed here, so
             // any code that looks these commands up by key finds nothing.
-            dockManager.WindowContextMenu += new TabbedMdiWindowContextMenuEventHandler(dockManager_WindowContextMenu);
             //turn off & remove FTP
             ((TabbedMdiWindow)this.dockManager.ToolWindows["FTP Explorer"]).Close();
             barManager.Commands.Remove(barManager.Commands["View.FTPExplorer"]);

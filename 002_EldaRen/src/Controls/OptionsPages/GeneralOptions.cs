@@ -75,9 +75,11 @@ namespace EldaRen.Controls.OptionsPages
                 Properties.Settings.Default.CaseSensitiveNonHtmlDocs;
 
             // A stored value matching neither bound culture name leaves the previous selection in
-            // place rather than failing.
-            comboBoxInterfaceLanguage.SelectedValue =
-                Properties.Settings.Default.InterfaceLanguage;
+            // place rather than failing (Mono binds the combo at once, and an unknown value would
+            // clear its selection).
+            if (Array.Exists((CultureInfo[])comboBoxInterfaceLanguage.DataSource, culture => culture.Name == Properties.Settings.Default.InterfaceLanguage))
+                comboBoxInterfaceLanguage.SelectedValue =
+                    Properties.Settings.Default.InterfaceLanguage;
 
             textBoxExtensionsToSupportPreview.Text =
                 Properties.Settings.Default.ExtensionsToSupportPreview;
