@@ -92,15 +92,6 @@ namespace EldaRen.Tests
 			return ProgramFixture.AllControls(parent).OfType<T>().Single(control => control.Name == name);
 		}
 
-		/// <summary>Makes an executable script in the folder that writes its first argument to the file seen.</summary>
-		private static string Recorder(string folder, string name, string seen)
-		{
-			string path = Path.Combine(folder, name);
-			File.WriteAllText(path, "#!/bin/sh\necho \"$1\" > '" + seen + "'\n");
-			System.Diagnostics.Process.Start("chmod", "+x " + path).WaitForExit();
-			return path;
-		}
-
 		/// <summary>Answers the next file dialog with the path.</summary>
 		private void ExpectFile(string path)
 		{
@@ -160,11 +151,13 @@ namespace EldaRen.Tests
 			try
 			{
 				bool warned = false;
+				List<string> pages = null;
 				_program.Expect(dialog =>
 				{
 					OptionsForm options = dialog as OptionsForm;
 					if (options == null)
 						return false;
+					pages = Named<TreeView>(options, "treeViewOptionsGroup").Nodes.Cast<TreeNode>().Select(node => node.Text).ToList();
 					Named<ComboBox>(options, "comboBoxDefaultViewForHTML").SelectedItem = view == "Code" ? "Split" : "Code";
 					ComboBox languages = Named<ComboBox>(options, "comboBoxInterfaceLanguage");
 					languages.SelectedValue = "fr-CA";
@@ -180,16 +173,26 @@ namespace EldaRen.Tests
 					return true;
 				});
 				_program.Run(form => Click(form, "Tools.Options"));
+				Assert.Equal(new[] { "General", "Grid Editor", "Collaboration Servers" }, pages);
 				Assert.NotEqual(view, settings.DefaultModeForSingleDocumentWindow);
 				Assert.Equal("fr-CA", settings.InterfaceLanguage);
 				Assert.True(warned);
 				Assert.NotEqual(ignore, settings.IgnoreUnknownElementNames);
 				Assert.NotEqual(dontAsk, settings.DontAskForRecursivelyApplyTemplate);
 
+				// A stored language the page does not offer: the page shows the first one.
+				settings.InterfaceLanguage = "de-DE";
 				string saved = settings.DefaultModeForSingleDocumentWindow;
-				_program.Expect<OptionsForm>(DialogResult.Cancel, options => Named<ComboBox>(options, "comboBoxDefaultViewForHTML").SelectedItem = "Full" == saved ? "Preview" : "Full");
+				object shown = null;
+				_program.Expect<OptionsForm>(DialogResult.Cancel, options =>
+				{
+					shown = Named<ComboBox>(options, "comboBoxInterfaceLanguage").SelectedValue;
+					Named<ComboBox>(options, "comboBoxDefaultViewForHTML").SelectedItem = "Full" == saved ? "Preview" : "Full";
+				});
 				_program.Run(form => Click(form, "Tools.Options"));
+				Assert.Equal("en-CA", shown);
 				Assert.Equal(saved, settings.DefaultModeForSingleDocumentWindow);
+				Assert.Equal("de-DE", settings.InterfaceLanguage);
 			}
 			finally
 			{
@@ -215,7 +218,10 @@ namespace EldaRen.Tests
 		{
 			using (TempFolder folder = new TempFolder())
 			{
-				string seen = Path.Combine(folder.Path, "seen"), viewer = Recorder(folder.Path, "viewer", seen);
+				// Mono hands the help address to the program MONO_HELP_VIEWER names: one that writes it down.
+				string seen = Path.Combine(folder.Path, "seen"), viewer = Path.Combine(folder.Path, "viewer");
+				File.WriteAllText(viewer, "#!/bin/sh\necho \"$1\" > '" + seen + "'\n");
+				System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
 				string before = Environment.GetEnvironmentVariable("MONO_HELP_VIEWER");
 				Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
 				try
