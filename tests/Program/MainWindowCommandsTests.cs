@@ -340,7 +340,7 @@ namespace EldaRen.Tests
 		}
 
 		[Fact]
-		public void ViewCommandsShowTheToolWindowsAndTheWindowMenuClosesAndRestoresThemAll()
+		public void ViewCommandsAndTheirKeysShowTheToolWindowsAndTheWindowMenuClosesAndRestoresThemAll()
 		{
 			_program.Run(form =>
 			{
@@ -352,6 +352,14 @@ namespace EldaRen.Tests
 				for (int i = 0; i < keys.Length; i++)
 				{
 					Click(form, commands[i]);
+					Assert.True(windows[keys[i]].Active, keys[i]);
+				}
+				// Ctrl+1…4 run the same commands.
+				BarManager bars = Field<BarManager>(form, "barManager");
+				Click(form, "Window.CloseAllPanels");
+				for (int i = 0; i < keys.Length; i++)
+				{
+					Call(bars, "RunShortcut", Call(bars, "FindShortcut", Keys.Control | (Keys.D1 + i)));
 					Assert.True(windows[keys[i]].Active, keys[i]);
 				}
 				Click(form, "Window.CloseAllPanels");
