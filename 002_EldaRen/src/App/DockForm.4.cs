@@ -947,7 +947,7 @@ namespace EldaRen.App
                 else if ((bool)e.UserState)
                 {
                     MessageBox.Show(
-                        Resource.NoNewVersionAvailable,
+                        string.Format(Resource.NoNewVersionAvailable, Assembly.GetExecutingAssembly().GetName().Version),
                         Resource.NewVersionDialogTitle,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Asterisk);
@@ -966,7 +966,7 @@ namespace EldaRen.App
                 else if ((bool)e.UserState)
                 {
                     MessageBox.Show(
-                        Resource.NoNewVersionAvailable,
+                        string.Format(Resource.NoNewVersionAvailable, Assembly.GetExecutingAssembly().GetName().Version),
                         Resource.NewVersionDialogTitle,
                         MessageBoxButtons.OK,
                         MessageBoxIcon.Asterisk);
@@ -985,8 +985,8 @@ namespace EldaRen.App
                     if (MessageBox.Show(
                         Resource.NewVersionAvailable,
                         Resource.NewVersionDialogTitle,
-                        MessageBoxButtons.OK,
-                        MessageBoxIcon.Information) == DialogResult.OK)
+                        MessageBoxButtons.YesNo,
+                        MessageBoxIcon.Information) == DialogResult.Yes)
                     {
                         Properties.Settings.Default.NewVersionDownloadTime = DateTime.Now;
                         OpenDownloadUrl(e.Result);
@@ -1004,8 +1004,8 @@ namespace EldaRen.App
                     if (MessageBox.Show(
                             Resource.NewVersionAvailable,
                             Resource.NewVersionDialogTitle,
-                            MessageBoxButtons.OK,
-                            MessageBoxIcon.Information) == DialogResult.OK)
+                            MessageBoxButtons.YesNo,
+                            MessageBoxIcon.Information) == DialogResult.Yes)
                     {
                         Properties.Settings.Default.NewVersionDownloadTime = DateTime.Now;
                         OpenDownloadUrl(e.Result);
