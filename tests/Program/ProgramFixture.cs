@@ -53,6 +53,11 @@ namespace EldaRen.Tests
             EldaRen.Properties.Settings.Default["DefaultCollaborationServerUrl"] = "http://127.0.0.1:" + port + "/";
             EldaRen.Properties.Settings.Default.SettingsUpgraded = true;
 
+            // Mono's SOAP client swaps the test host's configuration for one without this test
+            // assembly's config, so the document types (metalib section) are read before the
+            // program's first server call.
+            Assert.NotEmpty(metalib.Documents.BaseDocument.DocumentTypePlugins);
+
             Folder = new TempFolder();
             ProjectPath = Path.Combine(Folder.Path, "Sample.rmproj");
             new Project("Sample", Folder.Path, null, "http://127.0.0.1:" + port + "/", 1).Save(ProjectPath);

@@ -133,8 +133,8 @@ namespace EldaRen.App
             _metadataElementSetUpdateTimer = new System.Windows.Forms.Timer();
             _metadataElementSetUpdateTimer.Tick += new EventHandler(_metadataElementSetUpdateTimer_Tick);
             // The setting is in minutes and Interval is in milliseconds, so 5 gives 5 * 1000 * 60
-            // = 300000. The value must fit in Int16 for Convert.ToInt16.
-            _metadataElementSetUpdateTimer.Interval = Convert.ToInt16(Properties.Settings.Default.UpdateElementsSetInteval) * 1000 * 60;
+            // = 300000. Interval is an int: longer settings (30 days) tick at its maximum.
+            _metadataElementSetUpdateTimer.Interval = (int)Math.Min(Properties.Settings.Default.UpdateElementsSetInteval * 1000 * 60, int.MaxValue);
             // The first check happens one full interval after startup, not at once.
             _metadataElementSetUpdateTimer.Start();
 
@@ -188,11 +188,10 @@ namespace EldaRen.App
             // BackgroundWorker raises this on the thread that called RunWorkerAsync, which is the
             // UI thread here, so the project can be updated directly.
             MetadataElementSet elementSet = (MetadataElementSet)e.Result;
+            // LastCheckedDate advances after every check, so the next one waits a full interval.
+            ApplicationContext.CurrentProject.LastCheckedDate = DateTime.Now;
             if (elementSet != null)
             {
-                // LastCheckedDate only advances when a new set arrived. Otherwise the next tick
-                // passes the interval test again and checks the server again.
-                ApplicationContext.CurrentProject.LastCheckedDate = DateTime.Now;
                 ApplicationContext.CurrentProject.ElementSet = (MetadataElementSet)e.Result;
             }
 

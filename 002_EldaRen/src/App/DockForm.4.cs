@@ -668,9 +668,8 @@ namespace EldaRen.App
                 }
                 else
                 {
-                    // With no stored selection, the first set is selected and fetched by ID only
-                    // when more than one name is listed.
-                    if (elementSetControl.Items.Count > 1)
+                    // With no stored selection, the first set is selected and fetched by ID.
+                    if (elementSetControl.Items.Count >= 1)
                     {
                         elementSetControl.SelectedIndex = 0;
                         _elementSetBG.GetElementSetByID(ApplicationContext.ElementSetNameSelection[0].ID);
@@ -713,11 +712,12 @@ namespace EldaRen.App
             ApplicationContext.MetadataElementSet =
                 MetadataElementSet.FromServerElementSet(ApplicationContext.ElementSetSelection, ApplicationContext.CollabServerSelection.ServerID);
 
-            // The project takes both the new element set and the selected server's URL. The set is
-            // saved through SaveMES whether or not a project is open.
+            // The project takes the new element set, its ID (for the update check) and the selected
+            // server's URL. The set is saved through SaveMES whether or not a project is open.
             if (ApplicationContext.CurrentProject != null)
             {
                 ApplicationContext.CurrentProject.ElementSet = ApplicationContext.MetadataElementSet;
+                ApplicationContext.CurrentProject.ServerMetadataElementSetID = elemSetId;
                 ApplicationContext.CurrentProject.CollaborationServerUrl = ApplicationContext.CollabServerSelection.Url;
             }
             MetadataElementSet.SaveMES(ApplicationContext.MetadataElementSet);

@@ -52,8 +52,9 @@ namespace EldaRen.Controls
         {
             InitializeComponent();
             
-            // bind to notification
+            // bind to notification, and show the set of a project that is already open
             ApplicationContext.ElementSetChanged += ApplicationContext_ElementSetChanged;
+            DataBind();
         }
 
         void ApplicationContext_ElementSetChanged(object sender, EventArgs e)

@@ -199,9 +199,7 @@ namespace EldaRen.Controls.OptionsPages.CollaborationServer
           // Minutes.
           _cbCheckUpdateElementSet.DataSource = checkIntervals;
           AddedServers = new List<CollaborationServerInfo>();
-          // All three buttons start disabled; only the delete button is re-enabled, by the
-          // selection handler.
-          buttonAddServer.Enabled = false;
+          // Delete and Change start disabled; the selection handler enables them.
           buttonDelete.Enabled = false;
           buttonChangeServer.Enabled = false;
       }
@@ -335,8 +333,9 @@ namespace EldaRen.Controls.OptionsPages.CollaborationServer
       private void SaveCollaborationServerSettings()
       {
           //----------------------Saving Collaborationserver settings only if some update is made in the settings------------------
-          if (_originalServersSettings.GetHashCode() != ApplicationContext.CollaborationServers.GetHashCode()) //----------------Saving collaboration server settings ----------
-            ApplicationContext.CollaborationServers = OriginalServersSettings;
+          // A copy is committed, so the page's later edits stay its own until saved.
+          if (OriginalServersSettings.Save() != ApplicationContext.CollaborationServers.Save()) //----------------Saving collaboration server settings ----------
+            ApplicationContext.CollaborationServers = (CollaborationServersSettings)OriginalServersSettings.Clone();
       }
 
       private void buttonDelete_Click(object sender, EventArgs e)
@@ -364,10 +363,11 @@ namespace EldaRen.Controls.OptionsPages.CollaborationServer
 
       private void listBoxServers_SelectedIndexChanged(object sender, EventArgs e)
       {
-          // When the selection becomes empty, the delete button keeps its previous state.
+          // When the selection becomes empty, the delete and change buttons keep their previous state.
           CollaborationServerInfo selectedServer = listBoxServers.SelectedItem as CollaborationServerInfo;
           if (selectedServer != null)
           {
+              buttonChangeServer.Enabled = true;
               // The public standards server can never be deleted; it is matched by exact,
               // case-sensitive display name.
               if (selectedServer.Name == "Public Metadata Standards Server")
