@@ -287,12 +287,17 @@ namespace EldaRen.Tests
 						Click(panel, "Element.Add");
 						rows.FocusedRowHandle = 2;
 						panel.GetType().GetMethod("availableElementsGrid_DoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { null, EventArgs.Empty });
-						Assert.Equal(new[] { "keywords", "Summary", "Author" }, Names(form));
+						// The grid shows labels (the page's "keywords" too), and saves names.
+						Assert.Equal(new[] { "Keywords", "Summary", "Author" }, Names(form));
 						// Keep both, for all: each element again, one dialog only.
 						Click(panel, "Element.AddAll");
 						Assert.Equal(6, Names(form).Length);
 						Assert.Equal(3, Names(form).Distinct().Count());
+						Assert.True(((IDocumentWindow)Field<ActiproSoftware.UIStudio.Dock.DockManager>(form, "dockManager").SelectedDocument).SaveDocument());
 					});
+					string saved = File.ReadAllText(page);
+					Assert.Contains("name=\"description\"", saved);
+					Assert.DoesNotContain("Summary", saved);
 				}
 				finally
 				{
@@ -440,7 +445,7 @@ namespace EldaRen.Tests
 			/// <summary>The set as the server sends it; version 2 has one element more.</summary>
 			public ServerMetadataElementSet Set(long version)
 			{
-				List<ServerMetadataElement> elements = new List<ServerMetadataElement> { Element("keywords", "keywords"), Element("description", "Summary"), Element("author", "Author") };
+				List<ServerMetadataElement> elements = new List<ServerMetadataElement> { Element("keywords", "Keywords"), Element("description", "Summary"), Element("author", "Author") };
 				if (version > 1)
 					elements.Add(Element("generator", "Generator"));
 				return new ServerMetadataElementSet
