@@ -181,7 +181,7 @@ namespace EldaRen.Tests
 			CollaborationServerOptions page = null;
 			CollaborationServerInfo added = null;
 			string shownPassword = null;
-			bool publicDeletable = true, localDeletable = false;
+			bool publicDeletable = true, localDeletable = false, changeCommitted = true;
 			string[] left = null;
 			try
 			{
@@ -223,6 +223,8 @@ namespace EldaRen.Tests
 				{
 					if (!(form is OptionsForm) || !Field<ListBox>(page, "listBoxServers").Items.Cast<CollaborationServerInfo>().Any(s => s.Name == "Local 2"))
 						return false;
+					// Change commits only with the page.
+					changeCommitted = ApplicationContext.CollaborationServers.Servers.Any(s => s.Name == "Local 2");
 					Select(page, DefaultServer);
 					publicDeletable = Field<Button>(page, "buttonDelete").Enabled;
 					Select(page, "Local 2");
@@ -240,6 +242,7 @@ namespace EldaRen.Tests
 				Assert.NotEqual("GUEST_PASSWORD", added.Password);
 				Assert.Equal("GUEST_PASSWORD", Crypto2.DecryptStringAES(added.Password));
 				Assert.Equal("GUEST_PASSWORD", shownPassword);
+				Assert.False(changeCommitted);
 				Assert.False(publicDeletable);
 				Assert.True(localDeletable);
 				Assert.Contains(DefaultServer, left);
