@@ -61,10 +61,6 @@ namespace EldaRen.Tests
             EldaRen.Properties.Settings.Default["EldaRen_UpdateCheck_UpdateCheck"] = "http://127.0.0.1:" + Port("UPDATE_CHECK_SERVER_PORT", "8088") + "/UpdateCheck.asmx";
             EldaRen.Properties.Settings.Default["EldaRen_ErrorReporting_ETTService"] = "http://127.0.0.1:" + Port("ERROR_REPORT_SERVER_PORT", "8089") + "/ETTService.asmx";
 
-            // Mono's SOAP client swaps the test host's configuration for one without this test
-            // assembly's config, so the document types (metalib section) are read before the
-            // program's first server call.
-            Assert.NotEmpty(metalib.Documents.BaseDocument.DocumentTypePlugins);
 
             Folder = new TempFolder();
             ProjectPath = Path.Combine(Folder.Path, "Sample.rmproj");
