@@ -29,9 +29,9 @@ namespace metalib
         }
 
         /// <summary>
-        /// Counts validated URLs that have no error, using Uri equality. Example: A, B and C
-        /// validated, with errors on A twice and on B once, gives 1. A URL listed twice counts
-        /// twice.
+        /// Counts validated URLs that have no error (a Success result is none), using Uri
+        /// equality. Example: A, B and C validated, with errors on A twice and on B once, gives 1.
+        /// A URL listed twice counts twice.
         /// </summary>
         public int CompliantDocumentsCount
         {
@@ -40,7 +40,7 @@ namespace metalib
                 List<Uri> nonCompliantDocumentsUrls = new List<Uri>();
                 foreach (MetadataElementValidationResult res in this.ValidationErrors)
                 {
-                    if (!nonCompliantDocumentsUrls.Contains(res.DocumentUrl))
+                    if (res.Severity != ValidationErrorSeverity.Success && !nonCompliantDocumentsUrls.Contains(res.DocumentUrl))
                     {
                         nonCompliantDocumentsUrls.Add(res.DocumentUrl);
                     }

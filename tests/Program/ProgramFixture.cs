@@ -52,6 +52,9 @@ namespace EldaRen.Tests
             // and marked upgraded so that Main's settings upgrade does not reload the defaults.
             EldaRen.Properties.Settings.Default["DefaultCollaborationServerUrl"] = "http://127.0.0.1:" + port + "/";
             EldaRen.Properties.Settings.Default.SettingsUpgraded = true;
+            // Under Mono the first SOAP client puts System.Web's configuration in place, which
+            // reads the test host's own file: the document types are read before that.
+            Assert.NotEmpty(metalib.Documents.BaseDocument.DocumentTypePlugins);
 
             Folder = new TempFolder();
             ProjectPath = Path.Combine(Folder.Path, "Sample.rmproj");

@@ -1042,9 +1042,11 @@ namespace EldaRen.App
                 validationResult.ValidatedDocumentsUrls.Count,
               validationResult.ValidatedDocumentsUrls.Count == 1 ? "Document" : "Documents"
             ));
+            // Success results (complied elements) are listed but are no errors.
+            int errorsCount = validationResult.ValidationErrors.FindAll(r => r.Severity != ValidationErrorSeverity.Success).Count;
             ApplicationContext.Logger.WriteLogLine(string.Format("{0} Document Validation {1}",
-                validationResult.ValidationErrors.Count,
-                validationResult.ValidationErrors.Count == 1 ? "Error" : "Errors"
+                errorsCount,
+                errorsCount == 1 ? "Error" : "Errors"
             ));
 
             ApplicationContext.Logger.WriteLogLine(string.Format("{0} {1} Compliant",

@@ -136,13 +136,15 @@ namespace EldaRen.Controls
                 else if (e.Column.FieldName == "ErrorClassDisplay")
                 {
                     // ErrorClass is used as a resource key. When no resource matches, the raw key
-                    // is shown. The resource string is a format string that takes
-                    // ErrorMessageParameter as its argument.
+                    // is shown. The resource string is a format string that takes the element
+                    // label and ErrorMessageParameter (the label again when there is none, as for
+                    // a duplicate) as its arguments.
                     string errorClassResX = gv.GetRowCellValue(e.RowHandle, "ErrorClass").ToString();
                     string errorMessageFormatString = ValidationErrors.ResourceManager.GetString(errorClassResX);
                     if (errorMessageFormatString != null)
                     {
-                        e.Value = string.Format(errorMessageFormatString, gv.GetRowCellValue(e.RowHandle, "ErrorMessageParameter"));
+                        object label = gv.GetRowCellValue(e.RowHandle, "ElementName");
+                        e.Value = string.Format(errorMessageFormatString, label, gv.GetRowCellValue(e.RowHandle, "ErrorMessageParameter") ?? label);
                     }
                     else
                     {

@@ -978,7 +978,7 @@ namespace EldaRen.Controls
 		/// </summary>
 		/// <returns></returns>
 		private List<IMetadataElement> CollectMetadataFromGrid() {
-			List<IMetadataElement> result = null;
+			List<IMetadataElement> result = new List<IMetadataElement>();
 			if (data != null) {
 				if (IsInHtmlMode) {
 					result = CollectHtmlMetadataFromGrid();
@@ -1542,17 +1542,18 @@ namespace EldaRen.Controls
 		}
 
 		private bool HtmlRowElementComparer(DataRowView row, IMetadataElement element) {
-			// A row matches on formatted document location and name only. Language is ignored, so
-			// the first row with the same name in the same document is chosen.
+			// A row matches on formatted document location and name only (the cell holds the
+			// name's label). Language is ignored, so the first row with the same name in the same
+			// document is chosen.
 			string metalibUrl = DocumentUrlUtility.FormatLocalUrl(element.DocumentUrl.ToString());
 			return (metalibUrl.Equals(row["Document Location"]) &&
-				element.Name.Equals(row["name"]));
+				LabelsMapper.TranslateElementNameToLabel(element.Name, element.ElementType).Equals(row["name"]));
 		} 
 
 		private bool GenericRowElementComparer(DataRowView row, IMetadataElement element) {
 			string metalibUrl = DocumentUrlUtility.FormatLocalUrl(element.DocumentUrl.ToString());
 			return (metalibUrl.Equals(row["Document Location"]) &&
-				element.Name.Equals(row["Name"]));
+				LabelsMapper.TranslateElementNameToLabel(element.Name, element.ElementType).Equals(row["Name"]));
 		} 
 
 		/// <summary>
