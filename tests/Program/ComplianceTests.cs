@@ -10,6 +10,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using EldaRen.App;
 using EldaRen.Controls;
 using metalib;
+using metalib.Documents;
+using metalib.DocumentStorages;
 using Xunit;
 
 namespace EldaRen.Tests
@@ -41,11 +43,10 @@ namespace EldaRen.Tests
         {
             _program.Run(form =>
             {
-                foreach (MetadataDocumentWindow window in Manager(form).DocumentWindows.Cast<MetadataDocumentWindow>().ToList())
-                {
-                    typeof(MetadataDocumentWindow).GetMethod("SetModified", Members).Invoke(window, new object[] { false });
-                    window.Close();
-                }
+                PropertyInfo ignoreChanges = typeof(DockForm).GetProperty("IgnoreModifiedDocumentClose", Members);
+                ignoreChanges.SetValue(form, true);
+                Manager(form).DocumentWindows.Cast<DocumentWindow>().ToList().ForEach(window => window.Close());
+                ignoreChanges.SetValue(form, false);
                 ApplicationContext.CurrentProject.ElementSet = _savedSet;
             });
             _projectFiles.ForEach(File.Delete);
@@ -59,9 +60,9 @@ namespace EldaRen.Tests
             set.Language = new Language { ISO639Code = "en", Name = "English" };
             set.Elements.Add(new MetadataElement { Name = "dc.title", Label = "Title", RecommendationLevel = MetadataElementRecommendationLevel.Mandatory, Editor = new MetadataElementEditor { MaxLength = 20 } });
             set.Elements.Add(new MetadataElement { Name = "dc.rights", Label = "Rights", RecommendationLevel = MetadataElementRecommendationLevel.Mandatory, ControlledList = new ControlledList { Items = { "Open" } } });
-            set.Elements.Add(new MetadataElement { Name = "dc.type", Label = "Type", ControlledList = new ControlledList { Items = { "Text" } } });
-            set.Elements.Add(new MetadataElement { Name = "generator", Label = "Generator", IsDepricated = true });
-            set.Elements.Add(new MetadataElement { Name = "keywords", Label = "Keywords" });
+            set.Elements.Add(new MetadataElement { Name = "dc.type", Label = "Type", RecommendationLevel = MetadataElementRecommendationLevel.Optional, ControlledList = new ControlledList { Items = { "Text" } } });
+            set.Elements.Add(new MetadataElement { Name = "generator", Label = "Generator", RecommendationLevel = MetadataElementRecommendationLevel.Optional, IsDepricated = true });
+            set.Elements.Add(new MetadataElement { Name = "keywords", Label = "Keywords", RecommendationLevel = MetadataElementRecommendationLevel.Optional });
             return set;
         }
 
@@ -134,6 +135,25 @@ namespace EldaRen.Tests
             return ProgramFixture.AllControls(ProgramFixture.AllControls(form).OfType<GeneralReportingWindow>().Single()).OfType<TextBox>().Single().Text;
         }
 
+        /// <summary>Ticks the file in the Project Explorer and runs its Open and Validate.</summary>
+        private static void Check(DockForm form, string file)
+        {
+            ctlProjectExplorer explorer = ProgramFixture.AllControls(form).OfType<ctlProjectExplorer>().Single();
+            explorer.Handle_Refresh_Action();
+            TreeView tree = ProgramFixture.AllControls(explorer).OfType<TreeView>().Single();
+            tree.Nodes[0].Expand();
+            TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Tag != null && file == (string)n.Tag.GetType().GetProperty("Path").GetValue(n.Tag));
+            node.Checked = true;
+            try
+            {
+                Assert.True(Command(explorer, "Main.OpenandValidate"));
+            }
+            finally
+            {
+                node.Checked = false;
+            }
+        }
+
         #endregion
 
         [Fact]
@@ -157,6 +177,133 @@ namespace EldaRen.Tests
                     "Success|Title|" + page + "|None|Complied",
                 }, Rows(form));
                 Assert.Equal("1 Document Scanned for Validation\r\n6 Document Validation Errors\r\n0 Documents Compliant\r\n", Log(form).Substring(logStart));
+            });
+        }
+        [Fact]
+        public void OpenAndValidateValidatesTheFileTickedInTheProjectExplorer()
+        {
+            string page = Page(_program.Folder.Path, "checked-" + Guid.NewGuid().ToString("N") + ".htm");
+            _projectFiles.Add(page);
+            _program.Run(form =>
+            {
+                int logStart = Log(form).Length;
+                Check(form, page);
+                Assert.Equal(page, ((IDocumentWindow)Manager(form).SelectedDocument).DocumentPath);
+                Assert.Equal(7, Rows(form).Count(row => row.Contains("|" + page + "|")));
+                Assert.Equal("1 Document Scanned for Validation\r\n6 Document Validation Errors\r\n0 Documents Compliant\r\n", Log(form).Substring(logStart));
+            });
+        }
+
+        [Fact]
+        public void ValidateOnABatchWindowListsEveryDocumentOfIt()
+        {
+            string[] pages = { Page(_folder.Path, "a.htm"), Page(_folder.Path, "b.htm") };
+            _program.Run(form =>
+            {
+                // The window is filled as the batch opener of Open and Validate fills it.
+                BatchDocumentWindow window = new BatchDocumentWindow();
+                window.DockManager = Manager(form);
+                window.Activate(true);
+                foreach (string page in pages)
+                {
+                    BaseDocument document = BaseDocument.Open(BaseDocumentStorage.Create(new Uri(page)));
+                    window.ContentPanel.AddDocumentWindow(document, DocumentMetadataManager.ExtractMetadata(new[] { document }));
+                }
+                int logStart = Log(form).Length;
+                Assert.True(Command(form, "Tools.Validate"));
+                Assert.Equal(14, Rows(form).Count);
+                Assert.All(pages, page => Assert.Equal(7, Rows(form).Count(row => row.Contains("|" + page + "|"))));
+                Assert.Equal("2 Documents Scanned for Validation\r\n12 Document Validation Errors\r\n0 Documents Compliant\r\n", Log(form).Substring(logStart));
+            });
+        }
+
+        [Fact]
+        public void LocateAndDoubleClickFocusTheElementRowInItsWindow()
+        {
+            string page = Page(_folder.Path, "page.htm");
+            _program.Run(form =>
+            {
+                MetadataDocumentWindow window = (MetadataDocumentWindow)form.OpenDocument(page);
+                Assert.True(Command(form, "Tools.Validate"));
+                SelectResult(form, "Generator");
+                Assert.True(Command(List(form), "Compliance.Fix.Locate"));
+                Assert.Equal("Generator", window.CurrentGridView.GetRowCellValue(window.CurrentGridView.FocusedRowHandle, "name"));
+
+                SelectResult(form, "Type");
+                typeof(ValidationResultsList).GetMethod("gridViewResults_DoubleClick", Members).Invoke(List(form), new object[] { ListView(form), EventArgs.Empty });
+                Assert.Equal("Type", window.CurrentGridView.GetRowCellValue(window.CurrentGridView.FocusedRowHandle, "name"));
+            });
+        }
+
+        [Fact]
+        public void FixAndFixAllApplyTheSuggestedFixesToTheDocument()
+        {
+            string page = Page(_folder.Path, "page.htm");
+            _program.Run(form =>
+            {
+                MetadataDocumentWindow window = (MetadataDocumentWindow)form.OpenDocument(page);
+                Assert.True(Command(form, "Tools.Validate"));
+                SelectResult(form, "colour");
+                Assert.True(Command(List(form), "Compliance.Fix.Fix"));
+                Assert.DoesNotContain("colour=red", Elements(window));
+                Assert.Equal(6, Rows(form).Count);
+
+                SelectResult(form, "Title");
+                Assert.True(Command(List(form), "Compliance.Fix.FixAll"));
+                Assert.Equal(new[] { "Rights=Open", "Title=A page", "Type=Text" }, Elements(window).OrderBy(e => e));
+                Assert.Equal(new[] { "Success|Title|" + page + "|None|Complied" }, Rows(form));
+
+                Assert.True(Command(form, "Tools.Validate"));
+                Assert.All(Rows(form), row => Assert.StartsWith("Success|", row));
+            });
+        }
+
+        [Fact]
+        public void ClosingAWindowRemovesItsResultsOnly()
+        {
+            string first = Page(_folder.Path, "first.htm");
+            string second = Page(_folder.Path, "second.htm");
+            _program.Run(form =>
+            {
+                MetadataDocumentWindow window = (MetadataDocumentWindow)form.OpenDocument(first);
+                form.OpenDocument(second);
+                form.OpenDocuments(new List<string> { new Uri(first).AbsoluteUri, new Uri(second).AbsoluteUri }, true);
+                Assert.Equal(14, Rows(form).Count);
+
+                window.Close();
+                Assert.Equal(7, Rows(form).Count);
+                Assert.All(Rows(form), row => Assert.Contains("|" + second + "|", row));
+            });
+        }
+
+        [Fact]
+        public void NamesMatchTheSetInAnyCaseUnlessTheOptionsAskForCase()
+        {
+            string page = Path.Combine(_folder.Path, "case.htm");
+            File.WriteAllText(page, "<html><head><meta name=\"DC.Title\" content=\"A page\"><meta name=\"dc.rights\" content=\"Open\"></head></html>");
+            bool saved = Properties.Settings.Default.CaseSensitiveHtmlDocs;
+            _program.Run(form =>
+            {
+                form.OpenDocument(page);
+                try
+                {
+                    Properties.Settings.Default.CaseSensitiveHtmlDocs = false;
+                    Assert.True(Command(form, "Tools.Validate"));
+                    Assert.All(Rows(form), row => Assert.StartsWith("Success|", row));
+
+                    Properties.Settings.Default.CaseSensitiveHtmlDocs = true;
+                    Assert.True(Command(form, "Tools.Validate"));
+                    Assert.Equal(new[]
+                    {
+                        "Error|Title|" + page + "|Add|Title element is missing.",
+                        "Error|DC.Title|" + page + "|Remove|DC.Title element is unknown.",
+                        "Success|Rights|" + page + "|None|Complied",
+                    }, Rows(form));
+                }
+                finally
+                {
+                    Properties.Settings.Default.CaseSensitiveHtmlDocs = saved;
+                }
             });
         }
     }
