@@ -25,6 +25,7 @@ namespace EldaRen
 			metadataGrid.EnableUndoRedoTracking = true;
 			metadataGrid.MetaTagsValueChanged += delegate { SetModified(true); };
 			metadataGrid.CommandsAvailabilityChanged += delegate { OnCommandsAvailabilityChanged(); };
+			metadataGrid.ValidateElementType += metadataGrid_ValidateElementType;
 			this.Closed += BatchDocumentWindow_Closed;
 		}
 
@@ -114,7 +115,16 @@ namespace EldaRen
 			}
 		}
 
-		private void BatchDocumentWindow_Closed(object sender, EventArgs e)
+		/// <summary>
+		/// An element type is validated and created only in the documents that support it.
+		/// </summary>
+		private void metadataGrid_ValidateElementType(object sender, ValidateElementTypeEventArgs e)
+		{
+			BaseDocument document = ((List<BaseDocument>)_contentPanel.Documents).Find(d => d.Storage.Url.Equals(e.DocumentUrl));
+			e.Cancel = document != null && !document.IsElementTypeSupported(e.ElementType);
+		}
+
+				private void BatchDocumentWindow_Closed(object sender, EventArgs e)
 		{
 			foreach (BaseDocument document in _contentPanel.Documents)
 			{

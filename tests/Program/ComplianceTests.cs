@@ -62,6 +62,8 @@ namespace EldaRen.Tests
             set.Elements.Add(new MetadataElement { Name = "dc.rights", Label = "Rights", RecommendationLevel = MetadataElementRecommendationLevel.Mandatory, ControlledList = new ControlledList { Items = { "Open" } } });
             set.Elements.Add(new MetadataElement { Name = "dc.type", Label = "Type", RecommendationLevel = MetadataElementRecommendationLevel.Optional, ControlledList = new ControlledList { Items = { "Text" } } });
             set.Elements.Add(new MetadataElement { Name = "generator", Label = "Generator", RecommendationLevel = MetadataElementRecommendationLevel.Optional, IsDepricated = true });
+            // Pages have no XML/RDF elements: this one is never missing from them.
+            set.Elements.Add(new MetadataElement { Name = "creator", Label = "Creator", RecommendationLevel = MetadataElementRecommendationLevel.Mandatory, ElementType = "XML/RDF" });
             set.Elements.Add(new MetadataElement { Name = "keywords", Label = "Keywords", RecommendationLevel = MetadataElementRecommendationLevel.Optional });
             return set;
         }
@@ -179,6 +181,7 @@ namespace EldaRen.Tests
                 Assert.Equal("1 Document Scanned for Validation\r\n6 Document Validation Errors\r\n0 Documents Compliant\r\n", Log(form).Substring(logStart));
             });
         }
+
         [Fact]
         public void OpenAndValidateValidatesTheFileTickedInTheProjectExplorer()
         {
@@ -255,6 +258,7 @@ namespace EldaRen.Tests
 
                 Assert.True(Command(form, "Tools.Validate"));
                 Assert.All(Rows(form), row => Assert.StartsWith("Success|", row));
+                Assert.EndsWith("0 Document Validation Errors\r\n1 Document Compliant\r\n", Log(form));
             });
         }
 
