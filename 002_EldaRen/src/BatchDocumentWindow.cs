@@ -124,7 +124,7 @@ namespace EldaRen
 			e.Cancel = document != null && !document.IsElementTypeSupported(e.ElementType);
 		}
 
-				private void BatchDocumentWindow_Closed(object sender, EventArgs e)
+		private void BatchDocumentWindow_Closed(object sender, EventArgs e)
 		{
 			foreach (BaseDocument document in _contentPanel.Documents)
 			{

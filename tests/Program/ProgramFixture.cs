@@ -47,11 +47,12 @@ namespace EldaRen.Tests
             {
                 process.WaitForExit();
             }
+            // Each run starts from the default settings: under Mono, what the test host saved in
+            // an earlier run can come back blank.
+            EldaRen.Properties.Settings.Default.Reset();
             // The program's app.config points the default server at the stand-in; under Mono the
             // test host does not read application settings from it, so the same value is set here,
             // and marked upgraded so that Main's settings upgrade does not reload the defaults.
-            // Each run starts from the default settings, not from what an earlier run saved.
-            EldaRen.Properties.Settings.Default.Reset();
             EldaRen.Properties.Settings.Default["DefaultCollaborationServerUrl"] = "http://127.0.0.1:" + port + "/";
             EldaRen.Properties.Settings.Default.SettingsUpgraded = true;
             // Under Mono the first SOAP client puts System.Web's configuration in place, which
