@@ -48,7 +48,8 @@ namespace EldaRen.Tests
                 process.WaitForExit();
             }
             // Each run starts from the default settings: under Mono, what the test host saved in
-            // an earlier run can come back blank.
+            // an earlier run can come back blank. Mono resets only the values already read.
+            Assert.NotNull(EldaRen.Properties.Settings.Default["SettingsUpgraded"]);
             EldaRen.Properties.Settings.Default.Reset();
             // The program's app.config points the default server at the stand-in; under Mono the
             // test host does not read application settings from it, so the same value is set here,
