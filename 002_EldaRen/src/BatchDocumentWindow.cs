@@ -25,6 +25,7 @@ namespace EldaRen
 			metadataGrid.EnableUndoRedoTracking = true;
 			metadataGrid.MetaTagsValueChanged += delegate { SetModified(true); };
 			metadataGrid.CommandsAvailabilityChanged += delegate { OnCommandsAvailabilityChanged(); };
+			metadataGrid.ValidateElementType += metadataGrid_ValidateElementType;
 			this.Closed += BatchDocumentWindow_Closed;
 		}
 
@@ -112,6 +113,15 @@ namespace EldaRen
 				Predicate<IMetadataElement> belongs = element => !string.IsNullOrEmpty(element.DocumentUrl) && new Uri(element.DocumentUrl) == document.Storage.Url;
 				document.Parser.UpdateMetaTags(e.UpdatedElements.FindAll(belongs), new List<IMetadataElement>(e.DeletedElements).FindAll(belongs));
 			}
+		}
+
+		/// <summary>
+		/// An element type is validated and created only in the documents that support it.
+		/// </summary>
+		private void metadataGrid_ValidateElementType(object sender, ValidateElementTypeEventArgs e)
+		{
+			BaseDocument document = ((List<BaseDocument>)_contentPanel.Documents).Find(d => d.Storage.Url.Equals(e.DocumentUrl));
+			e.Cancel = document != null && !document.IsElementTypeSupported(e.ElementType);
 		}
 
 		private void BatchDocumentWindow_Closed(object sender, EventArgs e)
