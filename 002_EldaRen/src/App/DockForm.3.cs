@@ -665,7 +665,7 @@ namespace EldaRen.App
                 }
             }
             // Insert 'All files' filter on 1st position
-            filterList.Insert(0, string.Format("{0} | {1}", Resource.AllSupportedDocuments, allDocFilter.TrimStart(';')));
+            filterList.Insert(0, string.Format("{0}|{1}", Resource.AllSupportedDocuments, allDocFilter.TrimStart(';')));
 
             // add Project File Extension at the end positio (so it becomes the default extension)
             filterList.Add(string.Format("{0} (*.rmproj)|*.rmproj", Resource.EldaRenProjects));
