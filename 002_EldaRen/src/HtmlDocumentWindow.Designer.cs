@@ -25,7 +25,9 @@ namespace EldaRen
 		{
 			this.splitContainer = new System.Windows.Forms.SplitContainer();
 			this.metadataGrid = new EldaRen.Controls.ctlMetadataGrid();
+			this.codeSplitContainer = new System.Windows.Forms.SplitContainer();
 			this.syntaxEditor = new ActiproSoftware.SyntaxEditor.SyntaxEditor();
+			this.webBrowser = new System.Windows.Forms.WebBrowser();
 			this.splitContainer.Panel1.SuspendLayout();
 			this.splitContainer.Panel2.SuspendLayout();
 			this.splitContainer.SuspendLayout();
@@ -37,7 +39,7 @@ namespace EldaRen
 			this.splitContainer.Name = "splitContainer";
 			this.splitContainer.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			this.splitContainer.Panel1.Controls.Add(this.metadataGrid);
-			this.splitContainer.Panel2.Controls.Add(this.syntaxEditor);
+			this.splitContainer.Panel2.Controls.Add(this.codeSplitContainer);
 			this.splitContainer.Size = new System.Drawing.Size(640, 480);
 			this.splitContainer.SplitterDistance = 240;
 			this.splitContainer.TabIndex = 0;
@@ -48,11 +50,29 @@ namespace EldaRen
 			this.metadataGrid.Name = "metadataGrid";
 			this.metadataGrid.TabIndex = 0;
 			// 
+			// codeSplitContainer
+			// 
+			this.codeSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.codeSplitContainer.Name = "codeSplitContainer";
+			this.codeSplitContainer.Panel1.Controls.Add(this.syntaxEditor);
+			this.codeSplitContainer.Panel2.Controls.Add(this.webBrowser);
+			this.codeSplitContainer.Size = new System.Drawing.Size(640, 236);
+			this.codeSplitContainer.SplitterDistance = 320;
+			this.codeSplitContainer.TabIndex = 0;
+			// 
 			// syntaxEditor
 			// 
 			this.syntaxEditor.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.syntaxEditor.Name = "syntaxEditor";
 			this.syntaxEditor.TabIndex = 0;
+			this.syntaxEditor.DocumentTextChanged += new System.EventHandler(this.syntaxEditor_DocumentTextChanged);
+			// 
+			// webBrowser
+			// 
+			this.webBrowser.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.webBrowser.Name = "webBrowser";
+			this.webBrowser.ScriptErrorsSuppressed = true;
+			this.webBrowser.TabIndex = 0;
 			// 
 			// HtmlDocumentWindow
 			// 
@@ -69,6 +89,8 @@ namespace EldaRen
 
 		private System.Windows.Forms.SplitContainer splitContainer;
 		private EldaRen.Controls.ctlMetadataGrid metadataGrid;
+		private System.Windows.Forms.SplitContainer codeSplitContainer;
 		private ActiproSoftware.SyntaxEditor.SyntaxEditor syntaxEditor;
+		private System.Windows.Forms.WebBrowser webBrowser;
 	}
 }

@@ -26,6 +26,8 @@ namespace EldaRen
 		#region Fields
 
 		private BaseDocument _document;
+		private bool _loading;
+		private FindReplaceForm _findReplaceForm;
 
 		#endregion
 
@@ -53,7 +55,12 @@ namespace EldaRen
 			metadataGrid.FillingElementNames += metadataGrid_FillingElementNames;
 			metadataGrid.MetaTagsValueChanged += metadataGrid_MetaTagsValueChanged;
 			metadataGrid.CommandsAvailabilityChanged += delegate { OnCommandsAvailabilityChanged(); };
-			this.Closed += delegate { _document.Close(); };
+			this.Closed += delegate
+			{
+				_document.Close();
+				if (_findReplaceForm != null)
+					_findReplaceForm.Dispose();
+			};
 			LineModificationMarkingEnabled = Settings.Default.SyntaxEditorMarkLineModifications;
 			ShowDocument(document);
 		}
@@ -75,9 +82,13 @@ namespace EldaRen
 			splitContainer.Panel2Collapsed = textDocument == null;
 			if (textDocument != null)
 			{
+				_loading = true;
 				syntaxEditor.Document.Text = textDocument.Content;
 				syntaxEditor.Document.Modified = false;
+				_loading = false;
 				textDocument.ContentHolder = new SyntaxEditorContentHolder(syntaxEditor.Document);
+				if (!codeSplitContainer.Panel2Collapsed)
+					LoadPreview();
 			}
 			metadataGrid.DocumentUrl = document.Storage.Url.AbsoluteUri;
 			metadataGrid.FillGrid(document.Parser.ExtractMetaTags(), metadataGrid_MetadataUpdate);
@@ -118,6 +129,19 @@ namespace EldaRen
 					break;
 			}
 			SetModified(true);
+		}
+
+		/// <summary>
+		/// An edit of the code marks the document modified and shows in the preview.
+		/// </summary>
+		private void syntaxEditor_DocumentTextChanged(object sender, EventArgs e)
+		{
+			if (_loading || _document == null)
+				return;
+			_document.DocumentState |= DocumentState.HasUpdatedTags;
+			SetModified(true);
+			if (!splitContainer.Panel2Collapsed && !codeSplitContainer.Panel2Collapsed)
+				LoadPreview();
 		}
 
 		public override DocumentState InnerDocumentState
@@ -188,14 +212,36 @@ namespace EldaRen
 		#region Views
 
 		/// <summary>
-		/// Shows the views the DefaultModeForSingleDocumentWindow setting names.
+		/// Shows the view the DefaultModeForSingleDocumentWindow setting names (Preview, Code,
+		/// Split or Full), or the full view when the document has no such view.
 		/// </summary>
 		public void UpdateLayout()
 		{
-			if (Settings.Default.DefaultModeForSingleDocumentWindow == "Code" && CanViewCode)
-				ViewCode();
-			else
-				ViewFull();
+			switch (Settings.Default.DefaultModeForSingleDocumentWindow)
+			{
+				case "Code":
+					if (CanViewCode)
+					{
+						ViewCode();
+						return;
+					}
+					break;
+				case "Preview":
+					if (CanViewPreview)
+					{
+						ViewPreview();
+						return;
+					}
+					break;
+				case "Split":
+					if (CanViewSplit)
+					{
+						ViewSplit();
+						return;
+					}
+					break;
+			}
+			ViewFull();
 		}
 
 		public override bool CanViewCode
@@ -203,14 +249,21 @@ namespace EldaRen
 			get { return _document is TextDocument; }
 		}
 
+		/// <summary>
+		/// Text documents whose extension is one of the ExtensionsToSupportPreview setting.
+		/// </summary>
 		public override bool CanViewPreview
 		{
-			get { return false; }
+			get
+			{
+				string extension = Path.GetExtension(_document.Storage.Url.AbsolutePath).TrimStart('.').ToLowerInvariant();
+				return CanViewCode && Array.IndexOf(Settings.Default.ExtensionsToSupportPreview.ToLowerInvariant().Split(' '), extension) >= 0;
+			}
 		}
 
 		public override bool CanViewSplit
 		{
-			get { return false; }
+			get { return CanViewPreview; }
 		}
 
 		public override bool CanViewFull
@@ -223,17 +276,23 @@ namespace EldaRen
 		/// </summary>
 		public void ViewCode()
 		{
-			splitContainer.Panel2Collapsed = !CanViewCode;
+			ShowViews(true, false);
 		}
 
+		/// <summary>
+		/// The metadata above the page as the browser shows it.
+		/// </summary>
 		public void ViewPreview()
 		{
-			ViewCode();
+			ShowViews(false, true);
 		}
 
+		/// <summary>
+		/// The metadata above the text and the page side by side.
+		/// </summary>
 		public void ViewSplit()
 		{
-			ViewCode();
+			ShowViews(true, true);
 		}
 
 		/// <summary>
@@ -242,11 +301,73 @@ namespace EldaRen
 		public void ViewFull()
 		{
 			splitContainer.Panel2Collapsed = true;
+			OnCommandsAvailabilityChanged();
+		}
+
+		private void ShowViews(bool code, bool preview)
+		{
+			splitContainer.Panel2Collapsed = false;
+			codeSplitContainer.Panel1Collapsed = !code;
+			codeSplitContainer.Panel2Collapsed = !preview;
+			if (preview)
+				LoadPreview();
+			OnCommandsAvailabilityChanged();
+		}
+
+		/// <summary>
+		/// The browser shows the text as it stands in the code view.
+		/// </summary>
+		private void LoadPreview()
+		{
+			webBrowser.DocumentText = syntaxEditor.Document.Text;
+		}
+
+		/// <summary>
+		/// True while the document's text is shown.
+		/// </summary>
+		private bool IsCodeShown
+		{
+			get { return CanViewCode && !splitContainer.Panel2Collapsed && !codeSplitContainer.Panel1Collapsed; }
 		}
 
 		public override SyntaxEditor SyntaxEditor
 		{
 			get { return syntaxEditor; }
+		}
+
+		#endregion
+
+		#region Code commands
+
+		public override bool CanIndentOutdent
+		{
+			get { return IsCodeShown; }
+		}
+
+		public override bool CanShowFindReplaceForm
+		{
+			get { return IsCodeShown; }
+		}
+
+		public override void Indent()
+		{
+			syntaxEditor.SelectedView.Indent();
+		}
+
+		public override void Outdent()
+		{
+			syntaxEditor.SelectedView.Outdent();
+		}
+
+		/// <summary>
+		/// The editor's find and replace form, one per window, over the main window.
+		/// </summary>
+		public override void ShowFindReplaceForm()
+		{
+			if (_findReplaceForm == null || _findReplaceForm.IsDisposed)
+				_findReplaceForm = new FindReplaceForm(syntaxEditor);
+			_findReplaceForm.Show(FindForm());
+			_findReplaceForm.Activate();
 		}
 
 		#endregion

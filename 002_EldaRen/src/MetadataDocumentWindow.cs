@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing.Printing;
 using System.Windows.Forms;
 using ActiproSoftware.SyntaxEditor;
 using ActiproSoftware.UIStudio.Dock;
@@ -166,7 +167,15 @@ namespace EldaRen
 
 		public bool CanDelete
 		{
-			get { return MetadataGrid.CanDelete; }
+			get { return IsEditorFocused || MetadataGrid.CanDelete; }
+		}
+
+		/// <summary>
+		/// Delete and Select All act on the code view while it has the focus.
+		/// </summary>
+		private bool IsEditorFocused
+		{
+			get { return SyntaxEditor != null && SyntaxEditor.ContainsFocus; }
 		}
 
 		public bool CanSelectAll
@@ -191,17 +200,23 @@ namespace EldaRen
 
 		public void Delete()
 		{
-			MetadataGrid.Delete();
+			if (IsEditorFocused)
+				SyntaxEditor.SelectedView.Delete();
+			else
+				MetadataGrid.Delete();
 		}
 
 		public void SelectAll()
 		{
-			MetadataGrid.SelectAllRows();
+			if (IsEditorFocused)
+				SyntaxEditor.SelectedView.SelectAll();
+			else
+				MetadataGrid.SelectAllRows();
 		}
 
 		#endregion
 
-		#region Text commands (the code view's; none by default)
+		#region Text commands (the code view's; none by default) and printing
 
 		public virtual bool CanIndentOutdent
 		{
@@ -213,9 +228,12 @@ namespace EldaRen
 			get { return false; }
 		}
 
-		public virtual bool CanPrint
+		/// <summary>
+		/// The metadata grid prints.
+		/// </summary>
+		public bool CanPrint
 		{
-			get { return false; }
+			get { return true; }
 		}
 
 		public virtual bool CanChangeCharacterCasing
@@ -251,16 +269,34 @@ namespace EldaRen
 		{
 		}
 
-		public virtual void Print()
+		public void Print()
 		{
+			RunPrintCommand(MetadataGrid.PrintMetadata);
 		}
 
-		public virtual void PrintPreview()
+		public void PrintPreview()
 		{
+			RunPrintCommand(MetadataGrid.PrintPreviewMetadata);
 		}
 
-		public virtual void PrintPageSetup()
+		public void PrintPageSetup()
 		{
+			RunPrintCommand(MetadataGrid.PageSetupMetadata);
+		}
+
+		/// <summary>
+		/// Without a printer the user is told so.
+		/// </summary>
+		private void RunPrintCommand(Action command)
+		{
+			try
+			{
+				command();
+			}
+			catch (InvalidPrinterException exception)
+			{
+				MessageBox.Show(this, exception.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
 		}
 
 		#endregion

@@ -488,9 +488,10 @@ namespace EldaRen.App
         {
             // Any state other than NotModified prompts, unless the whole form is closing, in which
             // case OnClosing has already asked.
-            if (SelectedDocumentWindow.InnerDocumentState != DocumentState.Unchanged && !IgnoreModifiedDocumentClose)
+            IDocumentWindow closingWindow = (IDocumentWindow)sender;
+            if (closingWindow.InnerDocumentState != DocumentState.Unchanged && !IgnoreModifiedDocumentClose)
             {
-                DialogResult result = PerformSaveDocAction(SelectedDocumentWindow);
+                DialogResult result = PerformSaveDocAction(closingWindow);
                 e.Cancel = (result == DialogResult.Cancel); //This effectively cancells the closing event of the document window
             }
         }
@@ -605,9 +606,6 @@ namespace EldaRen.App
                 for (int i = this.dockManager.DocumentWindows.Count - 1; i >= 0; i--)
                 {
                     ActiproSoftware.UIStudio.Dock.DocumentWindow docWnd = this.dockManager.DocumentWindows[0];
-                    // htmlDocForm_Closing checks SelectedDocumentWindow rather than the sender, so
-                    // each window is activated before it is closed.
-                    docWnd.Activate();
                     // The user already answered the save prompt above, so the per-window prompt is
                     // suppressed during Close and restored afterwards.
                     this.IgnoreModifiedDocumentClose = true;
@@ -710,41 +708,40 @@ namespace EldaRen.App
                 if (StopBatchOpenOperation)
                 {
                     BatchOpenInProgress = false;
+                    UpdateDocumentCommands();
+                    UpdateProjectCommands();
                     return;
                 }
-                targetWindow.ContentPanel.AddDocumentWindow(document, metadata);
-                targetWindow.ContentPanel.SetCurrentDocument(document);
+                // A document that could not be read is left out.
+                if (document != null)
+                {
+                    targetWindow.ContentPanel.AddDocumentWindow(document, metadata);
+                    targetWindow.ContentPanel.SetCurrentDocument(document);
+                }
 
                 // The head is removed only after it has been added to the window. The next call
                 // then reads the following storage through documentsToOpen.First.
                 documentsToOpen.RemoveFirst();
 
-                if (!validateOnOpen)
+                // The batch ends when the list is empty; the combined results and summary are
+                // reported then.
+                if (documentsToOpen.Count == 0)
                 {
-                    if (targetWindow.ContentPanel.Documents.Count == documentsToOpen.Count + 1)
-                    {//if validate to open is off and the documents count with the selected documents count, they all are opened
-                        BatchOpenInProgress = false;
-                    }
-                }
-                // The combined results and summary are reported once, after the last document has
-                // been removed from the list.
-                if (validateOnOpen)
-                {
-                    if (documentsToOpen.Count == 0)
-                    {//end validation - all documents are validated
+                    if (validateOnOpen)
+                    {
                         MetadataValidationResult result = targetWindow.ValidationResults;
                         this.validationResultsList.AppendValidationResults(result);
                         PrintValidationSummary(result);
-                    }//else continue validation
+                    }
+                    BatchOpenInProgress = false;
+                    UpdateDocumentCommands();
+                    UpdateProjectCommands();
                 }
 
-                // The recursive call runs inside the Invoke delegate, so every document after the
-                // first is processed on the UI thread, one per call. Setting BatchOpenInProgress
+                // The next document is read off the UI thread again. Setting BatchOpenInProgress
                 // to false also clears BatchOperationTargetWindow.
-                if (BatchOpenInProgress && !this.StopBatchOpenOperation)
-                    DocumentOpenerWorker(targetWindow, documentsToOpen, validateOnOpen);
-                else if (BatchOpenInProgress)
-                    BatchOpenInProgress = false;
+                if (BatchOpenInProgress)
+                    ThreadPool.QueueUserWorkItem(delegate { DocumentOpenerWorker(targetWindow, documentsToOpen, validateOnOpen); });
             });
         }
 
@@ -820,6 +817,8 @@ namespace EldaRen.App
                 documentWindow.DockManager = this.dockManager;
                 documentWindow.Activate(true);
                 documentWindow.ModifiedChanged += new EventHandler(DocumentWindow_ModifiedChanged);
+                documentWindow.Closing += new TabbedMdiWindowClosingEventHandler(htmlDocForm_Closing);
+                documentWindow.CommandsAvailabilityChanged += new EventHandler(documentWindow_CommandsAvailabilityChanged);
 
                 // The flags are set before the work item is queued, because DocumentOpenerWorker
                 // reads StopBatchOpenOperation and BatchOpenInProgress. The command updates come

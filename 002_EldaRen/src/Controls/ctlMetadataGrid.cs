@@ -1383,6 +1383,21 @@ namespace EldaRen.Controls
 			}
 		}
 
+		/// <summary>
+		/// Prints the grid's rows through the print dialog.
+		/// </summary>
+		internal void PrintMetadata() {
+			gridControl.PrintDialog();
+		}
+
+		internal void PrintPreviewMetadata() {
+			gridControl.ShowPrintPreview();
+		}
+
+		internal void PageSetupMetadata() {
+			gridControl.ShowPageSetup();
+		}
+
 		#region IResultList Memebers
 
 		private object OldFocusedCellValue {

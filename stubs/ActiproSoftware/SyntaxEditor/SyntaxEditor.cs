@@ -16,6 +16,7 @@ namespace ActiproSoftware.SyntaxEditor
         private readonly TextBox _textBox;
         private Document _document;
         private bool _updating;
+        private readonly EditorView _selectedView;
 
         #endregion
 
@@ -36,6 +37,7 @@ namespace ActiproSoftware.SyntaxEditor
             _textBox.Dock = DockStyle.Fill;
             _textBox.TextChanged += OnEditorTextChanged;
             Controls.Add(_textBox);
+            _selectedView = new EditorView(_textBox);
             Document = new Document();
         }
 
@@ -57,6 +59,25 @@ namespace ActiproSoftware.SyntaxEditor
             }
         }
 
+        /// <summary>Gets the view that carries out the editing commands.</summary>
+        public EditorView SelectedView
+        {
+            get { return _selectedView; }
+        }
+
+        /// <summary>Gets the text box the editor shows its text in (for the find and replace form).</summary>
+        internal TextBox TextBox
+        {
+            get { return _textBox; }
+        }
+
+        #endregion
+
+        #region Events
+
+        /// <summary>Raised after the text of the document changed, by typing or through the document.</summary>
+        public event EventHandler DocumentTextChanged;
+
         #endregion
 
         #region Synchronisation
@@ -74,6 +95,8 @@ namespace ActiproSoftware.SyntaxEditor
             {
                 _updating = false;
             }
+            if (DocumentTextChanged != null)
+                DocumentTextChanged(this, EventArgs.Empty);
         }
 
         private void OnEditorTextChanged(object sender, EventArgs e)
@@ -89,6 +112,8 @@ namespace ActiproSoftware.SyntaxEditor
             {
                 _updating = false;
             }
+            if (DocumentTextChanged != null)
+                DocumentTextChanged(this, EventArgs.Empty);
         }
 
         #endregion

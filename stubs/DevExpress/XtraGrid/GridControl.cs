@@ -7,6 +7,7 @@ using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Export;
+using DevExpress.XtraGrid.Printing;
 using DevExpress.XtraGrid.Views.Base;
 
 namespace DevExpress.XtraGrid
@@ -20,6 +21,7 @@ namespace DevExpress.XtraGrid
     {
         #region Fields
         private readonly Surface _surface;
+        private GridPrinter _printer;
         private object _dataSource;
         private BaseView _mainView;
         internal int _initCount;
@@ -153,6 +155,29 @@ namespace DevExpress.XtraGrid
         {
             GridExportWriter.Write(View, fileName, GridExportWriter.Text);
         }
+
+        /// <summary>
+        /// Shows the print dialog and prints the main view's rows.
+        /// </summary>
+        public void PrintDialog()
+        {
+            Printer.Print(FindForm());
+        }
+
+        public void ShowPrintPreview()
+        {
+            Printer.ShowPrintPreview(FindForm());
+        }
+
+        /// <summary>
+        /// Lets the user set the paper, orientation and margins of the grid's next prints.
+        /// </summary>
+        public void ShowPageSetup()
+        {
+            Printer.ShowPageSetup(FindForm());
+        }
+
+        private GridPrinter Printer => _printer ?? (_printer = new GridPrinter(() => View));
 
         void ISupportInitialize.BeginInit()
         {
