@@ -15,6 +15,7 @@ namespace EldaRen
 	public partial class BatchDocumentWindow : MetadataDocumentWindow
 	{
 		private readonly BatchDocumentContent _contentPanel;
+		private bool _appending;
 
 		public BatchDocumentWindow()
 		{
@@ -23,7 +24,7 @@ namespace EldaRen
 			_contentPanel = new BatchDocumentContent(this);
 			metadataGrid.IsInSingleDocumentMode = false;
 			metadataGrid.EnableUndoRedoTracking = true;
-			metadataGrid.MetaTagsValueChanged += delegate { SetModified(true); };
+			metadataGrid.MetaTagsValueChanged += delegate { if (!_appending) SetModified(true); };
 			metadataGrid.CommandsAvailabilityChanged += delegate { OnCommandsAvailabilityChanged(); };
 			this.Closed += BatchDocumentWindow_Closed;
 		}
@@ -99,7 +100,10 @@ namespace EldaRen
 
 		internal void AppendMetadata(BaseDocument document, MetadataTagsContainer metadata)
 		{
+			// The rows of a document read in are no change.
+			_appending = true;
 			metadataGrid.AppendToGrid(metadata, metadataGrid_MetadataUpdate, document.Storage.Url.AbsoluteUri);
+			_appending = false;
 		}
 
 		/// <summary>

@@ -40,6 +40,7 @@ namespace EldaRen
 			this.splitContainer.Orientation = System.Windows.Forms.Orientation.Horizontal;
 			this.splitContainer.Panel1.Controls.Add(this.metadataGrid);
 			this.splitContainer.Panel2.Controls.Add(this.codeSplitContainer);
+			this.splitContainer.Panel2Collapsed = true;
 			this.splitContainer.Size = new System.Drawing.Size(640, 480);
 			this.splitContainer.SplitterDistance = 240;
 			this.splitContainer.TabIndex = 0;

@@ -63,6 +63,7 @@ namespace EldaRen
 			};
 			LineModificationMarkingEnabled = Settings.Default.SyntaxEditorMarkLineModifications;
 			ShowDocument(document);
+			UpdateLayout();
 		}
 
 		#endregion
@@ -79,7 +80,6 @@ namespace EldaRen
 			Text = Path.GetFileName(Uri.UnescapeDataString(document.Storage.Url.AbsolutePath));
 			Key = DocumentPath;
 			TextDocument textDocument = document as TextDocument;
-			splitContainer.Panel2Collapsed = textDocument == null;
 			if (textDocument != null)
 			{
 				_loading = true;

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -19,6 +21,7 @@ namespace EldaRen.Tests
 	[Collection("Program")]
 	public class DocumentWindowTests
 	{
+		private const string Rdf = "<?xml version=\"1.0\"?>\n<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\" xmlns:dc=\"http://purl.org/dc/elements/1.1/\">\n  <rdf:Description rdf:about=\"http://example.org/a\">\n    <dc:title>Old title</dc:title>\n  </rdf:Description>\n</rdf:RDF>";
 		private const string Html = "<html>\r\n<head>\r\n<title>Page</title>\r\n<meta name=\"description\" content=\"Old text\">\r\n</head>\r\n<body>Body</body>\r\n</html>\r\n";
 
 		private readonly ProgramFixture _program;
@@ -70,7 +73,7 @@ namespace EldaRen.Tests
 				BarCommandLink link = item.Tag as BarCommandLink;
 				if (link != null && link.CommandCore.FullName == command)
 					return item;
-				if (command.StartsWith(item.Text.Replace("&", "").Split(' ')[0].Replace(".", "")) || item.DropDownItems.Count > 0 || link is BarPopupButtonLink)
+				if (link == null || link is BarPopupButtonLink || item.DropDownItems.Count > 0)
 				{
 					item.ShowDropDown();
 					ToolStripMenuItem found = Find(item.DropDownItems, command);
@@ -110,6 +113,36 @@ namespace EldaRen.Tests
 
 		#endregion
 
+		private static void Open(DockForm form, string path)
+		{
+			Assert.NotNull(form.OpenDocument(path));
+		}
+
+		private static HtmlDocumentWindow Window(DockForm form)
+		{
+			return (HtmlDocumentWindow)Selected(form);
+		}
+
+		/// <summary>Closes every document window without saving.</summary>
+		private static void CloseAllUnsaved(DockForm form)
+		{
+			PropertyInfo ignore = typeof(DockForm).GetProperty("IgnoreModifiedDocumentClose", BindingFlags.Instance | BindingFlags.NonPublic);
+			ignore.SetValue(form, true);
+			CloseAll(form);
+			ignore.SetValue(form, false);
+		}
+
+		private static void CloseAll(DockForm form)
+		{
+			foreach (DocumentWindow window in Docks(form).DocumentWindows.Cast<DocumentWindow>().ToList())
+				window.Close();
+		}
+
+		private static T Control<T>(Control window, string name) where T : Control
+		{
+			return ProgramFixture.AllControls(window).OfType<T>().Single(control => control.Name == name);
+		}
+
 		[Fact]
 		public void FileOpenShowsTheMetadataAndSaveWritesAnEditedValue()
 		{
@@ -130,6 +163,339 @@ namespace EldaRen.Tests
 					Assert.True(Click(form, "File.CloseDocument"));
 					Assert.Null(Selected(form));
 				});
+			}
+		}
+	
+		[Fact]
+		public void EveryDocumentKindOpensInAWindowOfItsOwn()
+		{
+			using (TempFolder folder = new TempFolder())
+			{
+				List<string> paths = new List<string> { folder.File("page.htm", Html), folder.File("data.rdf", Rdf) };
+				foreach (string name in new[] { "photo.jpg", "picture.png", "scan.tif" })
+				{
+					paths.Add(Path.Combine(folder.Path, name));
+					using (Bitmap bitmap = new Bitmap(4, 4))
+						bitmap.Save(paths.Last(), name.EndsWith("jpg") ? ImageFormat.Jpeg : name.EndsWith("png") ? ImageFormat.Png : ImageFormat.Tiff);
+				}
+				_program.Run(form =>
+				{
+					foreach (string path in paths)
+					{
+						Open(form, path);
+						Assert.Equal(path, Selected(form).DocumentPath);
+						Assert.Equal(Path.GetFileName(path), ((DocumentWindow)Selected(form)).Text);
+						Assert.Equal(path.EndsWith("htm") || path.EndsWith("rdf"), Selected(form).CanViewCode);
+					}
+					Assert.Equal(paths.Count, Docks(form).DocumentWindows.Count);
+					CloseAll(form);
+				});
+			}
+		}
+
+		[Fact]
+		public void NewDocumentIsSavedThroughSaveAs()
+		{
+			using (TempFolder folder = new TempFolder())
+			{
+				string path = Path.Combine(folder.Path, "new.htm");
+				string type = null;
+				_program.Expect<Forms.CreateNewTemplatesForm>(DialogResult.OK, dialog => type = dialog.SelectedDocumetnType.FileExtensions[0]);
+				ExpectFile(path);
+				_program.Run(form =>
+				{
+					Assert.True(Click(form, "File.New"));
+					Assert.StartsWith("new://", Selected(form).DocumentPath);
+					Assert.True(Click(form, "File.Save"));
+					Assert.Equal(path, Selected(form).DocumentPath);
+					Assert.False(Selected(form).Modified);
+					CloseAll(form);
+				});
+				Assert.Equal("htm", type);
+				Assert.True(File.Exists(path));
+			}
+		}
+
+		[Fact]
+		public void SaveAsWritesANewFileAndSaveAllEveryChangedWindow()
+		{
+			using (TempFolder folder = new TempFolder())
+			{
+				string first = folder.File("first.htm", Html), second = folder.File("second.htm", Html), copy = Path.Combine(folder.Path, "copy.htm");
+				ExpectFile(copy);
+				_program.Run(form =>
+				{
+					Open(form, first);
+					SetValue(Selected(form), "content", "Old text", "Copied");
+					Assert.True(Click(form, "File.SaveAs"));
+					Assert.Equal(copy, Selected(form).DocumentPath);
+					SetValue(Selected(form), "content", "Copied", "Again");
+					Open(form, second);
+					SetValue(Selected(form), "content", "Old text", "Second");
+					Assert.True(Click(form, "File.SaveAll"));
+					Assert.False(Docks(form).DocumentWindows.Cast<IDocumentWindow>().Any(window => window.Modified));
+					CloseAll(form);
+				});
+				Assert.Contains("content=\"Again\"", File.ReadAllText(copy));
+				Assert.Contains("content=\"Second\"", File.ReadAllText(second));
+			}
+		}
+
+		[Fact]
+		public void ClosingAChangedWindowAsksAboutThatWindow()
+		{
+			using (TempFolder folder = new TempFolder())
+			{
+				string changed = folder.File("changed.htm", Html), other = folder.File("other.htm", Html);
+				List<string> listed = new List<string>();
+				_program.Expect<Forms.SaveDocumentsForm>(DialogResult.Cancel, dialog => listed.AddRange(ProgramFixture.AllControls(dialog).OfType<ListBox>().Single().Items.Cast<string>()));
+				_program.Expect<Forms.SaveDocumentsForm>(DialogResult.Yes);
+				_program.Run(form =>
+				{
+					Open(form, changed);
+					DocumentWindow window = (DocumentWindow)Selected(form);
+					SetValue(Selected(form), "content", "Old text", "Kept");
+					Open(form, other);
+					window.Close();
+					Assert.Contains(window, Docks(form).DocumentWindows.Cast<DocumentWindow>());
+					window.Close();
+					Assert.DoesNotContain(window, Docks(form).DocumentWindows.Cast<DocumentWindow>());
+					Assert.True(Click(form, "File.CloseDocument"));
+					Assert.Null(Selected(form));
+				});
+				Assert.Equal(new[] { changed }, listed);
+				Assert.Contains("content=\"Kept\"", File.ReadAllText(changed));
+			}
+		}
+
+		[Fact]
+		public void ARecentDocumentReopensAndAMissingOneIsDropped()
+		{
+			using (TempFolder folder = new TempFolder())
+			{
+				string path = folder.File("recent.htm", Html);
+				List<string> messages = new List<string>();
+				_program.ExpectMessage(DialogResult.OK, messages);
+				_program.Run(form =>
+				{
+					Open(form, path);
+					CloseAll(form);
+					Assert.True(Click(form, "File.OpenRecentDocument"));
+					Assert.Equal(path, Selected(form).DocumentPath);
+					CloseAll(form);
+					File.Delete(path);
+					Assert.True(Click(form, "File.OpenRecentDocument"));
+					Assert.Null(Selected(form));
+					Assert.DoesNotContain(Field<Components.MostRecentlyUsedList>(form, "_recentDocuments").Files, entry => entry.Path == path);
+				});
+				Assert.Contains("could not be found", messages.Single());
+			}
+		}
+
+		[Fact]
+		public void ViewModesShowCodePreviewBothOrTheMetadataAlone()
+		{
+			using (TempFolder folder = new TempFolder())
+			{
+				string page = folder.File("page.htm", Html), data = folder.File("data.rdf", Rdf);
+				string mode = Properties.Settings.Default.DefaultModeForSingleDocumentWindow, extensions = Properties.Settings.Default.ExtensionsToSupportPreview;
+				_program.Run(form =>
+				{
+					Properties.Settings.Default.DefaultModeForSingleDocumentWindow = "Split";
+					Properties.Settings.Default.ExtensionsToSupportPreview = "htm html";
+					try
+					{
+						Open(form, page);
+					}
+					finally
+					{
+						Properties.Settings.Default.DefaultModeForSingleDocumentWindow = mode;
+					}
+					SplitContainer outer = Control<SplitContainer>(Window(form), "splitContainer"), inner = Control<SplitContainer>(Window(form), "codeSplitContainer");
+					Assert.False(outer.Panel2Collapsed || inner.Panel1Collapsed || inner.Panel2Collapsed, "split");
+					Assert.True(Click(form, "View.Code"));
+					Assert.True(inner.Panel2Collapsed);
+					Assert.Equal(Html, Window(form).SyntaxEditor.Document.GetText(ActiproSoftware.SyntaxEditor.LineTerminator.CrLf));
+					Assert.True(Click(form, "View.Preview"));
+					Assert.True(inner.Panel1Collapsed);
+					Assert.False(inner.Panel2Collapsed);
+					Assert.True(Click(form, "View.Full"));
+					Assert.True(outer.Panel2Collapsed);
+					Open(form, data);
+					Assert.False(Click(form, "View.Preview"), "rdf preview");
+					Assert.True(Click(form, "View.Code"), "rdf code");
+					Properties.Settings.Default.ExtensionsToSupportPreview = extensions;
+					CloseAll(form);
+				});
+			}
+		}
+
+		[Fact]
+		public void EditCommandsReachTheGridAndTheCode()
+		{
+			using (TempFolder folder = new TempFolder())
+			{
+				string path = folder.File("page.htm", Html);
+				_program.Run(form =>
+				{
+					Open(form, path);
+					Assert.True(Click(form, "View.Full"));
+					Assert.False(Click(form, "Edit.Indent"), "indent in full view");
+					Selected(form).CurrentGridView.GridControl.Focus();
+					Assert.True(Click(form, "Edit.SelectAll"), "select all");
+					// The grid stand-in's SelectAll raises no SelectionChanged: the commands are read again.
+					form.UpdateDocumentCommands();
+					Assert.Equal(Selected(form).CurrentGridView.RowCount, Selected(form).CurrentGridView.GetSelectedRows().Length);
+					Assert.True(Click(form, "Edit.Delete"), "delete " + Selected(form).CurrentGridView.GridControl.IsFocused);
+					Assert.Equal(0, Selected(form).CurrentGridView.RowCount);
+					Assert.True(Selected(form).Modified);
+
+					Assert.True(Click(form, "View.Code"));
+					Window(form).SyntaxEditor.SelectedView.SelectAll();
+					Assert.True(Click(form, "Edit.Indent"));
+					Assert.StartsWith("\t<html>\n\t<head>", Window(form).SyntaxEditor.Document.Text);
+					Assert.True(Click(form, "Edit.Outdent"));
+					Assert.StartsWith("<html>\n<head>", Window(form).SyntaxEditor.Document.Text);
+					CloseAllUnsaved(form);
+				});
+				Assert.Equal(Html, File.ReadAllText(path));
+			}
+		}
+
+		[Fact]
+		public void FindAndReplaceInCodeChangesTheText()
+		{
+			using (TempFolder folder = new TempFolder())
+			{
+				string path = folder.File("page.htm", Html);
+				_program.Run(form =>
+				{
+					Open(form, path);
+					Assert.False(Click(form, "Edit.Find"));
+					Assert.True(Click(form, "View.Code"));
+					Assert.True(Click(form, "Edit.Find"));
+					ActiproSoftware.SyntaxEditor.FindReplaceForm find = Application.OpenForms.OfType<ActiproSoftware.SyntaxEditor.FindReplaceForm>().Single();
+					find.FindText = "body";
+					find.ReplaceText = "BODY";
+					Assert.Equal(3, find.ReplaceAll());
+					Assert.True(Selected(form).Modified);
+					Assert.True(Click(form, "File.Save"));
+					CloseAll(form);
+					Assert.Empty(Application.OpenForms.OfType<ActiproSoftware.SyntaxEditor.FindReplaceForm>());
+				});
+				Assert.Contains("<BODY>BODY</BODY>", File.ReadAllText(path));
+			}
+		}
+
+		[Fact]
+		public void PrintPageSetupAndPreviewPrintTheGrid()
+		{
+			using (TempFolder folder = new TempFolder())
+			{
+				string path = folder.File("page.htm", Html);
+				bool printers = System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count > 0;
+				List<string> messages = new List<string>();
+				foreach (Type dialog in new[] { typeof(PrintDialog), typeof(PageSetupDialog), typeof(PrintPreviewDialog) })
+				{
+					if (printers)
+						_program.Expect(form => { form.DialogResult = DialogResult.Cancel; form.Close(); return true; });
+					else
+						_program.ExpectMessage(DialogResult.OK, messages);
+				}
+				_program.Run(form =>
+				{
+					Open(form, path);
+					Assert.True(Click(form, "File.Print"));
+					Assert.True(Click(form, "File.PageSetup"));
+					Assert.True(Click(form, "File.PrintPreview"));
+					CloseAll(form);
+				});
+				Assert.All(messages, message => Assert.Contains("No printers are installed", message));
+			}
+		}
+
+		[Fact]
+		public void ExportWritesAFileInEachFormat()
+		{
+			using (TempFolder folder = new TempFolder())
+			{
+				string path = folder.File("page.htm", Html);
+				Dictionary<string, string> exports = new Dictionary<string, string>
+				{
+					{ "HTML", "html" }, { "XML", "xml" }, { "MicrosoftExcel", "xls" }, { "TextFile", "txt" }, { "Rtf", "rtf" }, { "Mht", "mht" }, { "Pdf", "pdf" },
+				};
+				foreach (string extension in exports.Values)
+					ExpectFile(Path.Combine(folder.Path, "export." + extension));
+				_program.Run(form =>
+				{
+					Open(form, path);
+					foreach (string command in exports.Keys)
+						Assert.True(Click(form, "File.ExportTo" + command));
+					CloseAll(form);
+				});
+				foreach (string extension in exports.Values)
+				{
+					string text = File.ReadAllText(Path.Combine(folder.Path, "export." + extension));
+					Assert.True(extension == "mht" || text.Contains("Old text"), extension);
+				}
+				Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(folder.Path, "export.pdf")));
+			}
+		}
+
+		[Fact]
+		public void ManyDocumentsOpenInOneBatchWindowUpToFifty()
+		{
+			using (TempFolder folder = new TempFolder())
+			{
+				List<string> paths = Enumerable.Range(1, 51).Select(i => folder.File("page" + i + ".htm", Html.Replace("Old text", "Text " + i))).ToList();
+				BatchDocumentWindow batch = null;
+				_program.Run(form =>
+				{
+					form.OpenDocuments(paths.Take(3).ToList(), false);
+					batch = form.BatchOperationTargetWindow;
+				});
+				Assert.True(_program.WaitUntil(() => !_program.Form.BatchOpenInProgress));
+				List<string> messages = new List<string>();
+				_program.ExpectMessage(DialogResult.OK, messages);
+				_program.Run(form =>
+				{
+					Assert.Same(batch, Selected(form));
+					Assert.Equal(3, batch.ContentPanel.Documents.Count);
+					Assert.Equal(3, batch.CurrentGridView.RowCount);
+					batch.Close();
+					form.OpenDocuments(paths, false);
+					batch = form.BatchOperationTargetWindow;
+					Assert.True(Click(form, "Tools.StopOperation"));
+				});
+				Assert.Contains("maximum of 50 documents", messages.Single());
+				Assert.True(_program.WaitUntil(() => !_program.Form.BatchOpenInProgress));
+				_program.Run(form =>
+				{
+					Assert.InRange(batch.ContentPanel.Documents.Count, 0, 49);
+					CloseAll(form);
+				});
+			}
+		}
+
+		[Fact]
+		public void ExitAsksToSaveAndCancelKeepsTheProgramOpen()
+		{
+			using (TempFolder folder = new TempFolder())
+			{
+				string path = folder.File("page.htm", Html);
+				_program.Expect<Forms.SaveDocumentsForm>(DialogResult.Cancel);
+				_program.Expect<Forms.SaveDocumentsForm>(DialogResult.Cancel);
+				_program.Run(form =>
+				{
+					Open(form, path);
+					SetValue(Selected(form), "content", "Old text", "Unsaved");
+					Assert.True(Click(form, "File.Exit"));
+					Assert.True(form.Visible);
+					Assert.NotNull(ApplicationContext.CurrentProject);
+					Assert.Equal(path, Selected(form).DocumentPath);
+					CloseAllUnsaved(form);
+				});
+				Assert.Equal(Html, File.ReadAllText(path));
 			}
 		}
 	}

@@ -171,7 +171,9 @@ namespace EldaRen.App
 
         private void DockForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = !CloseCurrentProject();
+            // Cancelled by the documents' save prompt (OnClosing): the project stays open.
+            if (!e.Cancel)
+                e.Cancel = !CloseCurrentProject();
         }
 
         /// <summary>

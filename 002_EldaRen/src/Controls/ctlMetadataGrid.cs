@@ -1098,7 +1098,7 @@ namespace EldaRen.Controls
         private void gridControl1_Leave(object sender, EventArgs e) {
 			// Leaving the grid saves only an HTML grid in single-document mode. Other modes rely
 			// on SaveMetadataOnEachChange or explicit saves.
-			if (IsInHtmlMode && IsInSingleDocumentMode) {
+			if (IsInSingleDocumentMode && IsInHtmlMode) {
 				//Update the grid metadata edit whenever user leaves the metadata edit view
 				//Ticket 308: Changes to HTML when document is open are not saved when mouse is moved from 
 				//the Metadata editor to another window.

@@ -66,7 +66,7 @@ namespace ActiproSoftware.SyntaxEditor
         {
             string text = _textBox.Text;
             int start = _textBox.SelectionStart == 0 ? 0 : text.LastIndexOf('\n', _textBox.SelectionStart - 1) + 1;
-            int end = _textBox.SelectionStart + _textBox.SelectionLength;
+            int end = Math.Min(_textBox.SelectionStart + _textBox.SelectionLength, text.Length);
             if (_textBox.SelectionLength > 0 && text[end - 1] == '\n')
                 end--;
             int lineEnd = text.IndexOf('\n', end);

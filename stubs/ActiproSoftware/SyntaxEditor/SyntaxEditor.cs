@@ -75,7 +75,7 @@ namespace ActiproSoftware.SyntaxEditor
 
         #region Events
 
-        /// <summary>Raised after the text of the document changed, by typing or through the document.</summary>
+        /// <summary>Raised after the user changed the text (by typing or an editing command of the editor).</summary>
         public event EventHandler DocumentTextChanged;
 
         #endregion
@@ -95,8 +95,6 @@ namespace ActiproSoftware.SyntaxEditor
             {
                 _updating = false;
             }
-            if (DocumentTextChanged != null)
-                DocumentTextChanged(this, EventArgs.Empty);
         }
 
         private void OnEditorTextChanged(object sender, EventArgs e)
