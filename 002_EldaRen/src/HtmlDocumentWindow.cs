@@ -349,6 +349,11 @@ namespace EldaRen
 			get { return IsCodeShown; }
 		}
 
+		public override bool CanChangeLineModificationsMarkingMode
+		{
+			get { return IsCodeShown; }
+		}
+
 		public override void Indent()
 		{
 			syntaxEditor.SelectedView.Indent();

@@ -246,10 +246,18 @@ namespace EldaRen
 			get { return false; }
 		}
 
+		/// <summary>
+		/// The code view, when the window has one, marks the lines changed since the last save.
+		/// </summary>
 		public bool LineModificationMarkingEnabled
 		{
 			get { return _lineModificationMarkingEnabled; }
-			set { _lineModificationMarkingEnabled = value; }
+			set
+			{
+				_lineModificationMarkingEnabled = value;
+				if (SyntaxEditor != null)
+					SyntaxEditor.LineModificationMarkingEnabled = value;
+			}
 		}
 
 		public virtual void ShowFindReplaceForm()

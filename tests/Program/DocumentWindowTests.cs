@@ -351,6 +351,11 @@ namespace EldaRen.Tests
 					Assert.True(Selected(form).Modified);
 
 					Assert.True(Click(form, "View.Code"));
+					bool marking = Window(form).LineModificationMarkingEnabled;
+					Assert.True(Click(form, "Edit.MarkLineModifications"));
+					Assert.Equal(!marking, Window(form).SyntaxEditor.LineModificationMarkingEnabled);
+					Assert.Equal(!marking, Properties.Settings.Default.SyntaxEditorMarkLineModifications);
+					Assert.True(Click(form, "Edit.MarkLineModifications"));
 					Window(form).SyntaxEditor.SelectedView.SelectAll();
 					Assert.True(Click(form, "Edit.Indent"));
 					Assert.StartsWith("\t<html>\n\t<head>", Window(form).SyntaxEditor.Document.Text);
