@@ -26,7 +26,6 @@ namespace EldaRen
 		#region Fields
 
 		private BaseDocument _document;
-		private bool _loading;
 		private FindReplaceForm _findReplaceForm;
 
 		#endregion
@@ -82,12 +81,10 @@ namespace EldaRen
 			TextDocument textDocument = document as TextDocument;
 			if (textDocument != null)
 			{
-				_loading = true;
 				syntaxEditor.Document.Text = textDocument.Content;
 				syntaxEditor.Document.Modified = false;
-				_loading = false;
 				textDocument.ContentHolder = new SyntaxEditorContentHolder(syntaxEditor.Document);
-				if (!codeSplitContainer.Panel2Collapsed)
+				if (IsPreviewShown)
 					LoadPreview();
 			}
 			metadataGrid.DocumentUrl = document.Storage.Url.AbsoluteUri;
@@ -132,15 +129,13 @@ namespace EldaRen
 		}
 
 		/// <summary>
-		/// An edit of the code marks the document modified and shows in the preview.
+		/// The user's edit of the code marks the document modified and shows in the preview.
 		/// </summary>
 		private void syntaxEditor_DocumentTextChanged(object sender, EventArgs e)
 		{
-			if (_loading || _document == null)
-				return;
 			_document.DocumentState |= DocumentState.HasUpdatedTags;
 			SetModified(true);
-			if (!splitContainer.Panel2Collapsed && !codeSplitContainer.Panel2Collapsed)
+			if (IsPreviewShown)
 				LoadPreview();
 		}
 
@@ -320,6 +315,14 @@ namespace EldaRen
 		private void LoadPreview()
 		{
 			webBrowser.DocumentText = syntaxEditor.Document.Text;
+		}
+
+		/// <summary>
+		/// True while the preview is shown.
+		/// </summary>
+		private bool IsPreviewShown
+		{
+			get { return !splitContainer.Panel2Collapsed && !codeSplitContainer.Panel2Collapsed; }
 		}
 
 		/// <summary>

@@ -486,7 +486,7 @@ namespace EldaRen.App
 
         private void htmlDocForm_Closing(object sender, TabbedMdiWindowClosingEventArgs e)
         {
-            // Any state other than NotModified prompts, unless the whole form is closing, in which
+            // Any state other than Unchanged prompts, unless the whole form is closing, in which
             // case OnClosing has already asked.
             IDocumentWindow closingWindow = (IDocumentWindow)sender;
             if (closingWindow.InnerDocumentState != DocumentState.Unchanged && !IgnoreModifiedDocumentClose)
@@ -539,7 +539,7 @@ namespace EldaRen.App
             //count changed documents
             foreach (IDocumentWindow document in dockManager.DocumentWindows)
             {
-                // Any state other than NotModified counts as changed.
+                // Any state other than Unchanged counts as changed.
                 if (document.InnerDocumentState != DocumentState.Unchanged)
                     changedDocuments.Add(document);
             }
