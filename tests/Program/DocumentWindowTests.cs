@@ -111,8 +111,6 @@ namespace EldaRen.Tests
 			view.UpdateCurrentRow();
 		}
 
-		#endregion
-
 		private static void Open(DockForm form, string path)
 		{
 			Assert.NotNull(form.OpenDocument(path));
@@ -142,6 +140,8 @@ namespace EldaRen.Tests
 		{
 			return ProgramFixture.AllControls(window).OfType<T>().Single(control => control.Name == name);
 		}
+
+		#endregion
 
 		[Fact]
 		public void FileOpenShowsTheMetadataAndSaveWritesAnEditedValue()
