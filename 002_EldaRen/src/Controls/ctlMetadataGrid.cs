@@ -1100,7 +1100,7 @@ namespace EldaRen.Controls
         private void gridControl1_Leave(object sender, EventArgs e) {
 			// Leaving the grid saves only an HTML grid in single-document mode. Other modes rely
 			// on SaveMetadataOnEachChange or explicit saves.
-			if (IsInHtmlMode && IsInSingleDocumentMode) {
+			if (IsInSingleDocumentMode && IsInHtmlMode) {
 				//Update the grid metadata edit whenever user leaves the metadata edit view
 				//Ticket 308: Changes to HTML when document is open are not saved when mouse is moved from 
 				//the Metadata editor to another window.
@@ -1383,6 +1383,21 @@ namespace EldaRen.Controls
 						throw new ArgumentException("ExportFormat " + format + " is not supported", "format");
 				}
 			}
+		}
+
+		/// <summary>
+		/// Prints the grid's rows through the print dialog.
+		/// </summary>
+		internal void PrintMetadata() {
+			gridControl.PrintDialog();
+		}
+
+		internal void PrintPreviewMetadata() {
+			gridControl.ShowPrintPreview();
+		}
+
+		internal void PageSetupMetadata() {
+			gridControl.ShowPageSetup();
 		}
 
 		#region IResultList Memebers
