@@ -82,10 +82,7 @@ namespace metalib.Documents
         {
             get
             {
-                // Under Mono a SOAP client call swaps in the web configuration system, which no
-                // longer sees the application's own sections; the file itself still has them.
-                MetalibConfigurationSection section = (MetalibConfigurationSection)(ConfigurationManager.GetSection("metalib")
-                    ?? ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).GetSection("metalib"));
+                MetalibConfigurationSection section = (MetalibConfigurationSection)ConfigurationManager.GetSection("metalib");
                 if (null == section)
                 {
                     throw new Exception("Failed to load metalib configuration section");
