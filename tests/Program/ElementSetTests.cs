@@ -96,6 +96,7 @@ namespace EldaRen.Tests
 			bool cancelled = false;
 			_program.Run(form =>
 			{
+				ChooseElementSet(form, "Dublin Core");
 				before = ApplicationContext.CurrentProject.ElementSet.Name;
 				Timer timer = new Timer { Interval = 100 };
 				timer.Tick += delegate

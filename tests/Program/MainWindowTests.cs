@@ -35,7 +35,8 @@ namespace EldaRen.Tests
 
                 Assert.Equal("Sample", ApplicationContext.CurrentProject.Name);
                 Assert.Equal(_program.Folder.Path, ApplicationContext.CurrentProject.Path);
-                Assert.StartsWith("EldaRen - Sample", form.Text);
+                // The project keeps its own element set, not the one the toolbar starts on.
+                Assert.Equal("EldaRen - Sample - HTML Basic [English]", _program.StartTitle);
             });
         }
     }

@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using EldaRen.App;
 using EldaRen.Data;
+using metalib;
 using Xunit;
 
 namespace EldaRen.Tests
@@ -31,6 +32,8 @@ namespace EldaRen.Tests
 
         public TempFolder Folder { get; private set; }
         public string ProjectPath { get; private set; }
+        /// <summary>The main window's title once the start was done.</summary>
+        public string StartTitle { get; private set; }
         public DockForm Form { get { return DockForm.Instance; } }
 
         public ProgramFixture()
@@ -68,7 +71,11 @@ namespace EldaRen.Tests
 
             Folder = new TempFolder();
             ProjectPath = Path.Combine(Folder.Path, "Sample.rmproj");
-            new Project("Sample", Folder.Path, null, "http://127.0.0.1:" + port + "/", 1).Save(ProjectPath);
+            // The project holds the stand-in server's set 2 (the toolbar starts on set 1), as a project
+            // saved by the program does.
+            metalib.MetadataServer.MetadataService service = new metalib.MetadataServer.MetadataService { Url = "http://127.0.0.1:" + port + "/MetadataService.asmx" };
+            MetadataElementSet set = MetadataElementSet.FromServerElementSet(service.GetElementSetByID("guest", "GUEST_PASSWORD", 2), new Guid("{4B1090EC-889C-46B8-AF91-B8091CA340A2}"));
+            new Project("Sample", Folder.Path, set, "http://127.0.0.1:" + port + "/", 2).Save(ProjectPath);
 
             _ui = new Thread(RunMain);
             _ui.SetApartmentState(ApartmentState.STA);
@@ -125,8 +132,11 @@ namespace EldaRen.Tests
             if (form == null || !form.Visible)
                 return;
             List<Form> dialogs = Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible && f.Modal).ToList();
-            if (dialogs.Count == 0 && ApplicationContext.CurrentProject != null && ApplicationContext.CurrentProject.ProjectFilePath == ProjectPath)
+            if (StartTitle == null && dialogs.Count == 0 && ApplicationContext.CurrentProject != null && ApplicationContext.CurrentProject.ProjectFilePath == ProjectPath)
+            {
+                StartTitle = form.Text;
                 _ready.Set();
+            }
             foreach (Form dialog in dialogs)
             {
                 if (dialog is EldaRen.BGWorker.ProcessingDialog)

@@ -904,10 +904,6 @@ namespace EldaRen.App
             {
                 Handle_FileNewProject_Action();
             }
-            else if (!String.IsNullOrEmpty(ApplicationContext.StartupProjectPath))
-            {
-                OpenProject(ApplicationContext.StartupProjectPath);
-            }
 
             StartVersionCheck(false);
 
@@ -917,6 +913,13 @@ namespace EldaRen.App
             UpdateToolWindowCommands();
             UpdateSaveCommands();
             UpdateElementSetComboBoxes();
+
+            // The project given on the command line opens last, so that it keeps its own element
+            // set rather than the one the toolbar fetches for the default project.
+            if (!String.IsNullOrEmpty(ApplicationContext.StartupProjectPath))
+            {
+                OpenProject(ApplicationContext.StartupProjectPath);
+            }
         }
 
         /// <summary>
