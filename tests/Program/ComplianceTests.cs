@@ -201,19 +201,17 @@ namespace EldaRen.Tests
         public void ValidateOnABatchWindowListsEveryDocumentOfIt()
         {
             string[] pages = { Page(_folder.Path, "a.htm"), Page(_folder.Path, "b.htm") };
+            int logStart = 0;
             _program.Run(form =>
             {
-                // The window is filled as the batch opener of Open and Validate fills it.
-                BatchDocumentWindow window = new BatchDocumentWindow();
-                window.DockManager = Manager(form);
-                window.Activate(true);
-                foreach (string page in pages)
-                {
-                    BaseDocument document = BaseDocument.Open(BaseDocumentStorage.Create(new Uri(page)));
-                    window.ContentPanel.AddDocumentWindow(document, DocumentMetadataManager.ExtractMetadata(new[] { document }));
-                }
-                int logStart = Log(form).Length;
-                Assert.True(Command(form, "Tools.Validate"));
+                logStart = Log(form).Length;
+                // Open and Validate on two files: the batch window, validated once all are read.
+                form.OpenDocuments(new List<string>(pages), true);
+            });
+            Assert.True(_program.WaitUntil(() => !_program.Form.BatchOpenInProgress && Log(_program.Form).Length > logStart));
+            _program.Run(form =>
+            {
+                Assert.IsType<BatchDocumentWindow>(Manager(form).SelectedDocument);
                 Assert.Equal(14, Rows(form).Count);
                 Assert.All(pages, page => Assert.Equal(7, Rows(form).Count(row => row.Contains("|" + page + "|"))));
                 Assert.Equal("2 Documents Scanned for Validation\r\n12 Document Validation Errors\r\n0 Documents Compliant\r\n", Log(form).Substring(logStart));
