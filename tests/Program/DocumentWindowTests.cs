@@ -237,6 +237,8 @@ namespace EldaRen.Tests
 					CloseAll(form);
 				});
 				Assert.Contains("content=\"Again\"", File.ReadAllText(copy));
+				// Save As leaves the file it came from as it was.
+				Assert.Contains("content=\"Old text\"", File.ReadAllText(first));
 				Assert.Contains("content=\"Second\"", File.ReadAllText(second));
 			}
 		}

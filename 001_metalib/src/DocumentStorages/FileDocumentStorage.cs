@@ -4,8 +4,9 @@ using System.IO;
 namespace metalib.DocumentStorages
 {
     /// <summary>
-    /// A document in a local or network file. The file itself is worked on as the local copy,
-    /// unless another copy was made (Save As), which saving copies back to the file.
+    /// A document in a local or network file. Changes are made in a local copy of the same name
+    /// in a folder of its own under the temp folder, which saving copies back to the file, so a
+    /// Save As leaves the file as it was.
     /// </summary>
     public class FileDocumentStorage : BaseDocumentStorage
     {
@@ -22,16 +23,17 @@ namespace metalib.DocumentStorages
 
         protected override void CreateLocalCopy()
         {
-            LocalCopyPath = Url.LocalPath;
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string localCopy = Path.Combine(folder, Path.GetFileName(Url.LocalPath));
+            File.Copy(Url.LocalPath, localCopy);
+            LocalCopyPath = localCopy;
             base.CreateLocalCopy();
         }
 
         public override void Save()
         {
-            if (!string.Equals(Path.GetFullPath(LocalCopyPath), Path.GetFullPath(Url.LocalPath), StringComparison.OrdinalIgnoreCase))
-            {
-                File.Copy(LocalCopyPath, Url.LocalPath, true);
-            }
+            File.Copy(LocalCopyPath, Url.LocalPath, true);
         }
 
         #endregion BaseDocumentStorage implementation
