@@ -488,10 +488,18 @@ namespace EldaRen.Tests
 						edit.Active = true;
 						Call(form, "LoadToolbarsLayout");
 						Assert.False(edit.Active);
+
+						// The tool-window layout saved at exit comes back too.
+						Docks(form).ToolWindows["General"].Close();
+						Call(form, "DockForm_FormClosed", form, new FormClosedEventArgs(CloseReason.UserClosing));
+						Docks(form).ToolWindows["General"].Activate();
+						Call(form, "LoadToolWindowsLayout");
+						Assert.False(Docks(form).ToolWindows["General"].Active);
 					}
 					finally
 					{
 						edit.Active = true;
+						Docks(form).ToolWindows["General"].Activate();
 					}
 				});
 			}

@@ -113,6 +113,7 @@ namespace EldaRen.App
 
             //Load toolbar state
             LoadToolbarsLayout();
+            LoadToolWindowsLayout();
 
             //Load MRU lists
             RecentProjects = new Components.MostRecentlyUsedList(Properties.Settings.Default.MRUProjects);

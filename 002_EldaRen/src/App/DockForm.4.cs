@@ -459,6 +459,29 @@ namespace EldaRen.App
 
         private void LoadToolWindowsLayout()
         {
+            if (this.DesignMode)
+                return;
+
+            // As with the toolbars, the stored layout goes through a temporary file; a layout that
+            // cannot be applied leaves the current one.
+            String layout = Properties.Settings.Default.ToolWindowsLayout;
+            try
+            {
+                if (!String.IsNullOrEmpty(layout))
+                {
+                    String path = Path.GetTempFileName();
+                    try
+                    {
+                        System.IO.File.WriteAllText(path, layout);
+                        dockManager.LoadToolWindowLayoutFromFile(path);
+                    }
+                    finally
+                    {
+                        System.IO.File.Delete(path);
+                    }
+                }
+            }
+            catch { }
         }
 
         private void SaveToolWindowsLayout()
