@@ -102,6 +102,12 @@ namespace EldaRen.App
 
       private static void SaveSettings()
       {
+          // Mono writes a setting that still holds its default as an empty value, which the next
+          // start then reads instead of the default: every setting is set to its value first.
+          foreach (System.Configuration.SettingsProperty property in Properties.Settings.Default.Properties)
+          {
+              Properties.Settings.Default[property.Name] = Properties.Settings.Default[property.Name];
+          }
           //save settings extensions
           Properties.Settings.Default.Save();
       }
