@@ -462,13 +462,35 @@ namespace EldaRen.Tests
 					batch = form.BatchOperationTargetWindow;
 				});
 				Assert.True(_program.WaitUntil(() => !_program.Form.BatchOpenInProgress));
-				List<string> messages = new List<string>();
-				_program.ExpectMessage(DialogResult.OK, messages);
+				// A document that cannot be read is reported as an error and left out.
+				string broken = folder.File("broken.jpg", "not a picture");
+				bool reported = false;
 				_program.Run(form =>
 				{
 					Assert.Same(batch, Selected(form));
 					Assert.Equal(3, batch.ContentPanel.Documents.Count);
 					Assert.Equal(3, batch.CurrentGridView.RowCount);
+					batch.Close();
+					form.OpenDocuments(new List<string> { paths[0], broken, paths[1] }, false);
+					batch = form.BatchOperationTargetWindow;
+				});
+				_program.Expect(dialog =>
+				{
+					if (dialog.GetType() != typeof(Form))
+						return false;
+					reported = true;
+					dialog.DialogResult = DialogResult.Cancel;
+					dialog.Close();
+					return true;
+				});
+				Assert.True(_program.WaitUntil(() => !_program.Form.BatchOpenInProgress));
+				Assert.True(reported);
+				List<string> messages = new List<string>();
+				_program.ExpectMessage(DialogResult.OK, messages);
+				_program.Run(form =>
+				{
+					Assert.Same(batch, Selected(form));
+					Assert.Equal(2, batch.ContentPanel.Documents.Count);
 					batch.Close();
 					form.OpenDocuments(paths, false);
 					batch = form.BatchOperationTargetWindow;

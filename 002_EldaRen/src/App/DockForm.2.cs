@@ -700,6 +700,13 @@ namespace EldaRen.App
                     MessageBox.Show(this, ex.Message, EldaRen.Resources.Resource.AccessDeniedTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 });
             }
+            catch (Exception ex)
+            {
+                // Any other failure is reported as an error of the UI thread is, instead of ending
+                // the program with the pool thread; the document is left out.
+                document = null;
+                this.Invoke((MethodInvoker)delegate { Application.OnThreadException(ex); });
+            }
             this.Invoke((MethodInvoker)delegate
             {
                 // The stop flag is checked on the UI thread before the document is added, so a
