@@ -15,7 +15,7 @@ namespace metalib
         private readonly ValidationErrorSeverity _severity;
         private readonly ValidationErrorClass _errorClass;
         private readonly object _errorMessageParameter;
-        private FixAction _fixAction;
+        private readonly FixAction _fixAction;
         private string _defaultLanguage;
 
         #endregion Fields
@@ -106,7 +106,6 @@ namespace metalib
         public FixAction FixAction
         {
             get { return _fixAction; }
-            set { _fixAction = value; }
         }
 
         /// <summary>

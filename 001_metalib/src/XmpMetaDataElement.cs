@@ -8,8 +8,8 @@ namespace metalib
     /// </summary>
     public abstract class XmpMetaDataElement : BaseMetadataElement
     {
-        private string _xmpSchemaNS;
-        private PropertyFlags _xmpOptions;
+        private readonly string _xmpSchemaNS;
+        private readonly PropertyFlags _xmpOptions;
 
         protected XmpMetaDataElement(string value, string schemaNs, string name, PropertyFlags options, string documentUrl, IDictionary<string, object> documentProperties)
             : base(documentUrl, documentProperties)
@@ -28,13 +28,11 @@ namespace metalib
         public string XmpSchemaNS
         {
             get { return _xmpSchemaNS; }
-            set { _xmpSchemaNS = value; }
         }
 
         public PropertyFlags XmpOptions
         {
             get { return _xmpOptions; }
-            set { _xmpOptions = value; }
         }
     }
 }

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using ActiproSoftware.SyntaxEditor;
-using ActiproSoftware.UIStudio.Dock;
-using DevExpress.XtraGrid.Views.Grid;
 using metalib;
 using metalib.Documents;
 using metalib.DocumentStorages;
 using metalib.DocumentTypePlugins;
-using EldaRen.App;
-using EldaRen.Components;
 using EldaRen.Controls;
 using EldaRen.Properties;
 

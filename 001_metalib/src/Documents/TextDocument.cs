@@ -47,7 +47,6 @@ namespace metalib.Documents
         public string Content
         {
             get { return ContentHolder.Content; }
-            set { ContentHolder.Content = value; }
         }
 
         /// <summary>

@@ -702,7 +702,7 @@ namespace EldaRen.App
             }
             catch (Exception ex)
             {
-                // Any other failure is reported as an error of the UI thread is, instead of ending
+                // Any other failure is reported as the UI thread's errors are, instead of ending
                 // the program with the pool thread; the document is left out.
                 document = null;
                 this.Invoke((MethodInvoker)delegate { Application.OnThreadException(ex); });

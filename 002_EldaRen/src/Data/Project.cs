@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;

@@ -25,8 +25,6 @@ namespace EldaRen.UpdateCheck {
         
         private System.Threading.SendOrPostCallback GetNewVersionDownloadUrlExpressOperationCompleted;
         
-        private System.Threading.SendOrPostCallback IsNewVersionAvailableOperationCompleted;
-        
         private System.Threading.SendOrPostCallback GetNewVersionDownloadUrlOperationCompleted;
         
         private bool useDefaultCredentialsSetExplicitly;
@@ -76,9 +74,6 @@ namespace EldaRen.UpdateCheck {
         public event GetNewVersionDownloadUrlExpressCompletedEventHandler GetNewVersionDownloadUrlExpressCompleted;
         
         /// <remarks/>
-        public event IsNewVersionAvailableCompletedEventHandler IsNewVersionAvailableCompleted;
-        
-        /// <remarks/>
         public event GetNewVersionDownloadUrlCompletedEventHandler GetNewVersionDownloadUrlCompleted;
         
         /// <remarks/>
@@ -87,11 +82,6 @@ namespace EldaRen.UpdateCheck {
             object[] results = this.Invoke("IsNewVersionAvailableExpress", new object[] {
                         version});
             return ((bool)(results[0]));
-        }
-        
-        /// <remarks/>
-        public void IsNewVersionAvailableExpressAsync(string version) {
-            this.IsNewVersionAvailableExpressAsync(version, null);
         }
         
         /// <remarks/>
@@ -138,35 +128,6 @@ namespace EldaRen.UpdateCheck {
         }
         
         /// <remarks/>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/IsNewVersionAvailable", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public bool IsNewVersionAvailable(string version) {
-            object[] results = this.Invoke("IsNewVersionAvailable", new object[] {
-                        version});
-            return ((bool)(results[0]));
-        }
-        
-        /// <remarks/>
-        public void IsNewVersionAvailableAsync(string version) {
-            this.IsNewVersionAvailableAsync(version, null);
-        }
-        
-        /// <remarks/>
-        public void IsNewVersionAvailableAsync(string version, object userState) {
-            if ((this.IsNewVersionAvailableOperationCompleted == null)) {
-                this.IsNewVersionAvailableOperationCompleted = new System.Threading.SendOrPostCallback(this.OnIsNewVersionAvailableOperationCompleted);
-            }
-            this.InvokeAsync("IsNewVersionAvailable", new object[] {
-                        version}, this.IsNewVersionAvailableOperationCompleted, userState);
-        }
-        
-        private void OnIsNewVersionAvailableOperationCompleted(object arg) {
-            if ((this.IsNewVersionAvailableCompleted != null)) {
-                System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.IsNewVersionAvailableCompleted(this, new IsNewVersionAvailableCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
-            }
-        }
-        
-        /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetNewVersionDownloadUrl", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public string GetNewVersionDownloadUrl() {
             object[] results = this.Invoke("GetNewVersionDownloadUrl", new object[0]);
@@ -191,11 +152,6 @@ namespace EldaRen.UpdateCheck {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 this.GetNewVersionDownloadUrlCompleted(this, new GetNewVersionDownloadUrlCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
-        }
-        
-        /// <remarks/>
-        public new void CancelAsync(object userState) {
-            base.CancelAsync(userState);
         }
         
         private bool IsLocalFileSystemWebService(string url) {

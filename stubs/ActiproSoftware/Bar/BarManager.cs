@@ -1,5 +1,4 @@
 // Stand-in for Actipro UIStudio Bar: BarManager, built on WinForms MenuStrip/ToolStrip/ContextMenuStrip.
-using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;

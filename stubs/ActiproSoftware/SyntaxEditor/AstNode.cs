@@ -2,15 +2,14 @@
 namespace ActiproSoftware.SyntaxEditor
 {
     /// <summary>
-    /// A node of an abstract syntax tree: its text range, child nodes stored under context ids, and visitor
-    /// support (<see cref="Accept"/> runs <see cref="AcceptCore"/>, which by default visits the children).
+    /// A node of an abstract syntax tree: child nodes stored under context ids, and visitor support
+    /// (<see cref="AcceptCore"/> by default visits the children).
     /// </summary>
     public abstract class AstNode
     {
         #region Fields
 
         private readonly AstNodeList _childNodes = new AstNodeList();
-        private readonly TextRange _textRange;
 
         #endregion
 
@@ -21,21 +20,14 @@ namespace ActiproSoftware.SyntaxEditor
         {
         }
 
-        /// <summary>Creates a node for a range of the parsed document.</summary>
+        /// <summary>Creates a node for a range of the parsed document (the range is not kept: nothing reads it).</summary>
         protected AstNode(TextRange textRange)
         {
-            _textRange = textRange;
         }
 
         #endregion
 
         #region Properties
-
-        /// <summary>Gets the range of the parsed document the node came from.</summary>
-        public TextRange TextRange
-        {
-            get { return _textRange; }
-        }
 
         /// <summary>Gets the number of child nodes.</summary>
         public int ChildNodeCount
@@ -58,12 +50,6 @@ namespace ActiproSoftware.SyntaxEditor
         #endregion
 
         #region Visiting
-
-        /// <summary>Lets a visitor walk the node and its children.</summary>
-        public void Accept(AstVisitor visitor)
-        {
-            AcceptCore(visitor);
-        }
 
         /// <summary>Visits the node: OnVisiting, the children when it returns true, then OnVisited.</summary>
         protected virtual void AcceptCore(AstVisitor visitor)

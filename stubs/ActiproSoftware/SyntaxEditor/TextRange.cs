@@ -2,42 +2,10 @@
 namespace ActiproSoftware.SyntaxEditor
 {
     /// <summary>
-    /// The range [StartOffset, EndOffset) of a parsed document that an AST node came from.
+    /// A range of a parsed document that an AST node came from; the add-on only passes it on to
+    /// <see cref="AstNode"/>, so it carries no offsets here.
     /// </summary>
     public struct TextRange
     {
-        #region Fields
-
-        private readonly int _startOffset;
-        private readonly int _endOffset;
-
-        #endregion
-
-        #region Constructor
-
-        /// <summary>Creates a range.</summary>
-        public TextRange(int startOffset, int endOffset)
-        {
-            _startOffset = startOffset;
-            _endOffset = endOffset;
-        }
-
-        #endregion
-
-        #region Properties
-
-        /// <summary>Gets the first offset of the range.</summary>
-        public int StartOffset
-        {
-            get { return _startOffset; }
-        }
-
-        /// <summary>Gets the offset after the range.</summary>
-        public int EndOffset
-        {
-            get { return _endOffset; }
-        }
-
-        #endregion
     }
 }

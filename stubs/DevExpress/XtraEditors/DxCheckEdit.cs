@@ -1,5 +1,4 @@
 // Stand-in for the DevExpress check editor (CheckEdit) opened by RepositoryItemCheckEdit, on a WinForms CheckBox.
-using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 

@@ -1,5 +1,4 @@
 // Stand-in for the DevExpress grid column collection (ColumnView.Columns).
-using System.Collections;
 using System.Collections.Generic;
 using DevExpress.XtraGrid.Views.Base;
 
@@ -8,7 +7,7 @@ namespace DevExpress.XtraGrid.Columns
     /// <summary>
     /// The columns of a view, by position or by field name (null when no column has it).
     /// </summary>
-    public class GridColumnCollection : IEnumerable
+    public class GridColumnCollection
     {
         #region Fields
         private readonly ColumnView _view;
@@ -42,11 +41,6 @@ namespace DevExpress.XtraGrid.Columns
                 _list.Add(column);
             }
             _view.OnColumnsChanged();
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return _list.GetEnumerator();
         }
         #endregion
     }

@@ -7,7 +7,6 @@ using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
 using DevExpress.Data;
-using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;

@@ -17,37 +17,10 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple.Ast
 		/// Initializes a new instance of the Identifier class.
 		/// </summary>
 		/// <param name="text">The name the identifier stands for.</param>
-		public Identifier(string text)
-		{
-			_text = text;
-		}
-		#endregion
-
-		#region Constructor
-
-		/// <summary>
-		/// Initializes a new instance of the Identifier class.
-		/// </summary>
-		/// <param name="text">The name the identifier stands for.</param>
 		/// <param name="textRange">The <see cref="TextRange"/> from the original parsed document.</param>
 		public Identifier(string text, TextRange textRange) : base(textRange)
 		{
 			_text = text;
-		}
-		#endregion
-
-		#region NodeType
-
-		/// <summary>
-		/// Returns the type of the current node.
-		/// </summary>
-		/// <value>Always <see cref="SimpleNodeType.Identifier"/>.</value>
-		public SimpleNodeType NodeType
-		{
-			get
-			{
-				return SimpleNodeType.Identifier;
-			}
 		}
 		#endregion
 
