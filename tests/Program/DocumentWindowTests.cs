@@ -11,6 +11,7 @@ using ActiproSoftware.UIStudio.Dock;
 using DevExpress.XtraGrid.Views.Grid;
 using EldaRen.App;
 using Xunit;
+using static EldaRen.Tests.ProgramFixture;
 
 namespace EldaRen.Tests
 {
@@ -32,19 +33,6 @@ namespace EldaRen.Tests
 		}
 
 		#region Helpers
-
-		private static T Field<T>(object target, string name)
-		{
-			Type type = target.GetType();
-			while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) == null)
-				type = type.BaseType;
-			return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-		}
-
-		private static DockManager Docks(DockForm form)
-		{
-			return Field<DockManager>(form, "dockManager");
-		}
 
 		private static IDocumentWindow Selected(DockForm form)
 		{

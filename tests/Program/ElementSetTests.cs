@@ -19,6 +19,7 @@ using EldaRen.Crypto;
 using metalib;
 using metalib.MetadataServer;
 using Xunit;
+using static EldaRen.Tests.ProgramFixture;
 
 namespace EldaRen.Tests
 {
@@ -402,11 +403,6 @@ namespace EldaRen.Tests
 			Field<TextBox>(details, "textBoxUrl").Text = url;
 			Field<TextBox>(details, "textBoxUsername").Text = user;
 			Field<TextBox>(details, "textBoxPassword").Text = password;
-		}
-
-		private static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 		}
 
 		#endregion

@@ -13,6 +13,7 @@ using EldaRen.Forms;
 using EldaRen.Properties;
 using metalib;
 using Xunit;
+using static EldaRen.Tests.ProgramFixture;
 
 namespace EldaRen.Tests
 {
@@ -32,19 +33,9 @@ namespace EldaRen.Tests
 
 		#region Helpers
 
-		private static T Field<T>(object target, string name)
-		{
-			return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-		}
-
 		private static object Call(object target, string method, params object[] args)
 		{
 			return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-		}
-
-		private static DockManager Docks(DockForm form)
-		{
-			return Field<DockManager>(form, "dockManager");
 		}
 
 		/// <summary>Clicks the main menu's item of the command, opening the sub-menus on the way.</summary>

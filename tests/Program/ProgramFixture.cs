@@ -276,6 +276,20 @@ namespace EldaRen.Tests
             return false;
         }
 
+        /// <summary>A non-public field of the target or of one of its base classes.</summary>
+        public static T Field<T>(object target, string name)
+        {
+            Type type = target.GetType();
+            while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) == null)
+                type = type.BaseType;
+            return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        public static ActiproSoftware.UIStudio.Dock.DockManager Docks(DockForm form)
+        {
+            return Field<ActiproSoftware.UIStudio.Dock.DockManager>(form, "dockManager");
+        }
+
         public static IEnumerable<Control> AllControls(Control parent)
         {
             foreach (Control child in parent.Controls)

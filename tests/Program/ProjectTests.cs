@@ -13,6 +13,7 @@ using LogicNP.FolderViewControl;
 using metalib.MetadataServer;
 using Microsoft.Win32;
 using Xunit;
+using static EldaRen.Tests.ProgramFixture;
 
 namespace EldaRen.Tests
 {
@@ -114,11 +115,6 @@ namespace EldaRen.Tests
 				dialog.BeginInvoke((MethodInvoker)Field<Button>(dialog, button).PerformClick);
 				return true;
 			});
-		}
-
-		private static T Field<T>(object owner, string name)
-		{
-			return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
 		}
 
 		/// <summary>A project file in the test's folder, rooted there, with the program's element set.</summary>
