@@ -23,6 +23,10 @@ namespace EldaRen
 
 		private BaseDocument _document;
 		private FindReplaceForm _findReplaceForm;
+		/// <summary>
+		/// True once the user edited the code since the grid was filled.
+		/// </summary>
+		private bool _codeEdited;
 
 		#endregion
 
@@ -85,6 +89,7 @@ namespace EldaRen
 			}
 			metadataGrid.DocumentUrl = document.Storage.Url.AbsoluteUri;
 			metadataGrid.FillGrid(document.Parser.ExtractMetaTags(), metadataGrid_MetadataUpdate);
+			_codeEdited = false;
 			SetModified(false);
 		}
 
@@ -129,6 +134,7 @@ namespace EldaRen
 		/// </summary>
 		private void syntaxEditor_DocumentTextChanged(object sender, EventArgs e)
 		{
+			_codeEdited = true;
 			_document.DocumentState |= DocumentState.HasUpdatedTags;
 			SetModified(true);
 			if (IsPreviewShown)
@@ -160,6 +166,7 @@ namespace EldaRen
 
 		/// <summary>
 		/// Writes the grid's changes into the document and saves it; a new document is saved as.
+		/// After the user edited the code, the grid shows the tags the saved text holds.
 		/// </summary>
 		public override bool SaveDocument()
 		{
@@ -167,6 +174,11 @@ namespace EldaRen
 				return SaveDocumentAs();
 			metadataGrid.SaveMetdata(false);
 			_document.Save();
+			if (_codeEdited)
+			{
+				metadataGrid.FillGrid(_document.Parser.ExtractMetaTags(), metadataGrid_MetadataUpdate);
+				_codeEdited = false;
+			}
 			SetModified(false);
 			return true;
 		}

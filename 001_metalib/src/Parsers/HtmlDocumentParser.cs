@@ -69,7 +69,8 @@ namespace metalib.Parsers
 
         /// <summary>
         /// Deleted tags are removed, changed ones rewritten in place and new ones added at the end
-        /// of the page's head.
+        /// of the page's head. A tag read from the page that its text no longer holds (edited in
+        /// the code) is left as the text has it.
         /// </summary>
         public override void UpdateMetaTags(IEnumerable<IMetadataElement> metaTags, IEnumerable<IMetadataElement> deletedMetaTags)
         {
@@ -88,11 +89,11 @@ namespace metalib.Parsers
             {
                 string markup = BuildTag(element);
                 int offset = element.OriginalTag == null ? -1 : contentHolder.Content.IndexOf(element.OriginalTag, System.StringComparison.Ordinal);
-                if (offset < 0)
+                if (element.OriginalTag == null)
                 {
                     InsertTag(contentHolder, markup);
                 }
-                else if (markup != element.OriginalMarkup)
+                else if (offset >= 0 && markup != element.OriginalMarkup)
                 {
                     contentHolder.ReplaceText(offset, element.OriginalTag.Length, markup);
                 }

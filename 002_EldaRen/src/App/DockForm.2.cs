@@ -646,7 +646,7 @@ namespace EldaRen.App
         }
 
 
-        private void OpenDocument(BaseDocumentStorage storage, bool validate)
+        private IDocumentWindow OpenDocument(BaseDocumentStorage storage, bool validate)
         {
             Cursor tmp = Cursor;
             Cursor = Cursors.WaitCursor;
@@ -660,6 +660,7 @@ namespace EldaRen.App
                     MetadataValidationResult result = doc.ValidateMetadata();
                     this.validationResultsList.AppendValidationResults(result);
                 }
+                return doc;
             }
             catch (UnauthorizedAccessException ex)
             {
@@ -673,6 +674,7 @@ namespace EldaRen.App
             {
                 Cursor = tmp;
             }
+            return null;
         }
 
         private void DocumentOpenerWorker(BatchDocumentWindow targetWindow, LinkedList<BaseDocumentStorage> documentsToOpen, bool validateOnOpen)
@@ -796,9 +798,8 @@ namespace EldaRen.App
             validationResultsList.ValidationResults = new MetadataValidationResult();
             this.reportingToolWindow.Activate();
             // openedDocuments gets the windows that already hold any requested storage. The
-            // returned list holds only storages that no window contains yet. Newly opened windows
-            // are never added to openedDocuments, so the return value lists only windows that were
-            // open before this call.
+            // returned list holds only storages that no window contains yet. The window opened
+            // for them is added below.
             List<BaseDocumentStorage> documentsToOpen = this.FindNotOpenedDocuments(documentStorages, openedDocuments);
             if (validateOnOpen)
             {
@@ -813,7 +814,9 @@ namespace EldaRen.App
             if (documentsToOpen.Count == 1)
             {
                 //there are just single document to open - simplify it
-                this.OpenDocument(documentsToOpen[0], validateOnOpen);
+                IDocumentWindow opened = this.OpenDocument(documentsToOpen[0], validateOnOpen);
+                if (opened != null)
+                    openedDocuments.Add(opened);
             }
             // Two or more documents go into one batch window that is filled in the background. Its
             // summary is printed by DocumentOpenerWorker once the last document has been handled.
@@ -825,6 +828,7 @@ namespace EldaRen.App
                 documentWindow.ModifiedChanged += new EventHandler(DocumentWindow_ModifiedChanged);
                 documentWindow.Closing += new TabbedMdiWindowClosingEventHandler(htmlDocForm_Closing);
                 documentWindow.CommandsAvailabilityChanged += new EventHandler(documentWindow_CommandsAvailabilityChanged);
+                openedDocuments.Add(documentWindow);
 
                 // The flags are set before the work item is queued, because DocumentOpenerWorker
                 // reads StopBatchOpenOperation and BatchOpenInProgress. The command updates come

@@ -609,6 +609,8 @@ namespace EldaRen.Controls
 			// ShowEditor calls in Find.
 			TextEdit tedit = mainGrid.GridControl.FocusedView.ActiveEditor as TextEdit;
 			string stringToReplace = null;
+			// The replacement is read as typed now, not as it stood at the Find.
+			this.replaceString = txtReplace.Text;
 			if (this.searchString == null)
 			{
 				this.searchString = "";

@@ -56,6 +56,11 @@ namespace EldaRen.Controls
 		bool _saveMetadataOnLeave = true;
 		Dictionary<EditorType, RepositoryItem> _editorsByEditorType;
 		private System.Collections.Generic.List<IMetadataElement> _deletedMetadataElements;
+		/// <summary>
+		/// The elements of rows created in the grid, kept from the save that first wrote them, so
+		/// that later saves update (or, once the row is deleted, remove) that one tag.
+		/// </summary>
+		private readonly Dictionary<DataRow, IMetadataElement> _addedRowElements = new Dictionary<DataRow, IMetadataElement>();
 		private object _oldFocusedCellValue;
 		private bool _oldFocusedCellValueSet=false;
 		/// <summary>
@@ -562,6 +567,11 @@ namespace EldaRen.Controls
 			// This is raised before the row leaves the table, while its cells can still be read to
 			// find the document URL.
 			RaiseMetaTagsValueChanged(TagState.Deleted, e.Row);
+			IMetadataElement added;
+			if (_addedRowElements.TryGetValue(e.Row, out added)) {
+				DeletedMetadataElements.Add(added);
+				_addedRowElements.Remove(e.Row);
+			}
 			if (EnableUndoRedoTracking && ParentDockForm != null) {
 				ParentDockForm.UndoRedoHistory.RemoveAssociatedRedoCommands(this);
 				ParentDockForm.UndoRedoHistory.RegisterUndoCommand(
@@ -873,12 +883,10 @@ namespace EldaRen.Controls
 			// SaveMetdata reports only changes made to this fill.
 			MetadataUpdateHandler = metadataUpdateHandler;
 			DeletedMetadataElements = new List<IMetadataElement>();
+			_addedRowElements.Clear();
 		}
 
         public void AppendToGrid(MetadataTagsContainer tags, EventHandler<MetadataUpdateEventArgs> metadataUpdateHandler, String documentLocation) {
-			if (this.ParentDockForm != null) {
-				this.ParentDockForm.UndoRedoHistory.RemoveAssociatedCommands(this);
-				}
 			if (this.DocumentLocations == null) {
 				this.DocumentLocations = new List<string>();
 			}
@@ -894,6 +902,10 @@ namespace EldaRen.Controls
 			// Appended data always uses the generic view.
 			this.gridControl.MainView = this.gridViewRDF;
 			this.AppendMetaElements(result);
+			// The rows read in are no edit: the undo entries they registered are dropped.
+			if (this.ParentDockForm != null) {
+				this.ParentDockForm.UndoRedoHistory.RemoveAssociatedCommands(this);
+			}
 
 			this.MetadataUpdateHandler = metadataUpdateHandler;
 
@@ -1001,6 +1013,7 @@ namespace EldaRen.Controls
 				IMetadataElement elementToUpdate = ExtractHtmlElementFromRow(dataRow);
 				if (elementToUpdate != null)
 					result.Add(elementToUpdate);
+				KeepAddedRowElement(dataRow, elementToUpdate);
 			}
 			return result;
 		}
@@ -1014,6 +1027,8 @@ namespace EldaRen.Controls
 				// overwrite its properties with the row's current cell values, so every extraction
 				// also pushes grid edits into the loaded element.
 				metaEl = (IMetadataElement) tag;
+			} else {
+				_addedRowElements.TryGetValue(row, out metaEl);
 			}
 			
 			if (metaEl == null) {
@@ -1048,8 +1063,18 @@ namespace EldaRen.Controls
 			foreach (DataRow dataRow in data.Rows) {
 				IMetadataElement elementToUpdate = ExtractElementFromRow(dataRow);
 				result.Add(elementToUpdate);
+				KeepAddedRowElement(dataRow, elementToUpdate);
 			}
 			return result;
+		}
+
+		/// <summary>
+		/// A row created in the grid keeps the element collected for it, which the save writes.
+		/// </summary>
+		private void KeepAddedRowElement(DataRow row, IMetadataElement element) {
+			if (element != null && row["tag"] == DBNull.Value) {
+				_addedRowElements[row] = element;
+			}
 		}
 
 		private IMetadataElement ExtractElementFromRow(DataRow row) {
@@ -1059,12 +1084,15 @@ namespace EldaRen.Controls
 				// An element loaded from the source is reused, not copied. The Name, Value,
 				// Language and ResourceUrl writes below change that stored element directly.
 				element = (IMetadataElement)(elementTag);
+			} else {
+				_addedRowElements.TryGetValue(row, out element);
 			}
 			if (element == null) {
                 String documentLocation = (String.IsNullOrEmpty(DocumentUrl)) ? row["Document Location"].ToString() : DocumentUrl;
                 // A DBNull type becomes an empty string for the new element.
                 String type = (row["type"].Equals(DBNull.Value)) ?  "" : row["type"].ToString();
-				element = new NewMetadataElement(documentLocation, type);					
+				// A new HTML row becomes a meta tag, which an HTML page writes.
+				element = (type == "HTML") ? (IMetadataElement)new HtmlMetaElement(documentLocation) : new NewMetadataElement(documentLocation, type);
 			} 
 
 			string columnContent = row["Name"].ToString();
@@ -1241,7 +1269,7 @@ namespace EldaRen.Controls
 				DataRow row = mainView.GetDataRow(rowHandle);
 				object tag = row["tag"];
 				// The tags are recorded before the rows are deleted, because the rows cannot be
-				// read afterwards. Rows without a tag were never saved and need no removal.
+				// read afterwards. Rows created in the grid are recorded in data_RowDeleting.
 				if (tag != null && tag != DBNull.Value) {
 					IMetadataElement deletedElement =	(IMetadataElement)row["tag"];
 					DeletedMetadataElements.Add(deletedElement);
@@ -2005,7 +2033,8 @@ namespace EldaRen.Controls
 				int destRowHandle = focusedView.GetRowHandle(sourceRowIndex);
 				object tag = existingElement["tag"];
 				// Only rows loaded from a source carry a tag. Those are recorded so the save
-				// handler can remove them, while new rows have nothing to remove.
+				// handler can remove them; rows created in the grid are recorded in
+				// data_RowDeleting.
 				if (tag != null && tag != DBNull.Value) {
 					IMetadataElement deletedElement = (IMetadataElement)existingElement["tag"];
 					DeletedMetadataElements.Add(deletedElement);

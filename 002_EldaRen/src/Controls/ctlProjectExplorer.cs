@@ -127,7 +127,9 @@ NodeAttributes.SFGAO_FOLDER);
 				// Folders are not opened, so double-clicking one only expands it.
 				if (File.Exists(path))
 				{
-					DockForm.Instance.OpenDocument(path);
+					IDocumentWindow window = DockForm.Instance.OpenDocument(path);
+					if (window != null)
+						window.IsOpenedInProjectContext = true;
 				}
 			}
 			finally
@@ -294,7 +296,7 @@ NodeAttributes.SFGAO_FOLDER);
 			// This uses the tree's selected node as the fallback, not the last clicked node kept
 			// in the menu Tag.
 			List<Uri> ofdSelectedFilePath = GetSelectedNodesUrls();
-			DockForm.Instance.OpenDocuments(ofdSelectedFilePath.ConvertAll<string>((uri) => uri.AbsoluteUri), true);
+			DockForm.Instance.OpenDocuments(ofdSelectedFilePath.ConvertAll<string>((uri) => uri.AbsoluteUri), true).ForEach(window => window.IsOpenedInProjectContext = true);
 		}
 
 		public void SetDefaultPath()
@@ -630,7 +632,7 @@ NodeAttributes.SFGAO_FOLDER);
 				{
 					this.Cursor = Cursors.WaitCursor;
 					List<Uri> paths = GetSelectedNodesUrls(contextMenuStrip.Tag as FOVTreeNode);
-					DockForm.Instance.OpenDocuments(paths.ConvertAll<string>((uri) => uri.AbsoluteUri), false);
+					DockForm.Instance.OpenDocuments(paths.ConvertAll<string>((uri) => uri.AbsoluteUri), false).ForEach(window => window.IsOpenedInProjectContext = true);
 				}
 				finally
 				{
