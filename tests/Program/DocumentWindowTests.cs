@@ -358,6 +358,27 @@ namespace EldaRen.Tests
 		}
 
 		[Fact]
+		public void SaveAfterACodeEditWritesTheCodeOnceAndTheGridShowsIt()
+		{
+			using (TempFolder folder = new TempFolder())
+			{
+				string path = folder.File("page.htm", Html);
+				_program.Run(form =>
+				{
+					Open(form, path);
+					Assert.True(Click(form, "View.Code"));
+					TextBox code = Field<TextBox>(Window(form).SyntaxEditor, "_textBox");
+					code.Text = code.Text.Replace("Old text", "Code text");
+					Assert.True(Click(form, "File.Save"));
+					GridView view = Selected(form).CurrentGridView;
+					Assert.Equal("Code text", view.GetRowCellValue(0, view.Columns["content"]));
+					CloseAll(form);
+				});
+				Assert.Equal(Html.Replace("Old text", "Code text"), File.ReadAllText(path));
+			}
+		}
+
+		[Fact]
 		public void FindAndReplaceInCodeChangesTheText()
 		{
 			using (TempFolder folder = new TempFolder())

@@ -279,6 +279,69 @@ namespace EldaRen.Tests
         }
 
         [Fact]
+        public void AnAddedRowIsWrittenOnceAndLaterSavesUpdateAndRemoveIt()
+        {
+            string path = Html("added.html", "description=d");
+            Func<int> tags = () => File.ReadAllText(path).Split(new[] { "name=\"keywords\"" }, StringSplitOptions.None).Length - 1;
+            _program.Run(form =>
+            {
+                IDocumentWindow window = Open(form, path);
+                GridView view = window.CurrentGridView;
+                view.AddNewRow();
+                view.FocusedColumn = view.Columns["name"];
+                view.ShowEditor();
+                view.ActiveEditor.Text = "Keywords";
+                view.CloseEditor();
+                view.FocusedColumn = view.Columns["content"];
+                view.ShowEditor();
+                view.ActiveEditor.Text = "alpha";
+                view.CloseEditor();
+                Assert.True(view.UpdateCurrentRow());
+                Assert.True(Click(form, "File", "Save"));
+                Focus(view, RowOf(view, "Keywords"), "content");
+                view.ActiveEditor.Text = "beta";
+                view.CloseEditor();
+                Assert.True(view.UpdateCurrentRow());
+                Assert.True(Click(form, "File", "Save"));
+                Assert.Equal(1, tags());
+                Assert.Contains("content=\"beta\"", File.ReadAllText(path));
+                Select(view, "Keywords");
+                Assert.True(Click(form, "Edit", "Delete"));
+                Assert.True(Click(form, "File", "Save"));
+            });
+            Assert.Equal(0, tags());
+        }
+
+        [Fact]
+        public void OpeningDocumentsTogetherLeavesNothingToUndoAndGlobalChangeWritesNewElements()
+        {
+            string[] paths = { Html("batch1.html", "abstract=one"), Html("batch2.html", "abstract=two") };
+            _program.Run(form => form.OpenDocuments(paths.ToList(), false));
+            Assert.True(_program.WaitUntil(() => !_program.Form.BatchOpenInProgress));
+            _program.Run(form =>
+            {
+                IDocumentWindow batch = (IDocumentWindow)ProgramFixture.Docks(form).SelectedDocument;
+                _windows.Add(batch);
+                Assert.Equal(2, batch.CurrentGridView.DataRowCount);
+                Assert.False(Click(form, "Edit", "Undo"));
+                _program.Expect(dialog =>
+                {
+                    EditMetadataForm edit = dialog as EditMetadataForm;
+                    if (edit == null)
+                        return false;
+                    MasterMetadataEditor description = ProgramFixture.AllControls(edit).OfType<MasterMetadataEditor>().First(e => e.Elements[0].Name == "description");
+                    ProgramFixture.AllControls(description).OfType<TextBox>().First().Text = "global";
+                    ((Button)Control(edit, "buttonOk")).PerformClick();
+                    return true;
+                });
+                batch.CurrentGridView.SelectAll();
+                Assert.True(Click(form, "Tools", "Global Change"));
+                Assert.True(Click(form, "File", "Save"));
+            });
+            Assert.All(paths, path => Assert.Contains("name=\"description\" content=\"global\"", File.ReadAllText(path)));
+        }
+
+        [Fact]
         public void RowsAreCutCopiedAndPastedWithinAndBetweenDocuments()
         {
             string first = Html("first.html", "description=one", "keywords=alpha");
@@ -315,11 +378,14 @@ namespace EldaRen.Tests
                 FindReplaceMetadataForm find = form._findReplaceMetadataForm;
                 Assert.True(find.Visible);
                 Control(find, "txtTerm").Text = "red";
-                Control(find, "txtReplace").Text = "blue";
                 ((Button)Control(find, "btnFind")).PerformClick();
                 GridView view = window.CurrentGridView;
                 TextEdit editor = (TextEdit)view.ActiveEditor;
                 Assert.Equal(new[] { 0, 3 }, new[] { editor.SelectionStart, editor.SelectionLength });
+                // The replacement typed after the Find is the one Replace writes.
+                Control(find, "txtReplace").Text = "blue";
+                ((Button)Control(find, "btnReplace")).PerformClick();
+                Assert.Equal("blue fox", editor.Text);
                 _program.ExpectMessage(DialogResult.Yes);
                 _program.ExpectMessage(DialogResult.OK);
                 ((Button)Control(find, "btnReplaceAll")).PerformClick();

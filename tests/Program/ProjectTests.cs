@@ -237,6 +237,7 @@ namespace EldaRen.Tests
 		public void CloseProjectAsksToSaveAChangedProject()
 		{
 			string path = NewProjectFile("Changed.rmproj");
+			File.WriteAllText(Path.Combine(_folder.Path, "page.htm"), "<html><head><title>P</title></head></html>");
 			List<string> messages = new List<string>();
 			_program.Run(form =>
 			{
@@ -245,9 +246,15 @@ namespace EldaRen.Tests
 				ClickMenu(form, "File", "Open", "Project");
 				ApplicationContext.CurrentProject.Name = "Changed again";
 				ApplicationContext.IsProjectModified = true;
+				// A document opened from the Project Explorer closes with the project.
+				ctlProjectExplorer explorer = Field<ctlProjectExplorer>(form, "ctlExplorer");
+				Check(NodesOf(Field<FolderView>(explorer, "folderView")).First(n => Path.GetFileName(n.Path) == "page.htm"), true);
+				ProgramFixture.AllControls(explorer).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Text == "Open").PerformClick();
+				Assert.Single(Windows(form));
 
 				_program.ExpectMessage(DialogResult.Cancel, messages);
 				ClickMenu(form, "File", "Close Project");
+				Assert.Empty(Windows(form));
 				Assert.Equal(path, ApplicationContext.CurrentProject.ProjectFilePath);
 
 				_program.ExpectMessage(DialogResult.Yes, messages);
