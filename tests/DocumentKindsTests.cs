@@ -46,6 +46,12 @@ namespace EldaRen.Tests
 
                 Assert.Equal("New title", ChangeAndReopen(path, "XML/RDF", "Old title", "New title").Value);
                 Assert.Equal(rdf.Replace("Old title", "New title"), File.ReadAllText(path));
+
+                // A new RDF document's declaration matches the bytes written: an XML parser reads it.
+                BaseDocument created = BaseDocument.CreateEmptyDocument(BaseDocument.GetDocumentTypeByExtension("rdf"));
+                created.Parser.UpdateMetaTags(new[] { new RdfMetadataElement(created.Storage.Url.ToString(), created.Storage.DocumentProperties) { Name = "title", Value = "First" } }, new IMetadataElement[0]);
+                created.SaveAs(new Uri(Path.Combine(folder.Path, "new.rdf")));
+                Assert.Equal("First", System.Xml.Linq.XDocument.Load(Path.Combine(folder.Path, "new.rdf")).Root.Value);
             }
         }
 

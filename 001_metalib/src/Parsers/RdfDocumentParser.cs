@@ -237,10 +237,15 @@ namespace metalib.Parsers
             string newContent = sb.ToString();
 
             // The writer declares its own UTF-16 encoding; the declaration is kept as the document
-            // has it, since the text is saved in the document's own encoding.
+            // has it, and left out when it has none, since the text is saved in the document's own
+            // encoding.
             if ( document.FirstChild is XmlDeclaration )
             {
                 newContent = document.FirstChild.OuterXml + newContent.Substring( newContent.IndexOf( "?>" ) + 2 );
+            }
+            else if ( newContent.StartsWith( "<?xml " ) )
+            {
+                newContent = newContent.Substring( newContent.IndexOf( "?>" ) + 2 ).TrimStart();
             }
 
             ReplayContentChanges( contentHolder, newContent );
