@@ -148,7 +148,12 @@ namespace metalib.DocumentStorages
         public virtual void UpdateMetaTags(IEnumerable<IMetadataElement> metaTags, IEnumerable<IMetadataElement> deletedMetaTags) {
         }
 
+        /// <summary>
+        /// The local working copy goes with its document.
+        /// </summary>
         public virtual void Close() {
+            if (_localPath != null)
+                File.Delete(_localPath);
         }
     }
 }

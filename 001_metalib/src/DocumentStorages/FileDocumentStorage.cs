@@ -10,6 +10,12 @@ namespace metalib.DocumentStorages
     /// </summary>
     public class FileDocumentStorage : BaseDocumentStorage
     {
+        #region Fields
+
+        private string _folder;
+
+        #endregion Fields
+
         #region Constructors
 
         internal FileDocumentStorage(Uri url)
@@ -23,9 +29,9 @@ namespace metalib.DocumentStorages
 
         protected override void CreateLocalCopy()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            string localCopy = Path.Combine(folder, Path.GetFileName(Url.LocalPath));
+            _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(_folder);
+            string localCopy = Path.Combine(_folder, Path.GetFileName(Url.LocalPath));
             File.Copy(Url.LocalPath, localCopy);
             LocalCopyPath = localCopy;
             base.CreateLocalCopy();
@@ -34,6 +40,16 @@ namespace metalib.DocumentStorages
         public override void Save()
         {
             File.Copy(LocalCopyPath, Url.LocalPath, true);
+        }
+
+        /// <summary>
+        /// The folder made for the local copy goes with it (a copy made by SaveAs has none).
+        /// </summary>
+        public override void Close()
+        {
+            base.Close();
+            if (_folder != null)
+                Directory.Delete(_folder, true);
         }
 
         #endregion BaseDocumentStorage implementation
