@@ -91,12 +91,15 @@ namespace EldaRen.Tests
 			});
 		}
 
+		/// <summary>Types the value into the cell's editor, which Enter then closes: the row stays focused.</summary>
 		private static void SetValue(IDocumentWindow window, string column, string oldValue, string newValue)
 		{
 			GridView view = window.CurrentGridView;
-			int row = Enumerable.Range(0, view.RowCount).Single(i => (view.GetRowCellValue(i, view.Columns[column]) as string) == oldValue);
-			view.SetRowCellValue(row, view.Columns[column], newValue);
-			view.UpdateCurrentRow();
+			view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(i => (view.GetRowCellValue(i, view.Columns[column]) as string) == oldValue);
+			view.FocusedColumn = view.Columns[column];
+			view.ShowEditor();
+			view.ActiveEditor.Text = newValue;
+			view.CloseEditor();
 		}
 
 		private static void Open(DockForm form, string path)

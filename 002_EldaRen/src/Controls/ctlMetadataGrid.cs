@@ -1485,6 +1485,8 @@ namespace EldaRen.Controls
 
 		private void gridViewRDF_CellValueChanged(object sender, CellValueChangedEventArgs e) {
 			PropagateCellValueChanges(e, gridViewRDF, ExtractElementFromRow);
+			// The focused row holds the value until it is committed: the change is told now.
+			RaiseMetaTagsValueChanged(gridViewRDF.GetDataRow(e.RowHandle), TagState.Changed);
 		}
 		private void gridViewHTML_CellValueChanging(object sender, CellValueChangedEventArgs e) {
 			if (!OldFocusedCellValueSet) {
@@ -1495,6 +1497,8 @@ namespace EldaRen.Controls
 
 		private void gridViewHTML_CellValueChanged(object sender, CellValueChangedEventArgs e) {
 			PropagateCellValueChanges(e, gridViewHTML,ExtractHtmlElementFromRow);
+			// The focused row holds the value until it is committed: the change is told now.
+			RaiseMetaTagsValueChanged(gridViewHTML.GetDataRow(e.RowHandle), TagState.Changed);
 		}
 
 		private void gridViewHTML_RowUpdated(object sender, RowObjectEventArgs e) {
