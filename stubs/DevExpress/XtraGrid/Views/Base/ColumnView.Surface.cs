@@ -563,6 +563,9 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
+        /// <summary>
+        /// The grid's own cell moves (Tab) post the open editor and commit a row that is left.
+        /// </summary>
         internal void SurfaceCurrentCellChanged()
         {
             DataGridView grid = Surface;
@@ -579,7 +582,7 @@ namespace DevExpress.XtraGrid.Views.Base
             _surfaceEvent++;
             try
             {
-                if (handle != _focusedHandle && !CommitRow(true))
+                if (!CloseEditorCore(true) || (handle != _focusedHandle && !CommitRow(true)))
                 {
                     SyncRows();
                     return;
