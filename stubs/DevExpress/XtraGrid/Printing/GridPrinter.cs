@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
 
@@ -56,11 +57,28 @@ namespace DevExpress.XtraGrid.Printing
         internal void ShowPrintPreview(IWin32Window owner)
         {
             CheckPrinter();
+            PrintController controller = _document.PrintController;
             using (PrintPreviewDialog dialog = new PrintPreviewDialog())
             {
                 dialog.Document = _document;
+                // Mono's preview prints nothing from its print button (the first of its ToolBar) and
+                // leaves its preview controller on the document: print with the document's own.
+                foreach (ToolBar bar in dialog.Controls.OfType<ToolBar>())
+                {
+                    bar.ButtonClick += (sender, e) =>
+                    {
+                        if (bar.Buttons.IndexOf(e.Button) == 0)
+                        {
+                            PrintController preview = _document.PrintController;
+                            _document.PrintController = controller;
+                            _document.Print();
+                            _document.PrintController = preview;
+                        }
+                    };
+                }
                 dialog.ShowDialog(owner);
             }
+            _document.PrintController = controller;
         }
 
         internal void ShowPageSetup(IWin32Window owner)
@@ -87,11 +105,20 @@ namespace DevExpress.XtraGrid.Printing
 
         private void PrintPage(object sender, PrintPageEventArgs e)
         {
-            Rectangle bounds = e.MarginBounds;
+            // Mono places text in the device's unit whatever the page unit: on the printer that is the
+            // point (72 to the inch; the margins are in hundredths), in the preview the hundredth.
+            float scale = 1f;
+            if (!_document.PrintController.IsPreview)
+            {
+                e.Graphics.PageUnit = GraphicsUnit.Point;
+                scale = 0.72f;
+            }
+            RectangleF bounds = new RectangleF(e.MarginBounds.X * scale, e.MarginBounds.Y * scale, e.MarginBounds.Width * scale, e.MarginBounds.Height * scale);
             using (Font font = new Font(FontFamily.GenericSansSerif, 8f))
             using (Font bold = new Font(font, FontStyle.Bold))
             {
-                float lineHeight = font.GetHeight(e.Graphics) + 4;
+                // As high as the text is drawn (on Mono's printer higher than the font's height).
+                float lineHeight = e.Graphics.MeasureString("Ag", font).Height + 4;
                 float total = 0;
                 foreach (int width in _widths ?? new int[0])
                 {
