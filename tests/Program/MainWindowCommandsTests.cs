@@ -244,6 +244,52 @@ namespace EldaRen.Tests
 		[Fact]
 		public void CheckForUpdatesOffersANewerVersionForDownload()
 		{
+			DateTime downloaded = Settings.Default.NewVersionDownloadTime;
+			try
+			{
+				List<string> texts = new List<string>();
+				_program.ExpectMessage(DialogResult.Yes, texts);
+				OfferingANewerVersion(form =>
+				{
+					Click(form, "Help.CheckforUpdates");
+					Pump(() => texts.Count > 0);
+				});
+				Assert.Contains("New version of EldaRen is available.", texts[0]);
+				Assert.True(Settings.Default.NewVersionDownloadTime > downloaded);
+			}
+			finally
+			{
+				Settings.Default.NewVersionDownloadTime = downloaded;
+			}
+		}
+
+		[Fact]
+		public void ProgressDialogClosesWhenItsRequestEndsUnderTheUpdateOffer()
+		{
+			// As at a start: the offer opens over the progress dialog of the element-set request and
+			// is answered only after that request has ended.
+			DateTime opened = DateTime.MaxValue;
+			_program.Expect(box =>
+			{
+				if (box.GetType().Name != "MessageBoxForm")
+					return false;
+				opened = opened == DateTime.MaxValue ? DateTime.Now : opened;
+				if (DateTime.Now - opened < TimeSpan.FromSeconds(4))
+					return false;
+				box.DialogResult = DialogResult.No;
+				box.Close();
+				return true;
+			});
+			OfferingANewerVersion(form =>
+			{
+				Click(form, "Help.CheckforUpdates");
+				new EldaRen.BGWorker.BGW().GetElementSetsNames();
+			});
+		}
+
+		/// <summary>Runs the action with the update check pointed at a server that offers 3.1.</summary>
+		private void OfferingANewerVersion(Action<DockForm> action)
+		{
 			using (TempFolder folder = new TempFolder())
 			{
 				string port = (int.Parse(ProgramFixture.Port("UPDATE_CHECK_SERVER_PORT", "8088")) + 100).ToString();
@@ -252,24 +298,14 @@ namespace EldaRen.Tests
 				File.WriteAllText(data, "<Update><LatestVersion>3.1.0.0</LatestVersion><DownloadUrl>ftp://127.0.0.1/EldaRen-3.1.zip</DownloadUrl></Update>");
 				_program.Server("UpdateCheckServer/start", "UPDATE_CHECK_SERVER_PORT=" + port, "UPDATE_CHECK_DATA=" + data);
 				string service = Settings.Default.EldaRen_UpdateCheck_UpdateCheck;
-				DateTime downloaded = Settings.Default.NewVersionDownloadTime;
 				try
 				{
 					Settings.Default["EldaRen_UpdateCheck_UpdateCheck"] = "http://127.0.0.1:" + port + "/UpdateCheck.asmx";
-					List<string> texts = new List<string>();
-					_program.ExpectMessage(DialogResult.Yes, texts);
-					_program.Run(form =>
-					{
-						Click(form, "Help.CheckforUpdates");
-						Pump(() => texts.Count > 0);
-					});
-					Assert.Contains("New version of EldaRen is available.", texts[0]);
-					Assert.True(Settings.Default.NewVersionDownloadTime > downloaded);
+					_program.Run(action);
 				}
 				finally
 				{
 					Settings.Default["EldaRen_UpdateCheck_UpdateCheck"] = service;
-					Settings.Default.NewVersionDownloadTime = downloaded;
 					_program.Server("UpdateCheckServer/stop", "UPDATE_CHECK_SERVER_PORT=" + port);
 				}
 			}

@@ -90,13 +90,14 @@ namespace EldaRen.BGWorker
             };
             // The completed handler runs on the thread that started the worker, which has no
             // message loop yet when RunWorkerAsync is called, so Invoke is used to reach the
-            // dialog.
+            // dialog. The dialog ends through its DialogResult: Close is ignored while another
+            // modal window (such as the update offer's message box) is open over it.
             worker.RunWorkerCompleted += (s, args) =>
             {
                 // cleanup 
                 progress = 10;
                 pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
-                pd.Close();
+                pd.DialogResult = DialogResult.OK;
             };
 
             worker.RunWorkerAsync();
@@ -174,7 +175,7 @@ namespace EldaRen.BGWorker
                 // cleanup 
                 if (progress < 100) progress += 25;
                 pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
-                pd.Close();
+                pd.DialogResult = DialogResult.OK;
             };
 
             worker.RunWorkerAsync();
@@ -242,7 +243,7 @@ namespace EldaRen.BGWorker
                 // cleanup 
                 if (progress < 100) progress += 25;
                 pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
-                pd.Close();
+                pd.DialogResult = DialogResult.OK;
             };
 
             worker.RunWorkerAsync();
