@@ -1,4 +1,5 @@
 // Stand-in for Actipro UIStudio Bar: BarManager, built on WinForms MenuStrip/ToolStrip/ContextMenuStrip.
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -400,12 +401,22 @@ namespace ActiproSoftware.UIStudio.Bar
             return null;
         }
 
-        /// <summary>Runs a command from its shortcut; false when it is disabled.</summary>
+        /// <summary>
+        /// Runs a command from its shortcut; false when it is disabled. The shortcut runs in a message
+        /// filter, outside the message loop's error handling, so its failure is passed on as a click's is.
+        /// </summary>
         internal bool RunShortcut(BarCommand command)
         {
             if (!command.Enabled)
                 return false;
-            Run(command, null);
+            try
+            {
+                Run(command, null);
+            }
+            catch (Exception ex)
+            {
+                Application.OnThreadException(ex);
+            }
             return true;
         }
 
