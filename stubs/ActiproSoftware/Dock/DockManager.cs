@@ -32,6 +32,7 @@ namespace ActiproSoftware.UIStudio.Dock
         private ToolWindow _slideWindow;
         private DocumentWindow _selectedDocument;
         private ToolWindow _focusedToolWindow;
+        private string _modifiedMarks;
 
         #endregion
 
@@ -737,6 +738,8 @@ namespace ActiproSoftware.UIStudio.Dock
                     _selectedDocument.Close(TabbedMdiWindowCloseReason.User);
             };
             _documentTabs.Items.Add(_documentClose);
+            Application.Idle += RefreshModifiedMarks;
+            host.Disposed += delegate { Application.Idle -= RefreshModifiedMarks; };
             _documentArea = new Panel();
             _documentArea.Dock = DockStyle.Fill;
             _documentArea.BackColor = SystemColors.AppWorkspace;
@@ -762,6 +765,22 @@ namespace ActiproSoftware.UIStudio.Dock
             foreach (DocumentWindow document in _documents)
                 _documentTabs.Items.Add(CreateTab(document, document == _selectedDocument));
             _documentTabs.Visible = _documents.Count > 0;
+            _modifiedMarks = ModifiedMarks();
+        }
+
+        /// <summary>
+        /// Shows the documents' Modified flags on their tabs once the host is idle, when one changed: a
+        /// window may keep its own Modified state without telling the manager.
+        /// </summary>
+        private void RefreshModifiedMarks(object sender, EventArgs e)
+        {
+            if (ModifiedMarks() != _modifiedMarks)
+                RefreshDocumentTabs();
+        }
+
+        private string ModifiedMarks()
+        {
+            return string.Concat(_documents.ConvertAll(delegate(DocumentWindow document) { return document.Modified ? "*" : "-"; }));
         }
 
         /// <summary>Shows a changed caption or Modified flag on the window's tab and title bar.</summary>
