@@ -61,13 +61,18 @@ namespace ActiproSoftware.SyntaxEditor
             });
         }
 
-        /// <summary>Replaces the whole lines of the selection through change and selects them.</summary>
+        /// <summary>
+        /// Replaces the whole lines of the selection through change and selects them. The selection's
+        /// length is taken from its text: the text box can report a longer SelectionLength once it spans
+        /// line breaks.
+        /// </summary>
         private void ChangeLines(Func<string, string> change)
         {
             string text = _textBox.Text;
+            int length = _textBox.SelectedText.Length;
             int start = _textBox.SelectionStart == 0 ? 0 : text.LastIndexOf('\n', _textBox.SelectionStart - 1) + 1;
-            int end = Math.Min(_textBox.SelectionStart + _textBox.SelectionLength, text.Length);
-            if (_textBox.SelectionLength > 0 && text[end - 1] == '\n')
+            int end = Math.Min(_textBox.SelectionStart + length, text.Length);
+            if (length > 0 && text[end - 1] == '\n')
                 end--;
             int lineEnd = text.IndexOf('\n', end);
             if (lineEnd < 0)
