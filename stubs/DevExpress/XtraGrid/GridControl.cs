@@ -371,9 +371,18 @@ namespace DevExpress.XtraGrid
                 _grid.OnMouseMove(e);
             }
 
+            /// <summary>
+            /// A left click on a row header (the indicator) goes to the view, which the base class does
+            /// not tell of it.
+            /// </summary>
             protected override void OnMouseClick(MouseEventArgs e)
             {
                 base.OnMouseClick(e);
+                HitTestInfo hit = HitTest(e.X, e.Y);
+                if (e.Button == MouseButtons.Left && hit.Type == DataGridViewHitTestType.RowHeader)
+                {
+                    View?.SurfaceRowHeaderClick(hit.RowIndex);
+                }
                 _grid.OnMouseClick(e);
             }
 

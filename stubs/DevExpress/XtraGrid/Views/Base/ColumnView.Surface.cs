@@ -563,6 +563,27 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
+        /// <summary>
+        /// A click on a row's indicator focuses the row and selects it alone, without opening an editor.
+        /// </summary>
+        internal void SurfaceRowHeaderClick(int rowIndex)
+        {
+            int handle = HandleAt(rowIndex);
+            if (handle == InvalidHandle)
+            {
+                return;
+            }
+            FocusCell(handle, null);
+            if (_focusedHandle != handle)
+            {
+                return;
+            }
+            BeginSelection();
+            Surface.ClearSelection();
+            SelectRow(handle);
+            EndSelection();
+        }
+
         internal void SurfaceCurrentCellChanged()
         {
             DataGridView grid = Surface;
