@@ -131,6 +131,30 @@ namespace EldaRen.Tests
 			return button != null;
 		}
 
+		/// <summary>Runs the action with the update check pointed at a server that offers 3.1.</summary>
+		private void OfferingANewerVersion(Action<DockForm> action)
+		{
+			using (TempFolder folder = new TempFolder())
+			{
+				string port = (int.Parse(ProgramFixture.Port("UPDATE_CHECK_SERVER_PORT", "8088")) + 100).ToString();
+				// Only http and https addresses go to the browser: this one is not opened.
+				string data = Path.Combine(folder.Path, "Updates.xml");
+				File.WriteAllText(data, "<Update><LatestVersion>3.1.0.0</LatestVersion><DownloadUrl>ftp://127.0.0.1/EldaRen-3.1.zip</DownloadUrl></Update>");
+				_program.Server("UpdateCheckServer/start", "UPDATE_CHECK_SERVER_PORT=" + port, "UPDATE_CHECK_DATA=" + data);
+				string service = Settings.Default.EldaRen_UpdateCheck_UpdateCheck;
+				try
+				{
+					Settings.Default["EldaRen_UpdateCheck_UpdateCheck"] = "http://127.0.0.1:" + port + "/UpdateCheck.asmx";
+					_program.Run(action);
+				}
+				finally
+				{
+					Settings.Default["EldaRen_UpdateCheck_UpdateCheck"] = service;
+					_program.Server("UpdateCheckServer/stop", "UPDATE_CHECK_SERVER_PORT=" + port);
+				}
+			}
+		}
+
 		#endregion
 
 		[Fact]
@@ -285,30 +309,6 @@ namespace EldaRen.Tests
 				Click(form, "Help.CheckforUpdates");
 				new EldaRen.BGWorker.BGW().GetElementSetsNames();
 			});
-		}
-
-		/// <summary>Runs the action with the update check pointed at a server that offers 3.1.</summary>
-		private void OfferingANewerVersion(Action<DockForm> action)
-		{
-			using (TempFolder folder = new TempFolder())
-			{
-				string port = (int.Parse(ProgramFixture.Port("UPDATE_CHECK_SERVER_PORT", "8088")) + 100).ToString();
-				// Only http and https addresses go to the browser: this one is not opened.
-				string data = Path.Combine(folder.Path, "Updates.xml");
-				File.WriteAllText(data, "<Update><LatestVersion>3.1.0.0</LatestVersion><DownloadUrl>ftp://127.0.0.1/EldaRen-3.1.zip</DownloadUrl></Update>");
-				_program.Server("UpdateCheckServer/start", "UPDATE_CHECK_SERVER_PORT=" + port, "UPDATE_CHECK_DATA=" + data);
-				string service = Settings.Default.EldaRen_UpdateCheck_UpdateCheck;
-				try
-				{
-					Settings.Default["EldaRen_UpdateCheck_UpdateCheck"] = "http://127.0.0.1:" + port + "/UpdateCheck.asmx";
-					_program.Run(action);
-				}
-				finally
-				{
-					Settings.Default["EldaRen_UpdateCheck_UpdateCheck"] = service;
-					_program.Server("UpdateCheckServer/stop", "UPDATE_CHECK_SERVER_PORT=" + port);
-				}
-			}
 		}
 
 		[Fact]
