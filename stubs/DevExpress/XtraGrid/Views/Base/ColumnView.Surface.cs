@@ -564,6 +564,27 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>
+        /// A click on a row's indicator focuses the row and selects it alone, without opening an editor.
+        /// </summary>
+        internal void SurfaceRowHeaderClick(int rowIndex)
+        {
+            int handle = HandleAt(rowIndex);
+            if (handle == InvalidHandle)
+            {
+                return;
+            }
+            FocusCell(handle, null);
+            if (_focusedHandle != handle)
+            {
+                return;
+            }
+            BeginSelection();
+            Surface.ClearSelection();
+            SelectRow(handle);
+            EndSelection();
+        }
+
+        /// <summary>
         /// The grid's own cell moves (Tab) post the open editor and commit a row that is left.
         /// </summary>
         internal void SurfaceCurrentCellChanged()
