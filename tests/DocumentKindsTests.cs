@@ -131,13 +131,14 @@ namespace EldaRen.Tests
         {
             using (TempFolder folder = new TempFolder())
             {
-                string packet = "<?xpacket begin=\"\uFEFF\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?><x:xmpmeta xmlns:x=\"adobe:ns:meta/\"><rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\"><rdf:Description rdf:about=\"\" xmlns:xmp=\"http://ns.adobe.com/xap/1.0/\"><xmp:CreatorTool>Old tool</xmp:CreatorTool></rdf:Description></rdf:RDF></x:xmpmeta>"
+                string packet = "<?xpacket begin=\"\uFEFF\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?><x:xmpmeta xmlns:x=\"adobe:ns:meta/\"><rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\"><rdf:Description rdf:about=\"\" xmlns:xmp=\"http://ns.adobe.com/xap/1.0/\" xmlns:dc=\"http://purl.org/dc/elements/1.1/\"><xmp:CreatorTool>Old tool</xmp:CreatorTool><dc:title><rdf:Alt><rdf:li xml:lang=\"x-default\">Title</rdf:li></rdf:Alt></dc:title></rdf:Description></rdf:RDF></x:xmpmeta>"
                     + new string(' ', 2048) + "<?xpacket end=\"w\"?>";
                 string path = folder.File("doc.pdf", "%PDF-1.4\n" + packet + "\n%%EOF\n");
                 long length = new FileInfo(path).Length;
 
                 Assert.Equal("New tool", ChangeAndReopen(path, "XML/RDF", "Old tool", "New tool").Value);
                 Assert.Equal(length, new FileInfo(path).Length);
+                Assert.Contains("xml:lang=\"x-default\">Title<", File.ReadAllText(path));
             }
         }
     }

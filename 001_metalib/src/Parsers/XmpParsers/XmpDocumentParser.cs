@@ -299,9 +299,22 @@ namespace metalib.Parsers.XmpParsers
 					continue;
 				}
 
-				if (!(arrEl.ItemIndex <= 0 || !this._xmp.XmpCore.DoesArrayItemExist(arrEl.XmpSchemaNS, arrEl.Name, arrEl.ItemIndex)) && (arrEl.XmpOptions | PropertyFlags.IsQualifier) == 0)
+				if (!(arrEl.ItemIndex <= 0 || !this._xmp.XmpCore.DoesArrayItemExist(arrEl.XmpSchemaNS, arrEl.Name, arrEl.ItemIndex)))
 				{
+					string itemLanguage;
+					PropertyFlags itemLanguageFlags;
+
+					_xmp.XmpCore.GetQualifier(arrEl.XmpSchemaNS, string.Format("{0}[{1}]", arrEl.Name, arrEl.ItemIndex), "http://www.w3.org/XML/1998/namespace", "lang", out itemLanguage, out itemLanguageFlags);
 					_xmp.XmpCore.SetArrayItem(arrEl.XmpSchemaNS, arrEl.Name, arrEl.ItemIndex, arrEl.Value, PropertyFlags.None);
+
+					// The item keeps the xml:lang it has in the file (x-default too, which no
+					// Language names) unless another language was chosen for it.
+					Language fileLanguage = Language.CreateByName(itemLanguage);
+
+					if (itemLanguage == null || !(fileLanguage.Equals(Language.None) || fileLanguage.Equals(arrEl.Language)))
+					{
+						itemLanguage = arrEl.Language.ISO639Code;
+					}
 
 					if ((arrEl.XmpOptions & PropertyFlags.IsQualifier) != 0)
 					{
@@ -311,7 +324,7 @@ namespace metalib.Parsers.XmpParsers
 							string.Format("{0}[{1}]", arrEl.Name, arrEl.ItemIndex),
 							"http://www.w3.org/XML/1998/namespace",
 							"lang",
-							arrEl.Language.ISO639Code,
+							itemLanguage,
 							PropertyFlags.None
 						);
 					}
