@@ -80,11 +80,13 @@ namespace EldaRen.Tests
                 Assert.Equal("New caption", ChangeAndReopen(path, "EXIF/IPTC", "Old caption\0", "New caption").Value);
                 Assert.Equal(new[] { path }, Directory.GetFiles(folder.Path));
                 Assert.Equal(picture, ReadPictureData(path));
+                Assert.Equal(new[] { "ImageDescription=New caption", "Orientation=6" }, BaseDocument.Open(new Uri(path)).Parser.ExtractMetaTags().Elements.Select(el => el.Name + "=" + el.Value));
             }
         }
 
         /// <summary>
-        /// An 8x8 JPEG with an Exif segment holding ImageDescription (tag 0x010E).
+        /// An 8x8 JPEG with a big-endian (Motorola) Exif segment holding ImageDescription (tag
+        /// 0x010E) and Orientation 6 (tag 0x0112).
         /// </summary>
         private static byte[] CreateJpegWithDescription(string description)
         {
@@ -98,14 +100,10 @@ namespace EldaRen.Tests
             byte[] text = Encoding.ASCII.GetBytes(description + "\0");
             MemoryStream segment = new MemoryStream();
             BinaryWriter writer = new BinaryWriter(segment);
-            writer.Write(Encoding.ASCII.GetBytes("Exif\0\0II"));
-            writer.Write((short)42);
-            writer.Write(8);
-            writer.Write((short)1);
-            writer.Write((short)0x010E);
-            writer.Write((short)2);
-            writer.Write(text.Length);
-            writer.Write(26);
+            writer.Write(Encoding.ASCII.GetBytes("Exif\0\0MM"));
+            writer.Write(new byte[] { 0, 42, 0, 0, 0, 8, 0, 2 });
+            writer.Write(new byte[] { 0x01, 0x0E, 0, 2, 0, 0, 0, (byte)text.Length, 0, 0, 0, 38 });
+            writer.Write(new byte[] { 0x01, 0x12, 0, 3, 0, 0, 0, 1, 0, 6, 0, 0 });
             writer.Write(0);
             writer.Write(text);
             int length = (int)segment.Length + 2;

@@ -22,6 +22,18 @@ namespace metalib.Parsers.ImageParser
 
         private string _imgPath;
 
+        /// <summary>
+        /// System.Drawing gives a JPEG's values in the byte order of its Exif segment, which is
+        /// Motorola order when this is set; the converters read and write little-endian values.
+        /// </summary>
+        private readonly bool _bigEndian;
+
+        /// <summary>
+        /// The items whose value was changed since the last save, by tag id; a TIFF is saved by
+        /// writing only these.
+        /// </summary>
+        private readonly Dictionary<int, PropertyItem> _editedItems = new Dictionary<int, PropertyItem>();
+
         #endregion
 
         #region ctors
@@ -33,6 +45,7 @@ namespace metalib.Parsers.ImageParser
         public ExifManager(string imgPath) : this(LoadImage(imgPath))
         {
             ImagePath = imgPath;
+            _bigEndian = JpegExifWriter.IsBigEndian(File.ReadAllBytes(imgPath));
         }
 
         private ExifManager(Image img)
@@ -82,17 +95,20 @@ namespace metalib.Parsers.ImageParser
             // Items whose id has no name in Translation are skipped. A type code with no converter
             // throws NotImplementedException, which is not caught here and reaches the caller.
             List<ImageElementItem> imgElements = new List<ImageElementItem>();
+            // System.Drawing adds tags that a JPEG's Exif segment does not hold (ExifVersion,
+            // ColorSpace and others); only the file's own are listed.
+            List<int> jpegTagIds = InnerImage.RawFormat.Equals(ImageFormat.Jpeg) ? JpegExifWriter.ReadTagIds(File.ReadAllBytes(ImagePath)) : null;
             ////fetch propertys
             foreach (PropertyItem i in InnerImage.PropertyItems)
             {                
-                if (i.Value != null)
+                if (i.Value != null && (jpegTagIds == null || jpegTagIds.Contains(i.Id)))
                 {
                     //get converter from ConverterFactory
                     var converter = GetConverter(i);
 
                     // create meta data object
                     var propertyName = GetPropertyName(i.Id);
-                    var strValue = converter.GetStringValue(i.Value);
+                    var strValue = converter.GetStringValue(_bigEndian ? TiffExifWriter.SwapByteOrder(i.Type, i.Value) : i.Value);
 
                     if (!String.IsNullOrEmpty(propertyName))
                         imgElements.Add(new ImageElementItem(propertyName, strValue, i));
@@ -151,6 +167,16 @@ namespace metalib.Parsers.ImageParser
                 return;
             }
 
+            // System.Drawing cannot save a TIFF (libgdiplus crashes), so the edited tags are
+            // written into its first IFD.
+            if (InnerImage.RawFormat.Equals(ImageFormat.Tiff))
+            {
+                ReleaseInnerImage();
+                TiffExifWriter.Write(ImagePath, new List<PropertyItem>(_editedItems.Values).ToArray());
+                _editedItems.Clear();
+                return;
+            }
+
             // save bitmap to temporary file
             string tmpFile = ImagePath + ".tmp";
             InnerImage.Save(tmpFile);
@@ -191,7 +217,8 @@ namespace metalib.Parsers.ImageParser
                 ExifMetaTagValueConverter converter = GetConverter(type, prId);
 
                 // set property item's new value
-                this.SetExifMetaTag(prId, converter.GetBytesValue(newValue));
+                byte[] bytes = converter.GetBytesValue(newValue);
+                this.SetExifMetaTag(prId, _bigEndian ? TiffExifWriter.SwapByteOrder(type, bytes) : bytes);
             }
             catch (NotImplementedException)
             {
@@ -203,6 +230,10 @@ namespace metalib.Parsers.ImageParser
             // GetPropertyItem throws ArgumentException when the image has no item with this id, so
             // this only changes existing tags. Len is kept equal to the new byte count.
             PropertyItem propertyItem = InnerImage.GetPropertyItem(prId);
+            if (!System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(propertyItem.Value, newValue))
+            {
+                _editedItems[prId] = propertyItem;
+            }
             propertyItem.Len = newValue.Length;
             propertyItem.Value = newValue;
             InnerImage.SetPropertyItem(propertyItem);

@@ -9,7 +9,8 @@ namespace metalib.Parsers.ImageParser
     /// Writes an image's property items into the Exif segment of its JPEG file, leaving the
     /// compressed picture and every other segment as they are. Tags go to the TIFF IFD0, the Exif
     /// IFD or the GPS IFD by their id; thumbnail and other GDI+-only items (0x5000-0x5FFF) are
-    /// left out.
+    /// left out, and so are tags the old segment did not hold (System.Drawing adds some). The
+    /// segment keeps the old one's byte order, which is also the order of the items' values.
     /// </summary>
     internal static class JpegExifWriter
     {
@@ -22,7 +23,7 @@ namespace metalib.Parsers.ImageParser
         /// <summary>
         /// Bytes per value of each TIFF type code.
         /// </summary>
-        private static readonly int[] TypeSizes = { 1, 1, 1, 2, 4, 8, 1, 1, 2, 4, 8, 4, 8 };
+        internal static readonly int[] TypeSizes = { 1, 1, 1, 2, 4, 8, 1, 1, 2, 4, 8, 4, 8 };
 
         #endregion Fields
 
@@ -35,7 +36,7 @@ namespace metalib.Parsers.ImageParser
             {
                 // SOI, then the new Exif segment, then every segment but the old Exif one.
                 output.Write(jpeg, 0, 2);
-                byte[] exif = CreateExifSegment(items);
+                byte[] exif = CreateExifSegment(items, ReadTagIds(jpeg), IsBigEndian(jpeg));
                 output.Write(new byte[] { 0xFF, 0xE1, (byte)((exif.Length + 2) >> 8), (byte)(exif.Length + 2) }, 0, 4);
                 output.Write(exif, 0, exif.Length);
 
@@ -56,15 +57,71 @@ namespace metalib.Parsers.ImageParser
             }
         }
 
+        /// <summary>
+        /// Whether the JPEG's Exif segment is in Motorola byte order ("MM"); false without one.
+        /// </summary>
+        public static bool IsBigEndian(byte[] jpeg)
+        {
+            int header = FindTiffHeader(jpeg);
+            return header >= 0 && jpeg[header] == (byte)'M';
+        }
+
+        /// <summary>
+        /// The tag ids of the Exif segment's IFD0 and of the Exif and GPS IFDs it points to.
+        /// </summary>
+        public static List<int> ReadTagIds(byte[] jpeg)
+        {
+            List<int> ids = new List<int>();
+            int header = FindTiffHeader(jpeg);
+            bool bigEndian = IsBigEndian(jpeg);
+            List<int> ifds = new List<int>();
+            if (header >= 0)
+            {
+                ifds.Add(TiffExifWriter.ReadInt(jpeg, header + 4, 4, bigEndian));
+            }
+            for (int i = 0; i < ifds.Count; i++)
+            {
+                int ifd = header + ifds[i];
+                for (int entry = ifd + 2; entry < ifd + 2 + 12 * TiffExifWriter.ReadInt(jpeg, ifd, 2, bigEndian); entry += 12)
+                {
+                    int id = TiffExifWriter.ReadInt(jpeg, entry, 2, bigEndian);
+                    ids.Add(id);
+                    if (id == ExifIfdPointer || id == GpsIfdPointer)
+                    {
+                        ifds.Add(TiffExifWriter.ReadInt(jpeg, entry + 8, 4, bigEndian));
+                    }
+                }
+            }
+            return ids;
+        }
+
         #endregion Public methods
 
         #region Private methods
 
         /// <summary>
-        /// "Exif\0\0" and a little-endian TIFF structure: IFD0, then the Exif IFD and the GPS IFD
-        /// it points to.
+        /// Where the TIFF header of the Exif segment starts, or -1 when the JPEG has none.
         /// </summary>
-        private static byte[] CreateExifSegment(PropertyItem[] items)
+        private static int FindTiffHeader(byte[] jpeg)
+        {
+            int position = 2;
+            while (position + 4 <= jpeg.Length && jpeg[position] == 0xFF && jpeg[position + 1] != 0xDA)
+            {
+                int length = (jpeg[position + 2] << 8) | jpeg[position + 3];
+                if (jpeg[position + 1] == 0xE1 && length >= 16 && Encoding.ASCII.GetString(jpeg, position + 4, 4) == "Exif")
+                {
+                    return position + 10;
+                }
+                position += length + 2;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// "Exif\0\0" and a TIFF structure in the given byte order: IFD0, then the Exif IFD and the
+        /// GPS IFD it points to.
+        /// </summary>
+        private static byte[] CreateExifSegment(PropertyItem[] items, List<int> ids, bool bigEndian)
         {
             List<PropertyItem> image = new List<PropertyItem>();
             List<PropertyItem> exif = new List<PropertyItem>();
@@ -72,7 +129,7 @@ namespace metalib.Parsers.ImageParser
             foreach (PropertyItem item in items)
             {
                 if (item.Id == ExifIfdPointer || item.Id == GpsIfdPointer || item.Id == InteroperabilityIfdPointer
-                    || (item.Id >= 0x5000 && item.Id <= 0x5FFF) || item.Type >= TypeSizes.Length || item.Value == null)
+                    || (item.Id >= 0x5000 && item.Id <= 0x5FFF) || item.Type >= TypeSizes.Length || item.Value == null || !ids.Contains(item.Id))
                 {
                     continue;
                 }
@@ -91,33 +148,33 @@ namespace metalib.Parsers.ImageParser
                 }
             }
 
-            List<KeyValuePair<int, byte[]>> pointers = new List<KeyValuePair<int, byte[]>>();
+            List<KeyValuePair<int, int>> pointers = new List<KeyValuePair<int, int>>();
             int imageSize = GetIfdSize(image, (exif.Count > 0 ? 1 : 0) + (gps.Count > 0 ? 1 : 0));
             int exifOffset = 8 + imageSize;
             int gpsOffset = exifOffset + (exif.Count > 0 ? GetIfdSize(exif, 0) : 0);
             if (exif.Count > 0)
             {
-                pointers.Add(new KeyValuePair<int, byte[]>(ExifIfdPointer, System.BitConverter.GetBytes(exifOffset)));
+                pointers.Add(new KeyValuePair<int, int>(ExifIfdPointer, exifOffset));
             }
             if (gps.Count > 0)
             {
-                pointers.Add(new KeyValuePair<int, byte[]>(GpsIfdPointer, System.BitConverter.GetBytes(gpsOffset)));
+                pointers.Add(new KeyValuePair<int, int>(GpsIfdPointer, gpsOffset));
             }
 
             using (MemoryStream stream = new MemoryStream())
-            using (BinaryWriter writer = new BinaryWriter(stream))
+            using (BinaryWriter writer = bigEndian ? new TiffExifWriter.BigEndianWriter(stream) : new BinaryWriter(stream))
             {
-                writer.Write(Encoding.ASCII.GetBytes("Exif\0\0II"));
+                writer.Write(Encoding.ASCII.GetBytes(bigEndian ? "Exif\0\0MM" : "Exif\0\0II"));
                 writer.Write((short)42);
                 writer.Write(8);
                 WriteIfd(writer, image, pointers, 8);
                 if (exif.Count > 0)
                 {
-                    WriteIfd(writer, exif, new List<KeyValuePair<int, byte[]>>(), exifOffset);
+                    WriteIfd(writer, exif, new List<KeyValuePair<int, int>>(), exifOffset);
                 }
                 if (gps.Count > 0)
                 {
-                    WriteIfd(writer, gps, new List<KeyValuePair<int, byte[]>>(), gpsOffset);
+                    WriteIfd(writer, gps, new List<KeyValuePair<int, int>>(), gpsOffset);
                 }
                 return stream.ToArray();
             }
@@ -144,7 +201,7 @@ namespace metalib.Parsers.ImageParser
         /// Writes the IFD that starts at offset (from the TIFF header) with its entries by tag id
         /// and its pointer entries (type LONG).
         /// </summary>
-        private static void WriteIfd(BinaryWriter writer, List<PropertyItem> items, List<KeyValuePair<int, byte[]>> pointers, int offset)
+        private static void WriteIfd(BinaryWriter writer, List<PropertyItem> items, List<KeyValuePair<int, int>> pointers, int offset)
         {
             List<KeyValuePair<int, PropertyItem>> entries = new List<KeyValuePair<int, PropertyItem>>();
             items.ForEach(item => entries.Add(new KeyValuePair<int, PropertyItem>(item.Id, item)));
