@@ -34,11 +34,11 @@ namespace metalib.Parsers.ImageParser
             byte[] jpeg = File.ReadAllBytes(jpegPath);
             using (MemoryStream output = new MemoryStream())
             {
-                // SOI, then the new Exif segment, then every segment but the old Exif one.
+                // SOI, then every segment but the old Exif one, with the new Exif segment in the
+                // old one's place (right after SOI when there was none).
                 output.Write(jpeg, 0, 2);
                 byte[] exif = CreateExifSegment(items, ReadTagIds(jpeg), IsBigEndian(jpeg));
-                output.Write(new byte[] { 0xFF, 0xE1, (byte)((exif.Length + 2) >> 8), (byte)(exif.Length + 2) }, 0, 4);
-                output.Write(exif, 0, exif.Length);
+                int exifPosition = FindTiffHeader(jpeg) < 0 ? 2 : FindTiffHeader(jpeg) - 10;
 
                 int position = 2;
                 // Segments with a length run up to the start of the scan (SOS), which runs to the end.
@@ -46,6 +46,11 @@ namespace metalib.Parsers.ImageParser
                 {
                     int length = (jpeg[position + 2] << 8) | jpeg[position + 3];
                     bool isExif = jpeg[position + 1] == 0xE1 && length >= 6 && Encoding.ASCII.GetString(jpeg, position + 4, 4) == "Exif";
+                    if (position == exifPosition)
+                    {
+                        output.Write(new byte[] { 0xFF, 0xE1, (byte)((exif.Length + 2) >> 8), (byte)(exif.Length + 2) }, 0, 4);
+                        output.Write(exif, 0, exif.Length);
+                    }
                     if (!isExif)
                     {
                         output.Write(jpeg, position, length + 2);
