@@ -29,8 +29,8 @@ namespace metalib.Parsers.ImageParser
         private readonly bool _bigEndian;
 
         /// <summary>
-        /// The items whose value was changed since the last save, by tag id; a TIFF is saved by
-        /// writing only these.
+        /// The items whose value was changed, by tag id; a TIFF is saved by writing only these,
+        /// and they are forgotten then.
         /// </summary>
         private readonly Dictionary<int, PropertyItem> _editedItems = new Dictionary<int, PropertyItem>();
 
