@@ -119,6 +119,21 @@ namespace EldaRen.Tests
             view.SelectRow(view.FocusedRowHandle);
         }
 
+        /// <summary>Adds a row through the new-item row and commits it.</summary>
+        private static void AddRow(GridView view, string name, string content)
+        {
+            view.AddNewRow();
+            view.FocusedColumn = view.Columns["name"];
+            view.ShowEditor();
+            view.ActiveEditor.Text = name;
+            view.CloseEditor();
+            view.FocusedColumn = view.Columns["content"];
+            view.ShowEditor();
+            view.ActiveEditor.Text = content;
+            view.CloseEditor();
+            Assert.True(view.UpdateCurrentRow());
+        }
+
         private static void Focus(GridView view, int rowHandle, string column)
         {
             view.FocusedRowHandle = rowHandle;
@@ -192,16 +207,7 @@ namespace EldaRen.Tests
                 EldaRen.Properties.Settings.Default.MetadataEditorNewItemRowPosition = NewItemRowPosition.Bottom;
                 Assert.Equal(NewItemRowPosition.Bottom, view.OptionsView.NewItemRowPosition);
                 EldaRen.Properties.Settings.Default.MetadataEditorNewItemRowPosition = position;
-                view.AddNewRow();
-                view.FocusedColumn = view.Columns["name"];
-                view.ShowEditor();
-                view.ActiveEditor.Text = "Source";
-                view.CloseEditor();
-                view.FocusedColumn = view.Columns["content"];
-                view.ShowEditor();
-                view.ActiveEditor.Text = "http://y.org/";
-                view.CloseEditor();
-                Assert.True(view.UpdateCurrentRow());
+                AddRow(view, "Source", "http://y.org/");
                 Assert.True(Click(form, "File", "Save"));
             });
             string saved = File.ReadAllText(path);
@@ -287,16 +293,7 @@ namespace EldaRen.Tests
             {
                 IDocumentWindow window = Open(form, path);
                 GridView view = window.CurrentGridView;
-                view.AddNewRow();
-                view.FocusedColumn = view.Columns["name"];
-                view.ShowEditor();
-                view.ActiveEditor.Text = "Keywords";
-                view.CloseEditor();
-                view.FocusedColumn = view.Columns["content"];
-                view.ShowEditor();
-                view.ActiveEditor.Text = "alpha";
-                view.CloseEditor();
-                Assert.True(view.UpdateCurrentRow());
+                AddRow(view, "Keywords", "alpha");
                 Assert.True(Click(form, "File", "Save"));
                 Focus(view, RowOf(view, "Keywords"), "content");
                 view.ActiveEditor.Text = "beta";
