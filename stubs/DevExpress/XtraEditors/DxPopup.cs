@@ -1,6 +1,7 @@
 // Stand-in helper for the DevExpress editor pop-ups: drop-down lists, memo and calendar pop-ups.
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Repository;
 
@@ -35,9 +36,16 @@ namespace DevExpress.XtraEditors
             dropDown.Padding = Padding.Empty;
             dropDown.Items.Add(host);
             OpenCount++;
-            // The closed drop-down is not disposed: Mono's message loop may still hold it as its
-            // keyboard capture and reads its handle on the next click.
-            dropDown.Closed += delegate { OpenCount--; };
+            // Mono's message loop hands every key to the open drop-down first, as its keyboard capture:
+            // all but Escape are left to the content (the list's arrows and Enter), and as Close keeps
+            // the capture, which would swallow every key (Enter and Tab to the editor too) until the
+            // next click, the closed drop-down lets go of it.
+            dropDown.PreviewKeyDown += delegate(object sender, PreviewKeyDownEventArgs e) { e.IsInputKey = e.KeyCode != Keys.Escape; };
+            dropDown.Closed += delegate
+            {
+                OpenCount--;
+                typeof(ToolStrip).GetProperty("KeyboardActive", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(dropDown, false);
+            };
             dropDown.Show(owner, new Point(below.Left, below.Bottom));
             content.Focus();
             return dropDown;
