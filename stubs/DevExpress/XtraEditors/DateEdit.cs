@@ -83,7 +83,6 @@ namespace DevExpress.XtraEditors
             {
                 dateEdit.DateTime = e.Start;
                 dropDown.Close();
-                dateEdit.FocusEditor();
             };
         }
         #endregion

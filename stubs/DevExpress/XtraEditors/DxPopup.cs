@@ -39,12 +39,21 @@ namespace DevExpress.XtraEditors
             // Mono's message loop hands every key to the open drop-down first, as its keyboard capture:
             // all but Escape are left to the content (the list's arrows and Enter), and as Close keeps
             // the capture, which would swallow every key (Enter and Tab to the editor too) until the
-            // next click, the closed drop-down lets go of it.
+            // next click, the closed drop-down lets go of it and gives the keys back to its owner.
             dropDown.PreviewKeyDown += delegate(object sender, PreviewKeyDownEventArgs e) { e.IsInputKey = e.KeyCode != Keys.Escape; };
             dropDown.Closed += delegate
             {
                 OpenCount--;
                 typeof(ToolStrip).GetProperty("KeyboardActive", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(dropDown, false);
+                BaseEdit editor = owner as BaseEdit;
+                if (editor != null)
+                {
+                    editor.FocusEditor();
+                }
+                else
+                {
+                    owner.Focus();
+                }
             };
             dropDown.Show(owner, new Point(below.Left, below.Bottom));
             content.Focus();

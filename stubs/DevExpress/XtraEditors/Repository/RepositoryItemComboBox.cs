@@ -74,7 +74,6 @@ namespace DevExpress.XtraEditors.Repository
             DxPopup.ShowList(editor, editor.ClientRectangle, this, delegate(object item)
             {
                 editor.Text = item.ToString();
-                editor.FocusEditor();
             });
         }
 

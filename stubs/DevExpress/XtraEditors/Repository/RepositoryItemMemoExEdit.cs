@@ -32,11 +32,7 @@ namespace DevExpress.XtraEditors.Repository
             memo.Size = new Size(System.Math.Max(editor.Width, 320), 160);
             memo.Text = editor.Text;
             ToolStripDropDown dropDown = DxPopup.Show(editor, memo, null);
-            dropDown.Closed += delegate
-            {
-                editor.Text = memo.Text;
-                editor.FocusEditor();
-            };
+            dropDown.Closed += delegate { editor.Text = memo.Text; };
         }
         #endregion
     }
