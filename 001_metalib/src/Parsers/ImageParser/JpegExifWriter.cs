@@ -38,7 +38,8 @@ namespace metalib.Parsers.ImageParser
                 // old one's place (right after SOI when there was none).
                 output.Write(jpeg, 0, 2);
                 byte[] exif = CreateExifSegment(items, ReadTagIds(jpeg), IsBigEndian(jpeg));
-                int exifPosition = FindTiffHeader(jpeg) < 0 ? 2 : FindTiffHeader(jpeg) - 10;
+                int header = FindTiffHeader(jpeg);
+                int exifPosition = header < 0 ? 2 : header - 10;
 
                 int position = 2;
                 // Segments with a length run up to the start of the scan (SOS), which runs to the end.
