@@ -43,6 +43,9 @@ namespace DevExpress.XtraGrid.Printing
         internal void Print(IWin32Window owner)
         {
             CheckPrinter();
+            // Mono's dialog leaves its status controller on the document, with which the preview
+            // would print to the printer: the document gets its own back.
+            PrintController controller = _document.PrintController;
             using (PrintDialog dialog = new PrintDialog())
             {
                 dialog.Document = _document;
@@ -52,6 +55,7 @@ namespace DevExpress.XtraGrid.Printing
                     _document.Print();
                 }
             }
+            _document.PrintController = controller;
         }
 
         internal void ShowPrintPreview(IWin32Window owner)
