@@ -564,7 +564,8 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>
-        /// A click on a row's indicator focuses the row and selects it alone, without opening an editor.
+        /// A click on a row's indicator gives the grid the focus, as a click on a cell does, and focuses
+        /// the row and selects it alone, without opening an editor.
         /// </summary>
         internal void SurfaceRowHeaderClick(int rowIndex)
         {
@@ -578,9 +579,12 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 return;
             }
+            Surface.Focus();
             BeginSelection();
             Surface.ClearSelection();
             SelectRow(handle);
+            // FocusCell has moved the surface's selection unannounced: the commands hear of it now.
+            _selectionChanged = true;
             EndSelection();
         }
 
