@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using metalib;
 using metalib.Documents;
 using Xunit;
@@ -37,6 +40,32 @@ namespace EldaRen.Tests
                 Assert.Contains("<meta name=\"keywords\" lang=\"en\" content=\"a, b\">", saved);
                 HtmlMetaElement reread = (HtmlMetaElement)BaseDocument.Open(new Uri(path)).Parser.ExtractMetaTags().Elements.First();
                 Assert.Equal("New & better", reread.Content);
+            }
+        }
+
+        [Fact]
+        public void PageOverHttpIsReadFromItsDownloadedCopy()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            using (HttpListener server = new HttpListener())
+            {
+                server.Prefixes.Add(url);
+                server.Start();
+                server.BeginGetContext(request =>
+                {
+                    HttpListenerResponse response = server.EndGetContext(request).Response;
+                    byte[] page = Encoding.UTF8.GetBytes(Page);
+                    response.OutputStream.Write(page, 0, page.Length);
+                    response.Close();
+                }, null);
+
+                BaseDocument document = BaseDocument.Open(new Uri(url + "page.htm"));
+
+                Assert.Equal(Page, File.ReadAllText(document.Storage.LocalCopyPath));
+                Assert.Equal("Old text", document.Parser.ExtractMetaTags().Elements.First().Value);
             }
         }
 

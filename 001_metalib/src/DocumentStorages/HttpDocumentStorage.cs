@@ -25,12 +25,13 @@ namespace metalib.DocumentStorages
 
             // GetTempFileName creates an empty file, so OpenWrite below starts from zero length
             // and leaves no stale bytes.
-            LocalCopyPath = Path.GetTempFileName();
+            string localCopy = Path.GetTempFileName();
+            LocalCopyPath = localCopy;
             WebRequest webRequest = WebRequest.Create(Url);
             webRequest.Credentials = CredentialCache.DefaultCredentials;
             using (WebResponse webResponse = webRequest.GetResponse())
             using (Stream source = webResponse.GetResponseStream())
-            using (Stream destination = File.OpenWrite(LocalCopyPath))
+            using (Stream destination = File.OpenWrite(localCopy))
             {
                 const int BUFFER_SIZE = 1024 * 64;
                 byte[] buffer = new byte[BUFFER_SIZE];
