@@ -26,8 +26,8 @@ namespace metalib.Settings
         }
 
         /// <summary>
-        /// Null or empty values are written as empty elements. Every failure is swallowed, so the
-        /// caller gets no sign that the file was not written.
+        /// Null or empty values are written as empty elements. A failure to write the file is
+        /// thrown to the caller.
         /// </summary>
         public void WriteProjectRecord(string projectName, string projectRootPath, string projectUri, string projectElementSet)
         {
@@ -133,6 +133,7 @@ namespace metalib.Settings
             }
             catch
             { 
+                throw;
             }
         }
 
@@ -147,7 +148,7 @@ namespace metalib.Settings
         /// <summary>
         /// Reads the four elements in fixed order. An element whose name does not match at its
         /// position is skipped, and its field keeps its previous value. A missing file or malformed
-        /// XML is swallowed by the outer catch.
+        /// XML is thrown to the caller.
         /// </summary>
         public void LoadProjectRecord(string fileName)
         {
@@ -168,7 +169,7 @@ namespace metalib.Settings
                     strFileLocation = fileName;
                 }
 
-                FileStream cFs = new FileStream(strFileLocation, FileMode.Open);
+                FileStream cFs = new FileStream(strFileLocation, FileMode.Open, FileAccess.Read);
                 XmlTextReader cXtrReader = new XmlTextReader(cFs);
                 // With no resolver, DTDs and external entities in the file are not fetched.
                 cXtrReader.XmlResolver = null;
@@ -214,6 +215,7 @@ namespace metalib.Settings
                 }
 				catch (Exception)
 				{
+					throw;
 				}
 				finally
                 {
@@ -226,6 +228,7 @@ namespace metalib.Settings
             }
             catch
             { 
+                throw;
             }
         }
 
@@ -328,7 +331,7 @@ namespace metalib.Settings
         {
             get
             {
-                return (_projectRootPath.EndsWith("\\")?_projectFilePath + _projectName : _projectFilePath + "\\" + _projectName);
+                return (_projectFilePath.EndsWith("\\")?_projectFilePath + _projectName : _projectFilePath + "\\" + _projectName);
             }
         }
 
