@@ -350,12 +350,9 @@ namespace metalib.DocumentStorages
 				XmlElement elId = containerDoc.CreateElement("Field");
 				elId.SetAttribute("Name", "ID");
 
-				// When a file exists, the ID field is left empty and the FileRef field below,
-				// holding the absolute file URL, identifies the item.
-				if (FileRef == null)
-				{
-					elId.InnerText = ListItem.Id;
-				}
+				// The ID field identifies the item. When a file exists, the FileRef field below
+				// holds its absolute file URL as well.
+				elId.InnerText = ListItem.Id;
 
 				methodNode.AppendChild(elId);
 
@@ -440,38 +437,40 @@ namespace metalib.DocumentStorages
 			{
 				CheckOut(true);
 
-				HttpWebRequest uploadRequest = (HttpWebRequest)WebRequest.Create(FileUri);
-
-				uploadRequest.Credentials = ListItem.List.Web.Browser.Credentials;
-				uploadRequest.PreAuthenticate = true;
-				uploadRequest.CookieContainer = new CookieContainer();
-				// The local copy is sent whole as the new file content.
-				uploadRequest.Method = "PUT";
-				uploadRequest.ContentType = "text/plain";
-
-				using (Stream strm = uploadRequest.GetRequestStream())
-				using (FileStream file = File.OpenRead(LocalCopyPath))
-				{
-					byte[] buffer = new byte[65536];
-					int read;
-
-					while ((read = file.Read(buffer, 0, buffer.Length)) > 0)
-					{
-						strm.Write(buffer, 0, read);
-					}
-				}
-
-				// The response is closed only to release the connection.
-				WebResponse resp = uploadRequest.GetResponse();
-				resp.Close();
-
 				try
 				{
+					HttpWebRequest uploadRequest = (HttpWebRequest)WebRequest.Create(FileUri);
+
+					uploadRequest.Credentials = ListItem.List.Web.Browser.Credentials;
+					uploadRequest.PreAuthenticate = true;
+					uploadRequest.CookieContainer = new CookieContainer();
+					// The local copy is sent whole as the new file content.
+					uploadRequest.Method = "PUT";
+					uploadRequest.ContentType = "text/plain";
+
+					using (Stream strm = uploadRequest.GetRequestStream())
+					using (FileStream file = File.OpenRead(LocalCopyPath))
+					{
+						byte[] buffer = new byte[65536];
+						int read;
+
+						while ((read = file.Read(buffer, 0, buffer.Length)) > 0)
+						{
+							strm.Write(buffer, 0, read);
+						}
+					}
+
+					// The response is closed only to release the connection.
+					WebResponse resp = uploadRequest.GetResponse();
+					resp.Close();
+
 					CheckIn();
 				}
-				catch (SoapException)
+				catch (Exception)
 				{
+					// A failed upload or check-in undoes the checkout, and Save fails with it.
 					UndoCheckOut();
+					throw;
 				}
 			}
 
