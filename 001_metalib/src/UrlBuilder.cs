@@ -66,6 +66,7 @@ namespace metalib
         
         public UrlBuilder(string scheme,string host, int port, string path,string extraValue):base(scheme,host,port,path,extraValue)
         {
+            PopulateQueryString();
         }
 
 
