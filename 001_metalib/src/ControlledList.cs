@@ -77,6 +77,7 @@ namespace metalib
 
 			ControlledList ctrList = new ControlledList();
 			ctrList._id = serverList.ID;
+			ctrList._name = serverList.Name;
 			ctrList._items = new List<string>(serverList.Items);
 
 			return ctrList;
