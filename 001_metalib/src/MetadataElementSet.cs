@@ -283,7 +283,7 @@ namespace metalib
         {
             try
             {
-                XmlSerializer serializer = new XmlSerializer(typeof(object));
+                XmlSerializer serializer = new XmlSerializer(mes.GetType());
                 using (Stream stream = new FileStream(filename, FileMode.Create))
                 {
                     XmlWriter writer = new XmlTextWriter(stream, Encoding.Unicode);
