@@ -22,10 +22,15 @@ namespace metalib.Parsers
             OpenDocument();
 
             List<IMetadataElement> listMetadataElement = new List<IMetadataElement>();
-            ExtractMetaTagsFromProperties(listMetadataElement, BuiltInDocumentProperties, false);
-            ExtractMetaTagsFromProperties(listMetadataElement, CustomDocumentProperties, true);
-
-            CloseDocument();
+            try
+            {
+                ExtractMetaTagsFromProperties(listMetadataElement, BuiltInDocumentProperties, false);
+                ExtractMetaTagsFromProperties(listMetadataElement, CustomDocumentProperties, true);
+            }
+            finally
+            {
+                CloseDocument();
+            }
 
             MetadataTagsContainer result = ExtractMetaTags(listMetadataElement, MetadataTagsContainer.MetaElementsType.Office);
             return result;
@@ -52,17 +57,22 @@ namespace metalib.Parsers
         public override void UpdateMetaTags(IEnumerable<IMetadataElement> metaTags, IEnumerable<IMetadataElement> deletedMetaTags)
         {
             OpenDocument();
+            try
+            {
+                var newValues = ConvertToValuesDictionary(metaTags);
+                var propertiesToSave = new List<string>(newValues.Keys);
 
-            var newValues = ConvertToValuesDictionary(metaTags);
-            var propertiesToSave = new List<string>(newValues.Keys);
+                // Built-ins go first because they drop their names from propertiesToSave, so a name
+                // matching a built-in property never becomes a custom one.
+                SaveBuiltInProperties(newValues, propertiesToSave);
+                SaveCustomProperties(newValues, propertiesToSave);
 
-            // Built-ins go first because they drop their names from propertiesToSave, so a name
-            // matching a built-in property never becomes a custom one.
-            SaveBuiltInProperties(newValues, propertiesToSave);
-            SaveCustomProperties(newValues, propertiesToSave);
-
-            SaveDocument();
-            CloseDocument();
+                SaveDocument();
+            }
+            finally
+            {
+                CloseDocument();
+            }
 
             // Storage is updated only after the file has been saved and closed.
             Document.Storage.UpdateMetaTags(metaTags, deletedMetaTags);
@@ -95,8 +105,10 @@ namespace metalib.Parsers
                 {
                     try
                     {
-                        documentProperty.Value = newValues[documentProperty.Name];
+                        // Removed first, as for the built-ins: a value that cannot be set is not
+                        // added again as a new custom property.
                         propertiesToSave.Remove(documentProperty.Name);
+                        documentProperty.Value = newValues[documentProperty.Name];
                     }
                     catch
                     {
