@@ -56,6 +56,27 @@ namespace EldaRen.Tests
         }
 
         [Fact]
+        public void RdfElementGoesToTheDescriptionOfItsResourceUrl()
+        {
+            using (TempFolder folder = new TempFolder())
+            {
+                string path = folder.File("b.rdf", "<?xml version=\"1.0\"?>\n<rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\" xmlns:dc=\"http://purl.org/dc/elements/1.1/\">\n  <rdf:Description rdf:about=\"http://example.org/a?x=1&amp;y=2\">\n    <dc:title>T</dc:title>\n  </rdf:Description>\n  <rdf:Description rdf:about=\"http://example.org/b\">\n    <dc:creator>Ann</dc:creator>\n  </rdf:Description>\n</rdf:RDF>");
+                BaseDocument document = BaseDocument.Open(new Uri(path));
+                var elements = document.Parser.ExtractMetaTags().Elements;
+                RdfMetadataElement creator = elements.Cast<RdfMetadataElement>().Single(el => el.Name == "creator");
+                creator.ResourceUrl = "http://example.org/a?x=1&y=2";
+                RdfMetadataElement subject = new RdfMetadataElement(document.Storage.Url.ToString(), document.Storage.DocumentProperties) { Name = "subject", Value = "S", ResourceUrl = creator.ResourceUrl };
+
+                document.Parser.UpdateMetaTags(elements.Concat(new[] { subject }), new IMetadataElement[0]);
+                document.Save();
+
+                var descriptions = System.Xml.Linq.XDocument.Load(path).Root.Elements().ToList();
+                Assert.Equal(new[] { "T", "Ann", "S" }, descriptions[0].Elements().Select(el => el.Value));
+                Assert.Equal(2, descriptions.Count);
+            }
+        }
+
+        [Fact]
         public void ExcelDocumentPropertyIsWrittenToTheWorkbook()
         {
             using (TempFolder folder = new TempFolder())

@@ -4,6 +4,7 @@ using System.IO;
 using System.Text;
 using System.Net;
 using System.Collections.Generic;
+using System.Linq;
 using metalib.Documents;
 
 namespace metalib.Parsers
@@ -140,13 +141,10 @@ namespace metalib.Parsers
                     // none exists.
                     if ( currentUrl != element.ResourceUrl )
                     {
-                        var encodedResourceUrl = WebUtility.HtmlEncode( element.ResourceUrl );
-
-                        // The URL is HTML-encoded so a quote inside it cannot end the XPath string
-                        // literal.
-                        XmlNode descriptionNode = document.SelectSingleNode(
-                            string.Format( "//rdf:Description[@rdf:about = '{0}']", encodedResourceUrl ),
-                            namespaceManager );
+                        // The URL is compared as it is, so no character of it (a quote, an
+                        // ampersand) has to be written into an XPath string literal.
+                        XmlNode descriptionNode = document.SelectNodes( "//rdf:Description", namespaceManager ).Cast<XmlNode>().FirstOrDefault(
+                            description => description.Attributes[ "about", RdfMetadataTagsContainer.RdfNamespaceUri ]?.Value == element.ResourceUrl );
 
                         if ( descriptionNode == null )
                         {
@@ -168,11 +166,8 @@ namespace metalib.Parsers
                 }
                 else // New element
                 {
-                    var encodedResourceUrl = WebUtility.HtmlEncode( element.ResourceUrl );
-
-                    XmlNode descriptionNode = document.SelectSingleNode(
-                        string.Format( "//rdf:Description[@rdf:about = '{0}']", encodedResourceUrl ),
-                        namespaceManager );
+                    XmlNode descriptionNode = document.SelectNodes( "//rdf:Description", namespaceManager ).Cast<XmlNode>().FirstOrDefault(
+                        description => description.Attributes[ "about", RdfMetadataTagsContainer.RdfNamespaceUri ]?.Value == element.ResourceUrl );
 
                     if ( descriptionNode == null ) // Create new description node
                     {
