@@ -90,19 +90,44 @@ namespace EldaRen.Tests
             }
         }
 
+        [Fact]
+        public void ExifValuesOfAPhotoAreShownAndWrittenWhole()
+        {
+            using (TempFolder folder = new TempFolder())
+            {
+                string path = Path.Combine(folder.Path, "photo.jpg");
+                byte[] latitude = Rationals(52, 1, 30, 1, 0, 1);
+                // SubjectDistance 0xFFFFFFFF/1 is infinity.
+                File.WriteAllBytes(path, CreateJpegWithExif(
+                    new[] { (0x829A, (short)5, 1, Rationals(1, 250)), (0x9204, (short)10, 1, Rationals(0, 1)), (0x9206, (short)5, 1, Rationals(-1, 1)) },
+                    new[] { (0x0002, (short)5, 3, latitude), (0x0005, (short)1, 1, new byte[] { 0 }) }));
+                BaseDocument document = BaseDocument.Open(new Uri(path));
+                var elements = document.Parser.ExtractMetaTags().Elements;
+                Func<string, IMetadataElement> element = name => elements.Single(el => el.Name == name);
+                Assert.Equal("0.004", element("ExposureTime").Value);
+                Assert.Equal("4294967295/1", element("SubjectDistance").Value);
+
+                element("ExposureBiasValue").Value = "-1/3";
+                element("GPSAltitudeRef").Value = "1";
+                document.Parser.UpdateMetaTags(elements, new IMetadataElement[0]);
+                document.Save();
+                document.Close();
+
+                Assert.Equal("-1/3", BaseDocument.Open(new Uri(path)).Parser.ExtractMetaTags().Elements.Single(el => el.Name == "ExposureBiasValue").Value);
+                using (Image image = Image.FromFile(path))
+                {
+                    Assert.Equal(new byte[] { 1 }, image.GetPropertyItem(0x0005).Value);
+                    Assert.Equal(latitude, image.GetPropertyItem(0x0002).Value);
+                }
+            }
+        }
+
         /// <summary>
         /// An 8x8 JPEG with a big-endian (Motorola) Exif segment holding ImageDescription (tag
         /// 0x010E) and Orientation 6 (tag 0x0112).
         /// </summary>
         private static byte[] CreateJpegWithDescription(string description)
         {
-            byte[] jpeg;
-            using (Bitmap bitmap = new Bitmap(8, 8))
-            using (MemoryStream stream = new MemoryStream())
-            {
-                bitmap.Save(stream, ImageFormat.Jpeg);
-                jpeg = stream.ToArray();
-            }
             byte[] text = Encoding.ASCII.GetBytes(description + "\0");
             MemoryStream segment = new MemoryStream();
             BinaryWriter writer = new BinaryWriter(segment);
@@ -112,8 +137,59 @@ namespace EldaRen.Tests
             writer.Write(new byte[] { 0x01, 0x12, 0, 3, 0, 0, 0, 1, 0, 6, 0, 0 });
             writer.Write(0);
             writer.Write(text);
-            int length = (int)segment.Length + 2;
-            return jpeg.Take(2).Concat(new byte[] { 0xFF, 0xE1, (byte)(length >> 8), (byte)length }).Concat(segment.ToArray()).Concat(jpeg.Skip(2)).ToArray();
+            return CreateJpeg(segment.ToArray());
+        }
+
+        /// <summary>
+        /// An 8x8 JPEG with the given Exif segment.
+        /// </summary>
+        private static byte[] CreateJpeg(byte[] exif)
+        {
+            byte[] jpeg;
+            using (Bitmap bitmap = new Bitmap(8, 8))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                bitmap.Save(stream, ImageFormat.Jpeg);
+                jpeg = stream.ToArray();
+            }
+            int length = exif.Length + 2;
+            return jpeg.Take(2).Concat(new byte[] { 0xFF, 0xE1, (byte)(length >> 8), (byte)length }).Concat(exif).Concat(jpeg.Skip(2)).ToArray();
+        }
+
+        /// <summary>
+        /// An 8x8 JPEG with a little-endian Exif segment whose IFD0 points to an Exif IFD and a GPS
+        /// IFD with the given entries (tag, type, count, value); values of over 4 bytes follow the IFDs.
+        /// </summary>
+        private static byte[] CreateJpegWithExif((int Tag, short Type, int Count, byte[] Value)[] exif, (int Tag, short Type, int Count, byte[] Value)[] gps)
+        {
+            int exifIfd = 38, gpsIfd = exifIfd + 6 + 12 * exif.Length, data = gpsIfd + 6 + 12 * gps.Length;
+            MemoryStream segment = new MemoryStream(), values = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(segment);
+            writer.Write(Encoding.ASCII.GetBytes("Exif\0\0II"));
+            writer.Write(new byte[] { 42, 0, 8, 0, 0, 0 });
+            foreach ((int Tag, short Type, int Count, byte[] Value)[] ifd in new[] { new[] { (0x8769, (short)4, 1, BitConverter.GetBytes(exifIfd)), (0x8825, (short)4, 1, BitConverter.GetBytes(gpsIfd)) }, exif, gps })
+            {
+                writer.Write((short)ifd.Length);
+                foreach (var entry in ifd)
+                {
+                    writer.Write((short)entry.Tag);
+                    writer.Write(entry.Type);
+                    writer.Write(entry.Count);
+                    writer.Write(entry.Value.Length <= 4 ? entry.Value.Concat(new byte[4 - entry.Value.Length]).ToArray() : BitConverter.GetBytes(data + (int)values.Length));
+                    values.Write(entry.Value, 0, entry.Value.Length <= 4 ? 0 : entry.Value.Length);
+                }
+                writer.Write(0);
+            }
+            writer.Write(values.ToArray());
+            return CreateJpeg(segment.ToArray());
+        }
+
+        /// <summary>
+        /// The little-endian bytes of the rationals n[0]/d[0], n[1]/d[1] and so on.
+        /// </summary>
+        private static byte[] Rationals(params int[] numeratorsAndDenominators)
+        {
+            return numeratorsAndDenominators.SelectMany(BitConverter.GetBytes).ToArray();
         }
 
         /// <summary>

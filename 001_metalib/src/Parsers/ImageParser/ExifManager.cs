@@ -218,6 +218,10 @@ namespace metalib.Parsers.ImageParser
 
                 // set property item's new value
                 byte[] bytes = converter.GetBytesValue(newValue);
+                // A save passes every shown value, and a tag of several values (GPSLatitude) shows
+                // only its first, so a value still shown as it was read keeps its bytes.
+                byte[] oldBytes = InnerImage.GetPropertyItem(prId).Value;
+                if (newValue == converter.GetStringValue(_bigEndian ? TiffExifWriter.SwapByteOrder(type, oldBytes) : oldBytes)) return;
                 this.SetExifMetaTag(prId, _bigEndian ? TiffExifWriter.SwapByteOrder(type, bytes) : bytes);
             }
             catch (NotImplementedException)
@@ -317,14 +321,12 @@ namespace metalib.Parsers.ImageParser
             }
 
             /// <summary>
-            /// Little-endian. Only exactly 4 bytes decode; any other length gives 0. When the top
-            /// byte is 0x80 or more, the shifted int is negative and Convert.ToUInt32 throws
-            /// OverflowException.
+            /// Little-endian. Only exactly 4 bytes decode; any other length gives 0.
             /// </summary>
             public static uint convertToInt32U(byte[] arr)
             {
                 if (arr.Length != 4) return 0;
-                return Convert.ToUInt32(arr[3] << 24 | arr[2] << 16 | arr[1] << 8 | arr[0]);
+                return (uint)(arr[3] << 24 | arr[2] << 16 | arr[1] << 8 | arr[0]);
             }
 
             /// <summary>
@@ -356,9 +358,9 @@ namespace metalib.Parsers.ImageParser
             /// </summary>
             internal class Rational
             {
-                private int n;
+                private long n;
 
-                private int d;
+                private long d;
 
                 public Rational(int n, int d)
                 {
@@ -367,13 +369,10 @@ namespace metalib.Parsers.ImageParser
                     simplify(ref this.n, ref this.d);
                 }
 
-                /// <summary>
-                /// Either value above int.MaxValue throws OverflowException in Convert.ToInt32.
-                /// </summary>
                 public Rational(uint n, uint d)
                 {
-                    this.n = System.Convert.ToInt32(n);
-                    this.d = System.Convert.ToInt32(d);
+                    this.n = n;
+                    this.d = d;
                     simplify(ref this.n, ref this.d);
                 }
 
@@ -394,22 +393,21 @@ namespace metalib.Parsers.ImageParser
 
                 public double ToDouble()
                 {
-                    // A zero denominator gives 0 instead of dividing. Results are rounded to 2
-                    // places, so 1/3 gives 0.33.
+                    // A zero denominator gives 0 instead of dividing.
                     if (d == 0) return 0;
-                    return Math.Round(System.Convert.ToDouble(n) / System.Convert.ToDouble(d), 2);
+                    return System.Convert.ToDouble(n) / System.Convert.ToDouble(d);
                 }
 
-                private void simplify(ref int a, ref int b)
+                private void simplify(ref long a, ref long b)
                 {
                     // Zero parts are left unreduced, so 0/5 stays 0/5 and 0/0 stays 0/0.
                     if ((a == 0) || (b == 0)) return;
-                    int d = euclid(a, b);
+                    long d = Math.Abs(euclid(a, b));
                     a = a / d;
                     b = b / d;
                 }
 
-                private int euclid(int a, int b)
+                private long euclid(long a, long b)
                 {
                     if (b == 0) return a;
                     return euclid(b, a % b);
@@ -444,7 +442,7 @@ namespace metalib.Parsers.ImageParser
 
             public override byte[] GetBytesValue(string strValue)
             {
-                byte[] propByte = new byte[8];
+                byte[] propByte = new byte[1];
                 propByte[0] = System.Convert.ToByte(strValue);
                 return propByte;
             }
@@ -700,7 +698,7 @@ namespace metalib.Parsers.ImageParser
 
             public override byte[] GetBytesValue(string strValue)
             {
-                return convertInt32ToBytesArray(System.Convert.ToUInt32(strValue));
+                return convertInt32ToBytesArray((uint)System.Convert.ToInt32(strValue));
             }
         }
 
@@ -745,12 +743,11 @@ namespace metalib.Parsers.ImageParser
                         throw new NotImplementedException();
                 }
 
-                // Same "n/d" format as the unsigned pair. Each part is parsed as unsigned, so
-                // negative text throws OverflowException.
+                // Same "n/d" format as the unsigned pair, with signed parts.
                 string[] nd = strValue.Split('/');
                 byte[] prop = new byte[8];
-                Array.Copy(convertInt32ToBytesArray(System.Convert.ToUInt32(nd[0])), 0, prop, 0, 4);
-                Array.Copy(convertInt32ToBytesArray(System.Convert.ToUInt32(nd[1])), 0, prop, 4, 4);
+                Array.Copy(convertInt32ToBytesArray((uint)System.Convert.ToInt32(nd[0])), 0, prop, 0, 4);
+                Array.Copy(convertInt32ToBytesArray((uint)System.Convert.ToInt32(nd[1])), 0, prop, 4, 4);
                 return prop;
             }
         }
