@@ -83,10 +83,10 @@ namespace EldaRen.Tests
                 File.WriteAllBytes(path, CreateJpegWithDescription("Old caption"));
                 byte[] picture = ReadPictureData(path);
 
-                Assert.Equal("New caption", ChangeAndReopen(path, "EXIF/IPTC", "Old caption\0", "New caption").Value);
+                Assert.Equal("New caption\0", ChangeAndReopen(path, "EXIF/IPTC", "Old caption\0", "New caption").Value);
                 Assert.Equal(new[] { path }, Directory.GetFiles(folder.Path));
                 Assert.Equal(picture, ReadPictureData(path));
-                Assert.Equal(new[] { "ImageDescription=New caption", "Orientation=6" }, BaseDocument.Open(new Uri(path)).Parser.ExtractMetaTags().Elements.Select(el => el.Name + "=" + el.Value));
+                Assert.Equal(new[] { "ImageDescription=New caption\0", "Orientation=6" }, BaseDocument.Open(new Uri(path)).Parser.ExtractMetaTags().Elements.Select(el => el.Name + "=" + el.Value));
             }
         }
 

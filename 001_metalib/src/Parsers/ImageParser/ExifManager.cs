@@ -182,9 +182,8 @@ namespace metalib.Parsers.ImageParser
             InnerImage.Save(tmpFile);
             ReleaseInnerImage();
 
-            //// move bitmap to original image
-            File.Delete(ImagePath);
-            File.Move(tmpFile, ImagePath);
+            //// move bitmap over original image, which is kept if the move fails
+            File.Replace(tmpFile, ImagePath, null);
         }
 
         private string GetPropertyName(int propertyID)
@@ -452,14 +451,14 @@ namespace metalib.Parsers.ImageParser
         {
             public override string GetStringValue(byte[] bytes)
             {
-                // Any trailing NUL byte stored in the value stays in the returned string. GetBytes
-                // does not append one.
+                // Any trailing NUL byte stored in the value stays in the returned string.
+                // GetBytesValue ends the value with one NUL, as the format requires.
                 return ASCIIEncoding.ASCII.GetString(bytes);
             }
 
             public override byte[] GetBytesValue(string strValue)
             {
-                return ASCIIEncoding.ASCII.GetBytes(strValue);
+                return ASCIIEncoding.ASCII.GetBytes(strValue.TrimEnd('\0') + "\0");
             }
         }
 
