@@ -5,6 +5,8 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using metalib;
+using metalib.DocumentStorages;
+using metalib.DocumentTypePlugins;
 using metalib.Documents;
 using NPOI.HSSF.UserModel;
 using Xunit;
@@ -211,7 +213,7 @@ namespace EldaRen.Tests
         {
             using (TempFolder folder = new TempFolder())
             {
-                string packet = "<?xpacket begin=\"\uFEFF\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?><x:xmpmeta xmlns:x=\"adobe:ns:meta/\"><rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\"><rdf:Description rdf:about=\"\" xmlns:xmp=\"http://ns.adobe.com/xap/1.0/\" xmlns:dc=\"http://purl.org/dc/elements/1.1/\"><xmp:CreatorTool>Old tool</xmp:CreatorTool><dc:title><rdf:Alt><rdf:li xml:lang=\"x-default\">Title</rdf:li></rdf:Alt></dc:title></rdf:Description></rdf:RDF></x:xmpmeta>"
+                string packet = "<?xpacket begin=\"\uFEFF\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?><x:xmpmeta xmlns:x=\"adobe:ns:meta/\"><rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\"><rdf:Description rdf:about=\"\" xmlns:xmp=\"http://ns.adobe.com/xap/1.0/\" xmlns:dc=\"http://purl.org/dc/elements/1.1/\"><xmp:CreatorTool>Old tool</xmp:CreatorTool><dc:title><rdf:Alt><rdf:li xml:lang=\"x-default\">Title</rdf:li></rdf:Alt></dc:title><dc:subject><rdf:Bag><rdf:li>Old subject</rdf:li></rdf:Bag></dc:subject></rdf:Description></rdf:RDF></x:xmpmeta>"
                     + new string(' ', 2048) + "<?xpacket end=\"w\"?>";
                 string path = folder.File("doc.pdf", "%PDF-1.4\n" + packet + "\n%%EOF\n");
                 long length = new FileInfo(path).Length;
@@ -219,6 +221,19 @@ namespace EldaRen.Tests
                 Assert.Equal("New tool", ChangeAndReopen(path, "XML/RDF", "Old tool", "New tool").Value);
                 Assert.Equal(length, new FileInfo(path).Length);
                 Assert.Contains("xml:lang=\"x-default\">Title<", File.ReadAllText(path));
+                Assert.Equal("New subject", ChangeAndReopen(path, "XML/RDF", "Old subject", "New subject").Value);
+            }
+        }
+
+        [Fact]
+        public void XmpOfAWindowsMediaVideoIsRead()
+        {
+            using (TempFolder folder = new TempFolder())
+            {
+                string path = folder.File("clip.wmv", "<?xpacket begin=\"\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?><x:xmpmeta xmlns:x=\"adobe:ns:meta/\"><rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\"><rdf:Description rdf:about=\"\" xmlns:xmp=\"http://ns.adobe.com/xap/1.0/\"><xmp:CreatorTool>Camera</xmp:CreatorTool></rdf:Description></rdf:RDF></x:xmpmeta><?xpacket end=\"w\"?>");
+                BaseDocument document = new XmpDocumentPlugin().OpenDocument(BaseDocumentStorage.Create(new Uri(path)));
+
+                Assert.Equal("Camera", document.Parser.ExtractMetaTags().Elements.Single().Value);
             }
         }
     }

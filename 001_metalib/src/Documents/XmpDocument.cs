@@ -49,7 +49,7 @@ namespace metalib.Documents
                         case ".mov":
                         case ".avi":
                         case ".mpeg":
-                        case ".wmav":
+                        case ".wmv":
                         case ".mpg":
                             _parser = new Parsers.XmpParsers.VideoXmpDocumentParser(this);
                             break;

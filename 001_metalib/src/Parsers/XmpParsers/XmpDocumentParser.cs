@@ -311,7 +311,7 @@ namespace metalib.Parsers.XmpParsers
 					// Language names) unless another language was chosen for it.
 					Language fileLanguage = Language.CreateByName(itemLanguage);
 
-					if (itemLanguage == null || !(fileLanguage.Equals(Language.None) || fileLanguage.Equals(arrEl.Language)))
+					if (arrEl.Language != null && (itemLanguage == null || !(fileLanguage.Equals(Language.None) || fileLanguage.Equals(arrEl.Language))))
 					{
 						itemLanguage = arrEl.Language.ISO639Code;
 					}
