@@ -5,8 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using metalib;
-using metalib.DocumentStorages;
-using metalib.DocumentTypePlugins;
 using metalib.Documents;
 using NPOI.HSSF.UserModel;
 using Xunit;
@@ -252,7 +250,7 @@ namespace EldaRen.Tests
             using (TempFolder folder = new TempFolder())
             {
                 string path = folder.File("clip.wmv", "<?xpacket begin=\"\" id=\"W5M0MpCehiHzreSzNTczkc9d\"?><x:xmpmeta xmlns:x=\"adobe:ns:meta/\"><rdf:RDF xmlns:rdf=\"http://www.w3.org/1999/02/22-rdf-syntax-ns#\"><rdf:Description rdf:about=\"\" xmlns:xmp=\"http://ns.adobe.com/xap/1.0/\"><xmp:CreatorTool>Camera</xmp:CreatorTool></rdf:Description></rdf:RDF></x:xmpmeta><?xpacket end=\"w\"?>");
-                BaseDocument document = new XmpDocumentPlugin().OpenDocument(BaseDocumentStorage.Create(new Uri(path)));
+                BaseDocument document = BaseDocument.Open(new Uri(path));
 
                 Assert.Equal("Camera", document.Parser.ExtractMetaTags().Elements.Single().Value);
             }

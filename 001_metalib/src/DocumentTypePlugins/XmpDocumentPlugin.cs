@@ -33,7 +33,7 @@ namespace metalib.DocumentTypePlugins
                     _supportedDocumentTypes = new List<DocumentType>();
                     _supportedDocumentTypes.Add(new DocumentType(new string[] { "pdf" }, "PDF Documents", this, false, null, "PDF Document"));
                     _supportedDocumentTypes.Add(new DocumentType(new string[] { "gif", "png" }, "GIF and PNG Images", this, false, null, "Image"));
-                    _supportedDocumentTypes.Add(new DocumentType(new string[] { "flv", "mov", "avi", "mpeg", "wmav", "mpg" }, "Video Files", this, false, null, "Video"));
+                    _supportedDocumentTypes.Add(new DocumentType(new string[] { "flv", "mov", "avi", "mpeg", "wmv", "mpg" }, "Video Files", this, false, null, "Video"));
                     _supportedDocumentTypes.Add(new DocumentType(new string[] { "mp3", "wav" }, "Audio Files", this, false, null, "Audio"));
 
                     AddGeneratedDocumentTypes(_supportedDocumentTypes);
