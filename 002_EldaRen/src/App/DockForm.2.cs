@@ -361,11 +361,13 @@ namespace EldaRen.App
             // instead of throwing.
             if (string.IsNullOrEmpty(fileName))
             {
-                CreateNewTemplatesForm newDocDlg = new CreateNewTemplatesForm();
-                if (newDocDlg.ShowDialog() == DialogResult.OK)
-                    documentType = newDocDlg.SelectedDocumetnType;
-                else
-                    return null;
+                using (CreateNewTemplatesForm newDocDlg = new CreateNewTemplatesForm())
+                {
+                    if (newDocDlg.ShowDialog() == DialogResult.OK)
+                        documentType = newDocDlg.SelectedDocumetnType;
+                    else
+                        return null;
+                }
             }
             else
             {
@@ -567,8 +569,10 @@ namespace EldaRen.App
             //show dialog with the list of changed documents
             if (changedDocWnd.Count > 0)
             {
-                SaveDocumentsForm sdwnd = new SaveDocumentsForm(changedDocWnd);
-                dr = sdwnd.ShowDialog();
+                using (SaveDocumentsForm sdwnd = new SaveDocumentsForm(changedDocWnd))
+                {
+                    dr = sdwnd.ShowDialog();
+                }
                 // On Yes the documents are saved in list order. The first failed save stops the
                 // loop and returns Cancel, leaving the rest unsaved. No is returned as it is, with
                 // nothing saved.

@@ -104,6 +104,7 @@ namespace EldaRen.BGWorker
             // ShowDialog blocks here until the completed handler closes the dialog, which makes
             // the whole call synchronous for the caller.
             pd.ShowDialog();
+            pd.Dispose();
         }
 
         /// <summary>
@@ -180,6 +181,7 @@ namespace EldaRen.BGWorker
 
             worker.RunWorkerAsync();
             pd.ShowDialog();
+            pd.Dispose();
 
             return isSuccess;
         }
@@ -248,6 +250,7 @@ namespace EldaRen.BGWorker
 
             worker.RunWorkerAsync();
             pd.ShowDialog();
+            pd.Dispose();
 
             return isSuccess;
         }

@@ -277,14 +277,15 @@ namespace EldaRen.Controls.OptionsPages.FtpServers {
     }
 
     private void _btnBrowse_Click(object sender, EventArgs e) {
-      OpenFileDialog openFileDialog = new OpenFileDialog();
-      openFileDialog.Multiselect = false;
-      // The log file need not exist yet, so any path can be chosen.
-      openFileDialog.CheckFileExists = openFileDialog.CheckPathExists = false;
-      openFileDialog.Filter = "(All files)|*.*";
+      using (OpenFileDialog openFileDialog = new OpenFileDialog()) {
+        openFileDialog.Multiselect = false;
+        // The log file need not exist yet, so any path can be chosen.
+        openFileDialog.CheckFileExists = openFileDialog.CheckPathExists = false;
+        openFileDialog.Filter = "(All files)|*.*";
 
-      if (openFileDialog.ShowDialog() == DialogResult.OK)
-        _txtPathToLogFile.Text = openFileDialog.FileName;
+        if (openFileDialog.ShowDialog() == DialogResult.OK)
+          _txtPathToLogFile.Text = openFileDialog.FileName;
+      }
     }
 
     private GroupBox _gbFtp;
