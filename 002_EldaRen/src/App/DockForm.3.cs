@@ -553,28 +553,36 @@ namespace EldaRen.App
             // With no project open, the import dialog is shown directly without asking.
             if (ApplicationContext.CurrentProject == null)
             {
-                EldaRen.Forms.ImportProject ip = new Forms.ImportProject();
-                ip.ShowDialog();
+                using (EldaRen.Forms.ImportProject ip = new Forms.ImportProject())
+                {
+                    ip.ShowDialog();
+                }
             }
             else
             {
                 
                 // Yes saves then closes the current project before importing. No closes it without
-                // saving. Cancel leaves everything as it is and shows no import dialog.
+                // saving. Cancel leaves everything as it is and shows no import dialog, and so does a
+                // save or close that the user cancels.
                 DialogResult asksave = MessageBox.Show("You already have a project open. Do you want to save changes to your current project before importing a new project?", "Save Changes", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (asksave == DialogResult.Yes)
                 {
-                    this.Handle_FileSaveProject_Action();
-                    this.Handle_FileCloseProject_Action();
-                    EldaRen.Forms.ImportProject ip = new Forms.ImportProject();
-                    ip.ShowDialog();
+                    if (!this.SaveProject() || !this.CloseCurrentProject())
+                        return;
+                    using (EldaRen.Forms.ImportProject ip = new Forms.ImportProject())
+                    {
+                        ip.ShowDialog();
+                    }
                 }
                 else if (asksave == DialogResult.No)
                 {
                     ApplicationContext.IsProjectModified = false;
-                    this.Handle_FileCloseProject_Action();
-                    EldaRen.Forms.ImportProject ip = new Forms.ImportProject();
-                    ip.ShowDialog();
+                    if (!this.CloseCurrentProject())
+                        return;
+                    using (EldaRen.Forms.ImportProject ip = new Forms.ImportProject())
+                    {
+                        ip.ShowDialog();
+                    }
                 }
                 else if (asksave == DialogResult.Cancel)
                 { }
@@ -726,24 +734,26 @@ namespace EldaRen.App
             if (CloseCurrentProject())
             {
                 // Start new project wizard
-                ProjectWizard wizard = new ProjectWizard();
-                if (wizard.ShowDialog(this) == DialogResult.OK)
+                using (ProjectWizard wizard = new ProjectWizard())
                 {
-                    Cursor previousCursor = this.Cursor;
-                    this.Cursor = Cursors.WaitCursor;
-                    try
+                    if (wizard.ShowDialog(this) == DialogResult.OK)
                     {
-                        // Activate project explorer panel
-                        projectexplorerToolWindow.Activate();
+                        Cursor previousCursor = this.Cursor;
+                        this.Cursor = Cursors.WaitCursor;
+                        try
+                        {
+                            // Activate project explorer panel
+                            projectexplorerToolWindow.Activate();
 
-                        // Set current project; the toolbar boxes show the wizard's server and set
-                        ApplicationContext.CurrentProject = wizard.Project;
-                        UpdateServerComboBoxes();
-                        UpdateElementSetComboBoxes();
-                    }
-                    finally
-                    {
-                        this.Cursor = previousCursor;
+                            // Set current project; the toolbar boxes show the wizard's server and set
+                            ApplicationContext.CurrentProject = wizard.Project;
+                            UpdateServerComboBoxes();
+                            UpdateElementSetComboBoxes();
+                        }
+                        finally
+                        {
+                            this.Cursor = previousCursor;
+                        }
                     }
                 }
             }
@@ -970,14 +980,15 @@ namespace EldaRen.App
             // afterwards does not bring it back. Nothing happens if closing is refused.
             if (CloseCurrentProject())
             {
-                OpenFileDialog fileDialog = new OpenFileDialog();
-
-                fileDialog.Filter = "EldaRen Projects (*.rmproj)|*.rmproj|All Files(*.*)|*.*";
-
-                if (fileDialog.ShowDialog() == DialogResult.OK)
+                using (OpenFileDialog fileDialog = new OpenFileDialog())
                 {
-                    string projectFileName = fileDialog.FileName;
-                    OpenProject(projectFileName);
+                    fileDialog.Filter = "EldaRen Projects (*.rmproj)|*.rmproj|All Files(*.*)|*.*";
+
+                    if (fileDialog.ShowDialog() == DialogResult.OK)
+                    {
+                        string projectFileName = fileDialog.FileName;
+                        OpenProject(projectFileName);
+                    }
                 }
             }
         }
