@@ -323,7 +323,7 @@ namespace EldaRen.App
                     // dirs[secondPart..dirCnt) after it. Example with maxLength 30:
                     // "C:\Projects\Archive\Metadata\file.xml" (37 chars) starts at "Projects",
                     // estimate 37 - 8 + 3 = 32. Nothing lies left of index 0, so the right step
-                    // moves secondPart to 2 and subtracts 8 - 1 for "Metadata", giving 25. The
+                    // subtracts 7 - 1 for "Archive" and moves secondPart to 2, giving 26. The
                     // result is "C:\...\Metadata\file.xml".
                     len = 0;
                     int firstPart = 0;
@@ -337,8 +337,8 @@ namespace EldaRen.App
                     }
 
                     // The estimate counts the chosen directory as replaced by three dots. Each
-                    // later step subtracts the length of the directory at the new index, minus
-                    // one.
+                    // later step subtracts the length of the directory it adds to the elided part,
+                    // minus one.
                     int totalLength = pathname.Length - len + 3;
                     int secondPart = firstPart + 1;
 
@@ -351,7 +351,7 @@ namespace EldaRen.App
                             break;
 
                         if (secondPart < dirCnt)
-                            totalLength -= dirs[++secondPart].Length - 1;
+                            totalLength -= dirs[secondPart++].Length - 1;
 
                         // Once both ends are reached the loop stops even if the estimate is still
                         // over maxLength, so it always ends.
