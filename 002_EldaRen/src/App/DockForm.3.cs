@@ -1099,14 +1099,15 @@ namespace EldaRen.App
                 BarComboBoxCommand comboBoxCommand = (BarComboBoxCommand)parentForm.barManager.Commands["ElementSet.Server"];
                 // The change handler runs only when the selected server name differs from the
                 // current selection, so picking the same server again does nothing. Any exception
-                // in this block, including a failed cast, is swallowed silently.
+                // in this block, including a failed cast, is shown as a message.
                 if (comboBoxCommand.ControlValue != ApplicationContext.CollabServerSelection.Name)
                 {
                     ServerComboBoxChanged();
                 }
             }
-            catch
+            catch (Exception exception)
             {
+                MessageBox.Show(exception.Message);
             }
         }
 

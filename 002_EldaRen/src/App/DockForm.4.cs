@@ -748,7 +748,7 @@ namespace EldaRen.App
         }
 
         /// <summary>
-        /// Only the first server whose trimmed name matches is selected. With no match, the
+        /// Only the first server whose name matches is selected. With no match, the
         /// selection and the element set list stay as they are.
         /// </summary>
         private void ServerComboBoxChanged()
@@ -757,7 +757,7 @@ namespace EldaRen.App
 
             foreach (CollaborationServerInfo srv in ApplicationContext.CollaborationServers.Servers)
             {
-                if (srv.Name.Trim() == myServerControl.ControlValue)
+                if (srv.Name == myServerControl.ControlValue)
                 {
                     ApplicationContext.CollabServerSelection = srv;
                     UpdateElementSetComboBoxes();
