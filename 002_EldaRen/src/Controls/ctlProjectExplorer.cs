@@ -5,6 +5,7 @@ namespace EldaRen.Controls
 	using System.ComponentModel;
 	using System.Diagnostics;
 	using System.IO;
+	using System.Linq;
 	using System.Windows.Forms;
 
 	using ActiproSoftware.UIStudio.Bar;
@@ -212,9 +213,11 @@ NodeAttributes.SFGAO_FOLDER);
 				// RecursivelyApplyTemplate answer without showing the dialog.
 				if (!Settings.Default.DontAskForRecursivelyApplyTemplate) // ask for preference
 				{
-					RecursivelyApplyTemplateDialog dc = new RecursivelyApplyTemplateDialog();
-					Settings.Default.RecursivelyApplyTemplate = dc.ShowDialog() == DialogResult.Yes;
-					Settings.Default.DontAskForRecursivelyApplyTemplate = dc.DontAskAgainChecked;
+					using (RecursivelyApplyTemplateDialog dc = new RecursivelyApplyTemplateDialog())
+					{
+						Settings.Default.RecursivelyApplyTemplate = dc.ShowDialog() == DialogResult.Yes;
+						Settings.Default.DontAskForRecursivelyApplyTemplate = dc.DontAskAgainChecked;
+					}
 				}
 
 				foreach (string directoryPath in dirPaths)
@@ -236,7 +239,8 @@ NodeAttributes.SFGAO_FOLDER);
 				}
 			}
 
-			return fileUris;
+			// A checked folder's files can also be checked in the tree, so each is taken once.
+			return fileUris.Distinct().ToList();
 		}
 
 		/// <summary>
@@ -306,8 +310,10 @@ NodeAttributes.SFGAO_FOLDER);
 
 		private void Handle_ToolsProjectProperties_Action()
 		{
-			ProjectPropertiesForm dialog = new ProjectPropertiesForm();
-			dialog.ShowDialog(this);
+			using (ProjectPropertiesForm dialog = new ProjectPropertiesForm())
+			{
+				dialog.ShowDialog(this);
+			}
 		}
 
 		private void UpdateProjectRoot()
