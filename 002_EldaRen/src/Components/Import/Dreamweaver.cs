@@ -81,6 +81,7 @@ namespace EldaRen.Components.Import
 
                             registryValue = subRegistryKey.GetValue("Site Name");
                             subKeys.Add(registryValue);
+                            subRegistryKey.Close();
                         }
 
                         catch
@@ -136,8 +137,11 @@ namespace EldaRen.Components.Import
                             if (registryValue.ToString() == projectName)
                             {
                                 registryValue = subRegistryKey.GetValue("Local Directory");
+                                subRegistryKey.Close();
+                                dreamweaverRegistry.Close();
                                 return registryValue.ToString();
                             }
+                            subRegistryKey.Close();
                         }
 
                         catch
@@ -191,10 +195,11 @@ namespace EldaRen.Components.Import
         {
             try
             {
-                RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
-                    getDreamweaverImportKey(DreamweaverVersion.Dreamweaver8));
-
-                return dreamweaverRegistry != null;
+                using (RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
+                    getDreamweaverImportKey(DreamweaverVersion.Dreamweaver8)))
+                {
+                    return dreamweaverRegistry != null;
+                }
             }
 
             catch
@@ -207,10 +212,11 @@ namespace EldaRen.Components.Import
         {
             try
             {
-                RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
-                    getDreamweaverImportKey(DreamweaverVersion.DreamweaverMX));
-
-                return dreamweaverRegistry != null;
+                using (RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
+                    getDreamweaverImportKey(DreamweaverVersion.DreamweaverMX)))
+                {
+                    return dreamweaverRegistry != null;
+                }
             }
 
             catch
@@ -223,10 +229,11 @@ namespace EldaRen.Components.Import
         {
             try
             {
-                RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
-                    getDreamweaverImportKey(DreamweaverVersion.DreamweaverCS3));
-
-                return dreamweaverRegistry != null;
+                using (RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
+                    getDreamweaverImportKey(DreamweaverVersion.DreamweaverCS3)))
+                {
+                    return dreamweaverRegistry != null;
+                }
             }
 
             catch
@@ -239,10 +246,11 @@ namespace EldaRen.Components.Import
         {
             try
             {
-                RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
-                    getDreamweaverImportKey(DreamweaverVersion.DreamweaverCS4));
-
-                return dreamweaverRegistry != null;
+                using (RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(
+                    getDreamweaverImportKey(DreamweaverVersion.DreamweaverCS4)))
+                {
+                    return dreamweaverRegistry != null;
+                }
             }
 
             catch
