@@ -138,6 +138,11 @@ namespace EldaRen.Components.Utils
                 {
                     Console.WriteLine(ex.Message);
                 }
+                finally
+                {
+                    if (fStr != null)
+                        fStr.Close();
+                }
             }
             // Runs on every path, including cancel and failed reads.
             m_fileNamePath = fn;
