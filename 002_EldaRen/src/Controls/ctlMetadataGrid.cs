@@ -969,12 +969,13 @@ namespace EldaRen.Controls
 				result = new List<IMetadataElement>();
 			}
 			// The handler is called only when there is something to report. The deletion list is
-			// cleared only after it returns or throws XmlException. Any other exception leaves the
-			// list in place.
+			// cleared only after it returns. An exception leaves the list in place, so the next save
+			// passes the deletions again.
 			if (MetadataUpdateHandler != null && (result.Count > 0 || DeletedMetadataElements.Count > 0)) {
                 try
                 {
 				    MetadataUpdateHandler(this, new MetadataUpdateEventArgs(result, DeletedMetadataElements));
+				    DeletedMetadataElements.Clear();
                 }
                 catch(XmlException ex) {
                     // The message box is shown only for explicit element creation. Automatic saves
@@ -983,7 +984,6 @@ namespace EldaRen.Controls
                         MessageBox.Show(("Elements can not be created. Details: " + ex.Message), "EldaRen");
                     }
                 }
-				DeletedMetadataElements.Clear();
 			}
 		}
 
