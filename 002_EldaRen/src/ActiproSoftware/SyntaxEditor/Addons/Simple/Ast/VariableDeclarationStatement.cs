@@ -118,9 +118,9 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple.Ast
 		{
 			get
 			{
-				// Needs a VariableName. A node made by either constructor without a name has none
-				// until one is assigned.
-				return "Variable Declaration of " + this.VariableName.Text;
+				// A node made by either constructor without a name has none until one is
+				// assigned, and its text ends after "of ".
+				return "Variable Declaration of " + this.VariableName?.Text;
 			}
 		}
 		#endregion
