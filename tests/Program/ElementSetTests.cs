@@ -91,6 +91,30 @@ namespace EldaRen.Tests
 		}
 
 		[Fact]
+		public void ServerWithNoSetLeavesTheProjectsSetWhenNoneIsCached()
+		{
+			try
+			{
+				_server.WriteNoSet();
+				_program.Run(form =>
+				{
+					MetadataElementSet set = ApplicationContext.CurrentProject.ElementSet;
+					// As the start fills the toolbar on a first start against this server.
+					ApplicationContext.ElementSetSelection = null;
+					ApplicationContext.CollabServerSelection = _server.Info;
+					form.UpdateElementSetComboBoxes();
+					Assert.Equal(0, Combo(form, "ElementSet.ElementSet").Items.Count);
+					Assert.Same(set, ApplicationContext.CurrentProject.ElementSet);
+				});
+			}
+			finally
+			{
+				_server.WriteData(1);
+				Restore();
+			}
+		}
+
+		[Fact]
 		public void CancelOnTheProgressDialogLeavesTheProjectsSet()
 		{
 			string before = null;
@@ -464,6 +488,12 @@ namespace EldaRen.Tests
 					"<MetadataServerData xmlns=\"http://eldaren.net/\"><Users><User Name=\"guest\" Password=\"GUEST_PASSWORD\" /></Users><ElementSets><ServerMetadataElementSet>"
 					+ "<ID>7</ID><Name>Single</Name><Version>{0}</Version><Language><ID>1</ID><Name>English</Name><ISO639Code>en</ISO639Code></Language>"
 					+ "<Elements>{1}</Elements></ServerMetadataElementSet></ElementSets></MetadataServerData>", version, elements));
+			}
+
+			/// <summary>The server then lists no set.</summary>
+			public void WriteNoSet()
+			{
+				File.WriteAllText(_data, "<MetadataServerData xmlns=\"http://eldaren.net/\"><Users><User Name=\"guest\" Password=\"GUEST_PASSWORD\" /></Users><ElementSets /></MetadataServerData>");
 			}
 
 			private static ServerMetadataElement Element(string name, string label)

@@ -699,9 +699,10 @@ namespace EldaRen.App
                     }
                 }
 
-                // This conversion replaces any value assigned in the stored-selection branch. The
-                // project is updated only when the result is not null.
-                ApplicationContext.MetadataElementSet =
+                // This conversion replaces any value assigned in the stored-selection branch; it is
+                // null while no set is selected (a server that lists none). The project is updated
+                // only when the result is not null.
+                ApplicationContext.MetadataElementSet = ApplicationContext.ElementSetSelection == null ? null :
                 MetadataElementSet.FromServerElementSet(ApplicationContext.ElementSetSelection, ApplicationContext.CollabServerSelection.ServerID);
                 if (ApplicationContext.MetadataElementSet != null )
                 {
@@ -902,7 +903,7 @@ namespace EldaRen.App
                  {
                     UpdateServerComboBoxes();
                     UpdateElementSetComboBoxes();
-                    DefCurrentProject = new Project("Untitled Project", Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory), ApplicationContext.MetadataElementSet, ApplicationContext.CollaborationServers.Servers[0].Url, ApplicationContext.ElementSetSelection.ID);
+                    DefCurrentProject = new Project("Untitled Project", Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory), ApplicationContext.MetadataElementSet, ApplicationContext.CollaborationServers.Servers[0].Url, ApplicationContext.ElementSetSelection == null ? 0 : ApplicationContext.ElementSetSelection.ID);
 
                  }
                 else
