@@ -206,7 +206,7 @@ namespace EldaRen.Tests
 			List<string> messages = new List<string>();
 			CollaborationServerOptions page = null;
 			CollaborationServerInfo added = null;
-			string shownPassword = null;
+			string shownPassword = null, doubleClicked = null;
 			bool publicDeletable = true, localDeletable = false, changeCommitted = true;
 			string[] left = null;
 			try
@@ -245,6 +245,22 @@ namespace EldaRen.Tests
 					Field<TextBox>(form, "textBoxName").Text = "Local 2";
 					return Later(form, "OK");
 				});
+				// A double-click on a server opens its details too.
+				_program.Expect(form =>
+				{
+					if (!(form is OptionsForm) || !Field<ListBox>(page, "listBoxServers").Items.Cast<CollaborationServerInfo>().Any(s => s.Name == "Local 2"))
+						return false;
+					Select(page, "Local 2");
+					page.BeginInvoke((MethodInvoker)(() => page.GetType().GetMethod("listBoxServers_MouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, null })));
+					return true;
+				});
+				_program.Expect(form =>
+				{
+					if (!(form is CollaborationServerDetails))
+						return false;
+					doubleClicked = Field<TextBox>(form, "textBoxName").Text;
+					return Later(form, "Cancel");
+				});
 				_program.Expect(form =>
 				{
 					if (!(form is OptionsForm) || !Field<ListBox>(page, "listBoxServers").Items.Cast<CollaborationServerInfo>().Any(s => s.Name == "Local 2"))
@@ -268,6 +284,7 @@ namespace EldaRen.Tests
 				Assert.NotEqual("GUEST_PASSWORD", added.Password);
 				Assert.Equal("GUEST_PASSWORD", Crypto2.DecryptStringAES(added.Password));
 				Assert.Equal("GUEST_PASSWORD", shownPassword);
+				Assert.Equal("Local 2", doubleClicked);
 				Assert.False(changeCommitted);
 				Assert.False(publicDeletable);
 				Assert.True(localDeletable);

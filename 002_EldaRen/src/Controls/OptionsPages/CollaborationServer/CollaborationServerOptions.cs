@@ -355,7 +355,7 @@ namespace EldaRen.Controls.OptionsPages.CollaborationServer
 
       private void listBoxServers_MouseDoubleClick(object sender, MouseEventArgs e)
       {
-
+          OpenSelectedServerDetails();
       }
       public override void SaveNonCancellableSettingsChanges()
       {
