@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ActiproSoftware.UIStudio.Dock;
 using DevExpress.XtraEditors;
@@ -387,6 +389,42 @@ namespace EldaRen.Tests
                 _program.ExpectMessage(DialogResult.OK);
                 ((Button)Control(find, "btnReplaceAll")).PerformClick();
                 Assert.Equal(new[] { "Abstract=a blue hen", "Description=blue fox" }, Rows(window).OrderBy(r => r).ToArray());
+                find.Close();
+            });
+        }
+
+        [Fact]
+        public void ReplaceAfterTheHitsEditorClosedAndReplaceAllAfterAFindMidwayReachEveryRow()
+        {
+            string path = Html("midway.html", "description=red fox", "abstract=a red hen", "notes=red cat");
+            _program.Run(form =>
+            {
+                IDocumentWindow window = Open(form, path);
+                Assert.True(Click(form, "Edit", "Find and Replace Metadata"));
+                FindReplaceMetadataForm find = form._findReplaceMetadataForm;
+                GridView view = window.CurrentGridView;
+                int selectionChanges = 0;
+                view.SelectionChanged += delegate { selectionChanges++; };
+                Control(find, "txtTerm").Text = "red";
+                Control(find, "txtReplace").Text = "blue";
+                ((Button)Control(find, "btnFind")).PerformClick();
+                // A click elsewhere closes the hit's editor: Replace goes on to the next hit.
+                view.CloseEditor();
+                ((Button)Control(find, "btnReplace")).PerformClick();
+                Assert.Equal("a blue hen", view.ActiveEditor.Text);
+                // The grid's selection is announced again after the hits.
+                // A click on the first row's indicator is announced as a selection change.
+                DataGridView surface = ProgramFixture.AllControls((Control)window).OfType<DataGridView>().Single();
+                Rectangle indicator = surface.GetCellDisplayRectangle(-1, 0, false);
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(surface,
+                    new object[] { new MouseEventArgs(MouseButtons.Left, 1, indicator.X + 2, indicator.Y + 2, 0) });
+                Assert.NotEqual(0, selectionChanges);
+                // A Find on the third row, then Replace All: the first row is replaced too.
+                ((Button)Control(find, "btnFind")).PerformClick();
+                _program.ExpectMessage(DialogResult.Yes);
+                _program.ExpectMessage(DialogResult.OK);
+                ((Button)Control(find, "btnReplaceAll")).PerformClick();
+                Assert.Equal(new[] { "Description=blue fox", "Abstract=a blue hen", "Notes=blue cat" }, Rows(window));
                 find.Close();
             });
         }

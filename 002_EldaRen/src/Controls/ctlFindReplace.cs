@@ -255,6 +255,7 @@ namespace EldaRen.Controls
 								// new StartPosition, which is where the hit gets highlighted.
 								mainGrid.HideEditor();
 								mainGrid.ShowEditor();
+								mainGrid.EndSelection();
 								return;
 							}
 							else if (this.lastMatchIndex < (this.cellMatches.Count - 1))
@@ -262,6 +263,7 @@ namespace EldaRen.Controls
 								this.containsMoreMatches = true;
 								mainGrid.HideEditor();
 								mainGrid.ShowEditor();
+								mainGrid.EndSelection();
 
 								return;
 							}
@@ -269,6 +271,7 @@ namespace EldaRen.Controls
 							{
 								this.containsMoreMatches = false;
 								this.lastMatchIndex = 0;
+								mainGrid.EndSelection();
 								return;
 							}
 						}
@@ -359,6 +362,7 @@ namespace EldaRen.Controls
 							{
 								mainGrid.HideEditor();
 								mainGrid.ShowEditor();
+								mainGrid.EndSelection();
 								return;
 							}
 
@@ -389,6 +393,7 @@ namespace EldaRen.Controls
 							{								
 								mainGrid.HideEditor();
 								mainGrid.ShowEditor();
+								mainGrid.EndSelection();
 								return;
 							}
 
@@ -489,9 +494,9 @@ namespace EldaRen.Controls
 			}
 			if (newSelection || lastSearchCompleted)
 				NewSearch();
-			// If the last action was a Find that landed on a hit, the open editor is changed in
-			// place rather than searching again.
-			if(this.matchFound && this.currentQueryType == QueryType.Find)
+			// If the last action was a Find that landed on a hit and its editor is still open, the
+			// editor is changed in place rather than searching again.
+			if(this.matchFound && this.currentQueryType == QueryType.Find && mainGrid.ActiveEditor != null)
 			{
 				this.currentQueryType = QueryType.Replace;
 				this.FindReplace();
@@ -526,9 +531,9 @@ namespace EldaRen.Controls
 			if(this.matchFound && this.currentQueryType == QueryType.Find)
 			{
 				this.currentQueryType = QueryType.ReplaceAll;
-				this.FindReplace();
-				// The hit already open in the editor is replaced first, and then the full grid
-				// pass replaces the rest.
+				// The pass starts again from the first row and column, so the rows before the
+				// hit are replaced too; the pass also replaces the hit open in the editor.
+				NewSearch();
 				this.Find(ctlFindReplace.QueryType.ReplaceAll, true);
 			}
 			else
