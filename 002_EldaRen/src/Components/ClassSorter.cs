@@ -39,20 +39,20 @@ namespace EldaRen.Components
 			{
 				string[] compareSplit = comparer.Split(new Char[] {'.'});
 				// The value of the first segment becomes the new x and y, and comparison continues
-				// on the next segment.
-				return this.Compare(x.GetType().GetProperty(compareSplit[0]).GetValue(x, null), y.GetType().GetProperty(compareSplit[0]).GetValue(y, null), compareSplit[1]);
+				// on the rest of the path.
+				return this.Compare(x.GetType().GetProperty(compareSplit[0]).GetValue(x, null), y.GetType().GetProperty(compareSplit[0]).GetValue(y, null), comparer.Substring(compareSplit[0].Length + 1));
 			}
 			else
 			{
 				IComparable xElement = (IComparable) x.GetType().GetProperty(comparer).GetValue(x, null);
 				IComparable yElement = (IComparable)y.GetType().GetProperty(comparer).GetValue(y, null);
 
-				// String properties are uppercased first, so they compare case-insensitively. The
-				// property type is taken from x only.
+				// String properties are uppercased first, so they compare case-insensitively; a
+				// null string compares as an empty one. The property type is taken from x only.
 				if (x.GetType().GetProperty(comparer).PropertyType == typeof(string))
 				{
-					xElement = xElement.ToString().ToUpper();
-					yElement = yElement.ToString().ToUpper();
+					xElement = Convert.ToString(xElement).ToUpper();
+					yElement = Convert.ToString(yElement).ToUpper();
 				}
 				// Descending order swaps the operands instead of negating the result.
 				if (sortDirection == SortDirection.Descending)
