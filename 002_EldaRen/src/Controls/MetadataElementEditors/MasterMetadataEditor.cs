@@ -101,7 +101,7 @@ namespace EldaRen.Controls.MetadataElementEditors
 			GroupBox groupBox = CreateGroupbox();
 			groupBox.Text = element.Label;
 			
-			// With no items the group box shows a notice and no extractor is set.
+			// With no items the group box shows a notice and the value is empty.
 			if (element.ControlledList != null && element.ControlledList.Items.Count > 0)
 			{
 				FlowLayoutPanel panel = CreateFlowPanel();
@@ -120,10 +120,9 @@ namespace EldaRen.Controls.MetadataElementEditors
 				}
 
 				groupBox.Controls.Add(panel);
-				// Find returns null when no radio button is checked, so reading Value before a
-				// choice is made throws; an empty controlled list leaves ValueExtractor unset, so
-				// Value throws there too.
-				this.ValueExtractor = delegate { return buttons.Find(b => b.Checked).Text; };
+				// With no radio button checked yet, as with an empty controlled list, the value is an
+				// empty string.
+				this.ValueExtractor = delegate { return buttons.Find(b => b.Checked)?.Text ?? ""; };
 			}
 			else
 			{
@@ -133,6 +132,7 @@ namespace EldaRen.Controls.MetadataElementEditors
 				infoLabel.Location = new Point(6, 16);
 				infoLabel.Text = "Controlled List is empty";
 				groupBox.Controls.Add(infoLabel);
+				this.ValueExtractor = delegate { return ""; };
 			}
 			flowLayoutPanel.Controls.Add(groupBox);
 		}
