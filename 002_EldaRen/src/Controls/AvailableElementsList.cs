@@ -117,6 +117,8 @@ namespace EldaRen.Controls
                     if (elementsList.Count > 0)
                     {
                         DoDragDrop(elementsList, DragDropEffects.Copy);
+                        // The drag took the mouse-up, so the box is dropped here.
+                        dragBoxFromMouseDown = Rectangle.Empty;
                     }
                     else
                     {
