@@ -1160,7 +1160,7 @@ namespace EldaRen.App {
 			this.elementsPanel.DockedSize = new System.Drawing.Size(35, 219);
 			this.elementsPanel.DockManager = this.dockManager;
 			this.elementsPanel.Image = ((System.Drawing.Image)(resources.GetObject("elementsPanel.Image")));
-			this.elementsPanel.ImageIndex = 1;
+			this.elementsPanel.ImageIndex = 7;
 			this.elementsPanel.Key = "Elements";
 			this.elementsPanel.Name = "elementsPanel";
 			this.elementsPanel.Click += new System.EventHandler(this.elementsPanel_Click);

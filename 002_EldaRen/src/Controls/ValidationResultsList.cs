@@ -339,10 +339,9 @@ namespace EldaRen.Controls
         {
             bool hasResults = (this.ValidationResults != null && this.ValidationResults.ValidationErrors.Count > 0);
 
-            // Fix All is enabled only while at least one row is selected, the same condition as
-            // Fix, even though FixAllRows walks every row.
+            // Fix needs a selected row; Fix All walks every row and needs none.
             barManager.Commands["Compliance.Fix.Fix"].Enabled = hasResults && gridViewResults.SelectedRowsCount > 0;
-            barManager.Commands["Compliance.Fix.FixAll"].Enabled = hasResults && gridViewResults.SelectedRowsCount > 0;
+            barManager.Commands["Compliance.Fix.FixAll"].Enabled = hasResults;
 
             bool enableLocate = false;
             // Locate needs exactly one selected row and is disabled for results whose FixAction is

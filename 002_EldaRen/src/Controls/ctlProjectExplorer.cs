@@ -356,6 +356,7 @@ NodeAttributes.SFGAO_FOLDER);
 
 		protected override void Dispose(bool disposing)
 		{
+			ApplicationContext.CurrentProjectChanged -= new EventHandler(ApplicationContext_CurrentProjectChanged);
 			if (disposing && (components != null))
 			{
 				components.Dispose();

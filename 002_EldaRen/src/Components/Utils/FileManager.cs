@@ -64,7 +64,7 @@ namespace EldaRen.Components.Utils
 
                 this.m_saveFileDialog1.FilterIndex = 2;
 
-                this.m_saveFileDialog1.CheckFileExists = true;
+                this.m_saveFileDialog1.CheckFileExists = false;
                 this.m_saveFileDialog1.CheckPathExists = true;
                 this.m_saveFileDialog1.AddExtension = true;
             }

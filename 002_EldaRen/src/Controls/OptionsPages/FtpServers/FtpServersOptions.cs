@@ -321,7 +321,7 @@ namespace EldaRen.Controls.OptionsPages.FtpServers {
       if (selectedServer != null)
         settings.LastSelectedServerIndex = settings.Servers.IndexOf(selectedServer);
       else
-        settings.LastSelectedServerIndex = 0;
+        settings.LastSelectedServerIndex = -1;
 
       ApplicationContext.FtpServers = settings;
     }
