@@ -91,6 +91,30 @@ namespace EldaRen.Tests
 		}
 
 		[Fact]
+		public void ServerWithNoSetLeavesTheProjectsSetWhenNoneIsCached()
+		{
+			try
+			{
+				_server.WriteNoSet();
+				_program.Run(form =>
+				{
+					MetadataElementSet set = ApplicationContext.CurrentProject.ElementSet;
+					// As the start fills the toolbar on a first start against this server.
+					ApplicationContext.ElementSetSelection = null;
+					ApplicationContext.CollabServerSelection = _server.Info;
+					form.UpdateElementSetComboBoxes();
+					Assert.Equal(0, Combo(form, "ElementSet.ElementSet").Items.Count);
+					Assert.Same(set, ApplicationContext.CurrentProject.ElementSet);
+				});
+			}
+			finally
+			{
+				_server.WriteData(1);
+				Restore();
+			}
+		}
+
+		[Fact]
 		public void CancelOnTheProgressDialogLeavesTheProjectsSet()
 		{
 			string before = null;
@@ -182,7 +206,7 @@ namespace EldaRen.Tests
 			List<string> messages = new List<string>();
 			CollaborationServerOptions page = null;
 			CollaborationServerInfo added = null;
-			string shownPassword = null;
+			string shownPassword = null, doubleClicked = null;
 			bool publicDeletable = true, localDeletable = false, changeCommitted = true;
 			string[] left = null;
 			try
@@ -221,6 +245,22 @@ namespace EldaRen.Tests
 					Field<TextBox>(form, "textBoxName").Text = "Local 2";
 					return Later(form, "OK");
 				});
+				// A double-click on a server opens its details too.
+				_program.Expect(form =>
+				{
+					if (!(form is OptionsForm) || !Field<ListBox>(page, "listBoxServers").Items.Cast<CollaborationServerInfo>().Any(s => s.Name == "Local 2"))
+						return false;
+					Select(page, "Local 2");
+					page.BeginInvoke((MethodInvoker)(() => page.GetType().GetMethod("listBoxServers_MouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { null, null })));
+					return true;
+				});
+				_program.Expect(form =>
+				{
+					if (!(form is CollaborationServerDetails))
+						return false;
+					doubleClicked = Field<TextBox>(form, "textBoxName").Text;
+					return Later(form, "Cancel");
+				});
 				_program.Expect(form =>
 				{
 					if (!(form is OptionsForm) || !Field<ListBox>(page, "listBoxServers").Items.Cast<CollaborationServerInfo>().Any(s => s.Name == "Local 2"))
@@ -244,6 +284,7 @@ namespace EldaRen.Tests
 				Assert.NotEqual("GUEST_PASSWORD", added.Password);
 				Assert.Equal("GUEST_PASSWORD", Crypto2.DecryptStringAES(added.Password));
 				Assert.Equal("GUEST_PASSWORD", shownPassword);
+				Assert.Equal("Local 2", doubleClicked);
 				Assert.False(changeCommitted);
 				Assert.False(publicDeletable);
 				Assert.True(localDeletable);
@@ -464,6 +505,12 @@ namespace EldaRen.Tests
 					"<MetadataServerData xmlns=\"http://eldaren.net/\"><Users><User Name=\"guest\" Password=\"GUEST_PASSWORD\" /></Users><ElementSets><ServerMetadataElementSet>"
 					+ "<ID>7</ID><Name>Single</Name><Version>{0}</Version><Language><ID>1</ID><Name>English</Name><ISO639Code>en</ISO639Code></Language>"
 					+ "<Elements>{1}</Elements></ServerMetadataElementSet></ElementSets></MetadataServerData>", version, elements));
+			}
+
+			/// <summary>The server then lists no set.</summary>
+			public void WriteNoSet()
+			{
+				File.WriteAllText(_data, "<MetadataServerData xmlns=\"http://eldaren.net/\"><Users><User Name=\"guest\" Password=\"GUEST_PASSWORD\" /></Users><ElementSets /></MetadataServerData>");
 			}
 
 			private static ServerMetadataElement Element(string name, string label)
