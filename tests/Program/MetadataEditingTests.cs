@@ -412,8 +412,8 @@ namespace EldaRen.Tests
                 view.CloseEditor();
                 ((Button)Control(find, "btnReplace")).PerformClick();
                 Assert.Equal("a blue hen", view.ActiveEditor.Text);
-                // The grid's selection is announced again after the hits.
-                // A click on the first row's indicator is announced as a selection change.
+                // The grid's selection is announced again after the hits: a click on the first
+                // row's indicator is announced as a selection change.
                 DataGridView surface = ProgramFixture.AllControls((Control)window).OfType<DataGridView>().Single();
                 Rectangle indicator = surface.GetCellDisplayRectangle(-1, 0, false);
                 typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(surface,
