@@ -129,7 +129,7 @@ namespace EldaRen
 								Url = Settings.Default.DefaultCollaborationServerUrl,
 								ServerID = new Guid("{4B1090EC-889C-46B8-AF91-B8091CA340A2}"),
 								Username= "guest",
-								Password = EldaRen.Crypto.Crypto2.EncryptStringAES("GUEST_PASSWORD"),
+								Password = EldaRen.Crypto.PasswordCrypto.EncryptStringAES("GUEST_PASSWORD"),
 							},
 						}
 					};

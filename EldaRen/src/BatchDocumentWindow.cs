@@ -143,7 +143,7 @@ namespace EldaRen
 
 		public override bool SaveDocument()
 		{
-			metadataGrid.SaveMetdata(false);
+			metadataGrid.SaveMetadata(false);
 			foreach (BaseDocument document in _contentPanel.Documents)
 			{
 				document.Save();

@@ -172,7 +172,7 @@ namespace EldaRen
 		{
 			if (_document.Storage is NewDocumentStorage)
 				return SaveDocumentAs();
-			metadataGrid.SaveMetdata(false);
+			metadataGrid.SaveMetadata(false);
 			_document.Save();
 			if (_codeEdited)
 			{
@@ -192,7 +192,7 @@ namespace EldaRen
 				dialog.Filter = string.Format("*{0}|*{0}", extension);
 				if (dialog.ShowDialog(this) != DialogResult.OK)
 					return false;
-				metadataGrid.SaveMetdata(false);
+				metadataGrid.SaveMetadata(false);
 				BaseDocument saved = _document.SaveAs(new Uri(dialog.FileName));
 				_document.Close();
 				ShowDocument(saved);

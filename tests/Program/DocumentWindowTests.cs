@@ -191,7 +191,7 @@ namespace EldaRen.Tests
 			{
 				string path = Path.Combine(folder.Path, "new.htm");
 				string type = null;
-				_program.Expect<Forms.CreateNewTemplatesForm>(DialogResult.OK, dialog => type = dialog.SelectedDocumetnType.FileExtensions[0]);
+				_program.Expect<Forms.CreateNewTemplatesForm>(DialogResult.OK, dialog => type = dialog.SelectedDocumentType.FileExtensions[0]);
 				ExpectFile(path);
 				_program.Run(form =>
 				{

@@ -282,7 +282,7 @@ namespace EldaRen.Tests
 				Assert.Contains("succeeded", messages.Single());
 				Assert.Equal(_server.Url, added.Url);
 				Assert.NotEqual("GUEST_PASSWORD", added.Password);
-				Assert.Equal("GUEST_PASSWORD", Crypto2.DecryptStringAES(added.Password));
+				Assert.Equal("GUEST_PASSWORD", PasswordCrypto.DecryptStringAES(added.Password));
 				Assert.Equal("GUEST_PASSWORD", shownPassword);
 				Assert.Equal("Local 2", doubleClicked);
 				Assert.False(changeCommitted);
@@ -474,7 +474,7 @@ namespace EldaRen.Tests
 				_scripts = Path.Combine(directory, "stubs", "MetadataServer");
 				Script("start");
 				Url = "http://127.0.0.1:" + _port + "/";
-				Info = new CollaborationServerInfo { Name = Name, Url = Url, Username = "guest", Password = Crypto2.EncryptStringAES("GUEST_PASSWORD") };
+				Info = new CollaborationServerInfo { Name = Name, Url = Url, Username = "guest", Password = PasswordCrypto.EncryptStringAES("GUEST_PASSWORD") };
 				ApplicationContext.CollaborationServers.Servers.Add(Info);
 				DockForm.Instance.Invoke((MethodInvoker)DockForm.Instance.UpdateServerComboBoxes);
 			}

@@ -1127,7 +1127,7 @@ namespace EldaRen.App
         /// <param name="sender">The sender.</param>
         /// <param name="e">The <see cref="ActiproSoftware.UIStudio.Bar.BarCommandLinkEventArgs"/> instance containing the event data.</param>
         /// <exception cref="System.NotImplementedException">Thrown if command handler is not defined.</exception>
-        private void barManager1_CommandClick(object sender, BarCommandLinkEventArgs e)
+        private void barManager_CommandClick(object sender, BarCommandLinkEventArgs e)
         {
             // Events already marked handled are skipped. Every other command name must have a case
             // below, because the default case throws NotImplementedException. Only
@@ -1229,7 +1229,7 @@ namespace EldaRen.App
                             this.Handle_FileExportToPdf_Action();
                             break;
                         case "File.ConnectToFtpServer":
-                            this.Handle_FileConnecToToFtpServer_Action();
+                            this.Handle_FileConnectToFtpServer_Action();
                             break;
                         case "Edit.Undo":
                             this.Handle_EditUndo_Action();

@@ -1090,8 +1090,8 @@ namespace EldaRen.App {
                                                                                                                       barButtonLink161,
                                                                                                                       barButtonLink162});
 			this.barManager.PopupMenus.Add(popupMenuToolWindowContext);
-			this.barManager.CommandClick += new ActiproSoftware.UIStudio.Bar.BarCommandLinkEventHandler(this.barManager1_CommandClick);
-			this.barManager.CommandPopup += new ActiproSoftware.UIStudio.Bar.BarCommandLinkEventHandler(this.barManager1_CommandPopup);
+			this.barManager.CommandClick += new ActiproSoftware.UIStudio.Bar.BarCommandLinkEventHandler(this.barManager_CommandClick);
+			this.barManager.CommandPopup += new ActiproSoftware.UIStudio.Bar.BarCommandLinkEventHandler(this.barManager_CommandPopup);
 			// 
 			// barDockArea2
 			// 

@@ -30,8 +30,8 @@ namespace EldaRen.App
         /// </summary>
         private bool IgnoreModifiedDocumentClose
         {
-            get { return this._flag1; }
-            set { this._flag1 = value; }
+            get { return this._ignoreModifiedDocumentClose; }
+            set { this._ignoreModifiedDocumentClose = value; }
         }
 
         /// <summary>
@@ -364,7 +364,7 @@ namespace EldaRen.App
                 using (CreateNewTemplatesForm newDocDlg = new CreateNewTemplatesForm())
                 {
                     if (newDocDlg.ShowDialog() == DialogResult.OK)
-                        documentType = newDocDlg.SelectedDocumetnType;
+                        documentType = newDocDlg.SelectedDocumentType;
                     else
                         return null;
                 }
@@ -929,8 +929,8 @@ namespace EldaRen.App
 
         public bool ApplicationIdle
         {
-            get { return this._flag3; }
-            set { this._flag3 = value; }
+            get { return this._applicationIdle; }
+            set { this._applicationIdle = value; }
         }
 
         /// <summary>
@@ -962,8 +962,8 @@ namespace EldaRen.App
         /// </summary>
         public bool StopBatchOpenOperation
         {
-            get { return this._flag4; }
-            set { this._flag4 = value; }
+            get { return this._stopBatchOpenOperation; }
+            set { this._stopBatchOpenOperation = value; }
         }
 
         /// <summary>
@@ -971,8 +971,8 @@ namespace EldaRen.App
         /// </summary>
         public Boolean Initialized
         {
-            get { return this._flag2; }
-            set { this._flag2 = value; }
+            get { return this._initialized; }
+            set { this._initialized = value; }
         }
         #endregion
     }

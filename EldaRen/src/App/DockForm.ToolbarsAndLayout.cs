@@ -153,7 +153,7 @@ namespace EldaRen.App
             cmd.Checked = check;
         }
 
-        private void Handle_FileConnecToToFtpServer_Action()
+        private void Handle_FileConnectToFtpServer_Action()
         {
             ftpExplorerToolWindow.Activate(true);
             ftpExplorer1.ConnectToServer();
@@ -235,7 +235,7 @@ namespace EldaRen.App
         }
 
 
-        private void barManager1_CommandPopup(object sender, BarCommandLinkEventArgs e)
+        private void barManager_CommandPopup(object sender, BarCommandLinkEventArgs e)
         {
             switch (e.Command.FullName)
             {

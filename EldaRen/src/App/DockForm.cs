@@ -76,10 +76,10 @@ namespace EldaRen.App {
         private volatile bool _batchOpenInProgress;
         private bool _canValidateMetaData;
         public FindReplaceMetadataForm _findReplaceMetadataForm;
-        private bool _flag1;
-        private bool _flag2;
-        private volatile bool _flag3;
-        private volatile bool _flag4;
+        private bool _ignoreModifiedDocumentClose;
+        private bool _initialized;
+        private volatile bool _applicationIdle;
+        private volatile bool _stopBatchOpenOperation;
         private BatchDocumentWindow _batchDocumentWindow;
     }
 }

@@ -70,7 +70,7 @@ namespace EldaRen.BGWorker
                         // The stored password is kept encrypted and decrypted only for the call.
                         ApplicationContext.ElementSetSelection = mdService.GetElementSetByID(
                          ApplicationContext.CollabServerSelection.Username,
-                         Crypto2.DecryptStringAES(ApplicationContext.CollabServerSelection.Password), id);
+                         PasswordCrypto.DecryptStringAES(ApplicationContext.CollabServerSelection.Password), id);
                     }
                     catch
                     {
@@ -152,7 +152,7 @@ namespace EldaRen.BGWorker
                     {
                         ApplicationContext.ElementSetNameSelection = mdService.GetElementSetsNames(
                          ApplicationContext.CollabServerSelection.Username,
-                         Crypto2.DecryptStringAES(ApplicationContext.CollabServerSelection.Password));
+                         PasswordCrypto.DecryptStringAES(ApplicationContext.CollabServerSelection.Password));
 
                         // Save Meta-Element Set list
                         MetadataElementSet.SaveMESList(ApplicationContext.ElementSetNameSelection);

@@ -47,7 +47,7 @@ namespace EldaRen.Controls
 			try
 			{
 				MetadataService service = BGW.CreateMetadataService(server.Url);
-				string password = Crypto2.DecryptStringAES(server.Password);
+				string password = PasswordCrypto.DecryptStringAES(server.Password);
 
 				long serverTimestamp = service.GetElementSetTimestamp(server.Username, password, serverElementSetId);
 				if (serverTimestamp <= currentTimestamp)

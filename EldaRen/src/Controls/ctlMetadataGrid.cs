@@ -880,7 +880,7 @@ namespace EldaRen.Controls
 			gridControl.Refresh();
 			Refresh();
 			// The handler and the deletion list are reset after the rows are loaded, so
-			// SaveMetdata reports only changes made to this fill.
+			// SaveMetadata reports only changes made to this fill.
 			MetadataUpdateHandler = metadataUpdateHandler;
 			DeletedMetadataElements = new List<IMetadataElement>();
 			_addedRowElements.Clear();
@@ -953,7 +953,7 @@ namespace EldaRen.Controls
 		/// <summary>
 		/// Creates metadata objects for the metatags from the grid cells.
 		/// </summary>
-		public void SaveMetdata(bool isCreateElements) {
+		public void SaveMetadata(bool isCreateElements) {
 			//Ticket MET-41: Unsaved changes are lost when switching between the Editor tabs                                    
 			GridView view = ((GridView)gridControl.FocusedView);
 			// Closing the editor and updating the row commit a pending cell edit into the DataRow.
@@ -1132,7 +1132,7 @@ namespace EldaRen.Controls
 				//Update the grid metadata edit whenever user leaves the metadata edit view
 				//Ticket 308: Changes to HTML when document is open are not saved when mouse is moved from 
 				//the Metadata editor to another window.
-				SaveMetdata(false);
+				SaveMetadata(false);
 			}
 		}
 
@@ -1278,7 +1278,7 @@ namespace EldaRen.Controls
 			mainView.DeleteSelectedRows();
 			// With save-on-change, each deletion reaches the update handler at once.
 			if (SaveMetadataOnEachChange) {
-				SaveMetdata(false);
+				SaveMetadata(false);
 			}
 		}
 
@@ -1443,7 +1443,7 @@ namespace EldaRen.Controls
 		private void gridViewRDF_RowUpdated(object sender, RowObjectEventArgs e) {
 			// With save-on-change, every committed row is passed to the update handler.
 			if (SaveMetadataOnEachChange) {
-				SaveMetdata(false);
+				SaveMetadata(false);
 			}
 		}
 
@@ -1531,7 +1531,7 @@ namespace EldaRen.Controls
 
 		private void gridViewHTML_RowUpdated(object sender, RowObjectEventArgs e) {
 			if (SaveMetadataOnEachChange) {
-				SaveMetdata(false);
+				SaveMetadata(false);
 			}
 		}
 		#endregion
@@ -1831,7 +1831,7 @@ namespace EldaRen.Controls
 			}
 			gridControl.Refresh();
 			if (SaveMetadataOnEachChange) {
-				SaveMetdata(false);
+				SaveMetadata(false);
 			}
 			return true;
 		}
@@ -1881,7 +1881,7 @@ namespace EldaRen.Controls
 			} finally {
 				// The save runs even when the creation was cancelled or threw.
 				if (SaveMetadataOnEachChange) {
-					SaveMetdata(true);
+					SaveMetadata(true);
 				}
 			}
 		}

@@ -26,9 +26,8 @@ namespace EldaRen.Forms
 
 		/// <summary>
 		/// The document type picked when the dialog closed with OK; null before that.
-		/// (The name is spelled as DockForm uses it.)
 		/// </summary>
-		public DocumentType SelectedDocumetnType
+		public DocumentType SelectedDocumentType
 		{
 			get
 			{

@@ -62,7 +62,7 @@ namespace EldaRen.Controls.OptionsPages.CollaborationServer
         {
             if (string.IsNullOrEmpty(storedPassword))
                 return string.Empty;
-            return Crypto2.DecryptStringAES(storedPassword);
+            return PasswordCrypto.DecryptStringAES(storedPassword);
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace EldaRen.Controls.OptionsPages.CollaborationServer
             _serverInfo.Name = textBoxName.Text.Trim();
             _serverInfo.Url = textBoxUrl.Text.Trim();
             _serverInfo.Username = textBoxUsername.Text.Trim();
-            _serverInfo.Password = Crypto2.EncryptStringAES(textBoxPassword.Text);
+            _serverInfo.Password = PasswordCrypto.EncryptStringAES(textBoxPassword.Text);
 
             DialogResult = DialogResult.OK;
         }

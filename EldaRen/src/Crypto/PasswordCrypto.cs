@@ -9,7 +9,7 @@ namespace EldaRen.Crypto
 	/// Encrypts the passwords kept in the settings with AES, under a key built into the program.
 	/// The text is Base64 of a fresh IV followed by the cipher text.
 	/// </summary>
-	internal static class Crypto2
+	internal static class PasswordCrypto
 	{
 		private const string SharedSecret = "EldaRen settings password protection";
 		private static readonly byte[] Salt = Encoding.ASCII.GetBytes("EldaRen.Crypto2");
