@@ -74,7 +74,7 @@ namespace EldaRen
         /// <summary>
         /// Always true because the wrapped editor document keeps its own undo and redo stack.
         /// </summary>
-        public bool HasBuildInUndoRedoSupport
+        public bool HasBuiltInUndoRedoSupport
         {
             get { return true; }
         }

@@ -53,6 +53,6 @@ namespace metalib.Documents
         /// <summary>
         /// Returns true if the object has built-in Undo - Redo functionality.
         /// </summary>
-        bool HasBuildInUndoRedoSupport { get; }
+        bool HasBuiltInUndoRedoSupport { get; }
     }
 }

@@ -48,7 +48,7 @@ namespace metalib.Documents
             }
         }
 
-        public bool HasBuildInUndoRedoSupport
+        public bool HasBuiltInUndoRedoSupport
         {
             get { return false; }
         }
