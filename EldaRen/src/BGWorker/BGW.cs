@@ -31,16 +31,16 @@ namespace EldaRen.BGWorker
         private BackgroundWorker worker;
 
         //Process control 
-        private ProcessingDialog pd;
+        private ProcessingDialog _processingDialog;
         #endregion
         #region Public Methods
         public void GetElementSetByID(Int64 id)
         {
             // A new dialog and worker are made per call and replace the fields, so CancelProcess
-            // and UpdateProgressText act on the latest operation only.
-            pd = new ProcessingDialog();
-            pd.Cancel += CancelProcess;
-            pd.ShowInTaskbar = true;
+            // and UpdateProgressValue act on the latest operation only.
+            _processingDialog = new ProcessingDialog();
+            _processingDialog.Cancel += CancelProcess;
+            _processingDialog.ShowInTaskbar = true;
             worker = new System.ComponentModel.BackgroundWorker();
             worker.WorkerReportsProgress = true;
             worker.WorkerSupportsCancellation = true;
@@ -85,7 +85,7 @@ namespace EldaRen.BGWorker
                     MetadataElementSet.SaveServerMES(ApplicationContext.ElementSetSelection);
 
                     // Update the process
-                    pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
+                    _processingDialog.Invoke(new UpdateProgressDelegate(UpdateProgressValue));
                 }
             };
             // The completed handler runs on the thread that started the worker, which has no
@@ -96,15 +96,15 @@ namespace EldaRen.BGWorker
             {
                 // cleanup 
                 progress = 10;
-                pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
-                pd.DialogResult = DialogResult.OK;
+                _processingDialog.Invoke(new UpdateProgressDelegate(UpdateProgressValue));
+                _processingDialog.DialogResult = DialogResult.OK;
             };
 
             worker.RunWorkerAsync();
             // ShowDialog blocks here until the completed handler closes the dialog, which makes
             // the whole call synchronous for the caller.
-            pd.ShowDialog();
-            pd.Dispose();
+            _processingDialog.ShowDialog();
+            _processingDialog.Dispose();
         }
 
         /// <summary>
@@ -120,9 +120,9 @@ namespace EldaRen.BGWorker
             if (string.IsNullOrEmpty(ApplicationContext.CollabServerSelection.Url))
                 return false;
 
-            pd = new ProcessingDialog();
-            pd.Cancel += CancelProcess;
-            pd.ShowInTaskbar = true;
+            _processingDialog = new ProcessingDialog();
+            _processingDialog.Cancel += CancelProcess;
+            _processingDialog.ShowInTaskbar = true;
 
             worker = new System.ComponentModel.BackgroundWorker();
             worker.WorkerReportsProgress = true;
@@ -144,7 +144,7 @@ namespace EldaRen.BGWorker
                     // completed handler keeps repeated calls at or below 100 only if progress
                     // starts below 100.
                     progress = progress + 25;
-                    pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
+                    _processingDialog.Invoke(new UpdateProgressDelegate(UpdateProgressValue));
 
                     // Retrieve a list of all meta-data element sets with OID references
                     metalib.MetadataServer.MetadataService mdService = CreateMetadataService(ApplicationContext.CollabServerSelection.Url);
@@ -158,7 +158,7 @@ namespace EldaRen.BGWorker
                         MetadataElementSet.SaveMESList(ApplicationContext.ElementSetNameSelection);
 
                         // Update the process
-                        pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
+                        _processingDialog.Invoke(new UpdateProgressDelegate(UpdateProgressValue));
                     }
                     catch (Exception)
                     {
@@ -175,13 +175,13 @@ namespace EldaRen.BGWorker
             {
                 // cleanup 
                 if (progress < 100) progress += 25;
-                pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
-                pd.DialogResult = DialogResult.OK;
+                _processingDialog.Invoke(new UpdateProgressDelegate(UpdateProgressValue));
+                _processingDialog.DialogResult = DialogResult.OK;
             };
 
             worker.RunWorkerAsync();
-            pd.ShowDialog();
-            pd.Dispose();
+            _processingDialog.ShowDialog();
+            _processingDialog.Dispose();
 
             return isSuccess;
         }
@@ -196,11 +196,11 @@ namespace EldaRen.BGWorker
             if (string.IsNullOrEmpty(url))
                 return false;
 
-            pd = new ProcessingDialog();
-            pd.Cancel += CancelProcess;
-            pd.ShowInTaskbar = true;
+            _processingDialog = new ProcessingDialog();
+            _processingDialog.Cancel += CancelProcess;
+            _processingDialog.ShowInTaskbar = true;
             // lblStatus must be accessible outside ProcessingDialog for this text to be set.
-            pd.lblStatus.Text = "Testing connectivity with EldaRen Collaboration Server";
+            _processingDialog.lblStatus.Text = "Testing connectivity with EldaRen Collaboration Server";
 
             worker = new System.ComponentModel.BackgroundWorker();
             worker.WorkerReportsProgress = true;
@@ -219,7 +219,7 @@ namespace EldaRen.BGWorker
                 else
                 {
                     progress = progress + 25;
-                    pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
+                    _processingDialog.Invoke(new UpdateProgressDelegate(UpdateProgressValue));
 
                     metalib.MetadataServer.MetadataService mdService = CreateMetadataService(url);
                     try
@@ -229,7 +229,7 @@ namespace EldaRen.BGWorker
                         isSuccess = mdService.TestServerConnectivity(username, password);
 
                         // Update the process
-                        pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
+                        _processingDialog.Invoke(new UpdateProgressDelegate(UpdateProgressValue));
                     }
                     catch (Exception)
                     {
@@ -244,26 +244,26 @@ namespace EldaRen.BGWorker
             {
                 // cleanup 
                 if (progress < 100) progress += 25;
-                pd.Invoke(new UpdateProgressDelegate(UpdateProgressText));
-                pd.DialogResult = DialogResult.OK;
+                _processingDialog.Invoke(new UpdateProgressDelegate(UpdateProgressValue));
+                _processingDialog.DialogResult = DialogResult.OK;
             };
 
             worker.RunWorkerAsync();
-            pd.ShowDialog();
-            pd.Dispose();
+            _processingDialog.ShowDialog();
+            _processingDialog.Dispose();
 
             return isSuccess;
         }
         #endregion
 
         #region Private Methods
-        public void UpdateProgressText()
+        public void UpdateProgressValue()
         {
             // Progress can be pushed before the dialog's handle exists; the check skips those
             // updates.
-            if (pd.IsHandleCreated)
+            if (_processingDialog.IsHandleCreated)
             {
-                pd.ProgressValue = progress;
+                _processingDialog.ProgressValue = progress;
             }
         }
 

@@ -33,23 +33,23 @@ namespace EldaRen.Components
 		/// <summary>
 		/// Compares two objects and returns a value indicating whether one is less than, equal to, or greater than the other.
 		/// </summary>
-		private int Compare(object x, object y, string comparer)
+		private int Compare(object x, object y, string propertyPath)
 		{
-			if (comparer.IndexOf(".") != -1)
+			if (propertyPath.IndexOf(".") != -1)
 			{
-				string[] compareSplit = comparer.Split(new Char[] {'.'});
+				string[] pathSegments = propertyPath.Split(new Char[] {'.'});
 				// The value of the first segment becomes the new x and y, and comparison continues
 				// on the rest of the path.
-				return this.Compare(x.GetType().GetProperty(compareSplit[0]).GetValue(x, null), y.GetType().GetProperty(compareSplit[0]).GetValue(y, null), comparer.Substring(compareSplit[0].Length + 1));
+				return this.Compare(x.GetType().GetProperty(pathSegments[0]).GetValue(x, null), y.GetType().GetProperty(pathSegments[0]).GetValue(y, null), propertyPath.Substring(pathSegments[0].Length + 1));
 			}
 			else
 			{
-				IComparable xElement = (IComparable) x.GetType().GetProperty(comparer).GetValue(x, null);
-				IComparable yElement = (IComparable)y.GetType().GetProperty(comparer).GetValue(y, null);
+				IComparable xElement = (IComparable) x.GetType().GetProperty(propertyPath).GetValue(x, null);
+				IComparable yElement = (IComparable)y.GetType().GetProperty(propertyPath).GetValue(y, null);
 
 				// String properties are uppercased first, so they compare case-insensitively; a
 				// null string compares as an empty one. The property type is taken from x only.
-				if (x.GetType().GetProperty(comparer).PropertyType == typeof(string))
+				if (x.GetType().GetProperty(propertyPath).PropertyType == typeof(string))
 				{
 					xElement = Convert.ToString(xElement).ToUpper();
 					yElement = Convert.ToString(yElement).ToUpper();

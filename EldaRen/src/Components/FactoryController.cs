@@ -73,18 +73,18 @@ namespace EldaRen.Components
 
         public object SetActiveDocument(string fileNamePath)
         {
-            object documentSetted = null;
+            object document = null;
             foreach (FactoryInterface factory in m_factoryCollection)
             {
 
                 // First factory returning non-null claims the file; later factories are not asked,
                 // so list order sets priority.
-                if ( (documentSetted = factory.SetActiveDocumentAs(fileNamePath)) != null )
+                if ( (document = factory.SetActiveDocumentAs(fileNamePath)) != null )
                 {
                     break;
                 }
             }
-            return documentSetted;
+            return document;
         }
         #endregion
 

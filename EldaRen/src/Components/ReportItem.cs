@@ -96,9 +96,9 @@ namespace EldaRen.Components
         /// </summary>
         internal ReportItemCollection(ReportItemCollection aReportItemCollection)
         {
-            foreach (ReportItem selectedReportItem in aReportItemCollection)
+            foreach (ReportItem item in aReportItemCollection)
             {
-                this.List.Add(selectedReportItem);
+                this.List.Add(item);
             }
         }
 
@@ -116,9 +116,9 @@ namespace EldaRen.Components
         /// </summary>
         public void Add(ReportItemCollection aReportItemCollection)
         {
-            foreach (ReportItem selectedReportItem in aReportItemCollection)
+            foreach (ReportItem item in aReportItemCollection)
             {
-                this.List.Add(selectedReportItem);
+                this.List.Add(item);
             }
         }
 

@@ -16,34 +16,34 @@ namespace EldaRen.Components.Import
         }
 
         public ArrayList DreamweaverSites;
-        public DreamweaverVersion _CurrentVersion;
+        public DreamweaverVersion CurrentVersion;
 
         public Dreamweaver()
         {
             // The version must be detected first, because getSites builds its registry path from
-            // _CurrentVersion.
-            getDreamweaverVersion();
+            // CurrentVersion.
+            DetectDreamweaverVersion();
             this.DreamweaverSites = getSites();
         }
 
         /// <summary>
         /// The checks run in sequence and each match overwrites the previous one, so the newest
-        /// version present wins: CS4, CS3, 8, MX. If none match, _CurrentVersion keeps its default
+        /// version present wins: CS4, CS3, 8, MX. If none match, CurrentVersion keeps its default
         /// value 0, which is DreamweaverMX.
         /// </summary>
-        public void getDreamweaverVersion()
+        public void DetectDreamweaverVersion()
         {
             if (isDreamweaverMX())
-                this._CurrentVersion = DreamweaverVersion.DreamweaverMX;
+                this.CurrentVersion = DreamweaverVersion.DreamweaverMX;
 
             if (isDreamweaver8())
-                this._CurrentVersion = DreamweaverVersion.Dreamweaver8;
+                this.CurrentVersion = DreamweaverVersion.Dreamweaver8;
 
             if (isDreamweaverCS3())
-                this._CurrentVersion = DreamweaverVersion.DreamweaverCS3;
+                this.CurrentVersion = DreamweaverVersion.DreamweaverCS3;
 
             if (isDreamweaverCS4())
-                this._CurrentVersion = DreamweaverVersion.DreamweaverCS4;
+                this.CurrentVersion = DreamweaverVersion.DreamweaverCS4;
         }
 
         /// <summary>
@@ -54,9 +54,9 @@ namespace EldaRen.Components.Import
         public ArrayList getSites()
         {
             string dreamweaverImportKey;
-            ArrayList subKeys = new ArrayList();
+            ArrayList siteNames = new ArrayList();
 
-            dreamweaverImportKey = getDreamweaverImportKey(_CurrentVersion);
+            dreamweaverImportKey = getDreamweaverImportKey(CurrentVersion);
 
             try
             {
@@ -80,7 +80,7 @@ namespace EldaRen.Components.Import
                                 dreamweaverImportKeyBuilder.ToString() + site);
 
                             registryValue = subRegistryKey.GetValue("Site Name");
-                            subKeys.Add(registryValue);
+                            siteNames.Add(registryValue);
                             subRegistryKey.Close();
                         }
 
@@ -99,7 +99,7 @@ namespace EldaRen.Components.Import
                 // Do nothing catch
             }
 
-            return subKeys;
+            return siteNames;
         }
 
         /// <summary>
@@ -112,7 +112,7 @@ namespace EldaRen.Components.Import
             string dreamweaverImportKey;
             ArrayList subKeys = new ArrayList();
 
-            dreamweaverImportKey = getDreamweaverImportKey(_CurrentVersion);
+            dreamweaverImportKey = getDreamweaverImportKey(CurrentVersion);
 
             try
             {
@@ -261,7 +261,7 @@ namespace EldaRen.Components.Import
 
         /// <summary>
         /// These properties query the registry on every read and are independent of
-        /// _CurrentVersion.
+        /// CurrentVersion.
         /// </summary>
         public bool Dreamweaver8
         {

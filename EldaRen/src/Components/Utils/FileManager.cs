@@ -28,45 +28,45 @@ namespace EldaRen.Components.Utils
             // Only one dialog is created. The other field stays null for the life of the instance.
             if (isOpening)
             {
-                m_openFileDialog1 = new OpenFileDialog();
+                m_openFileDialog = new OpenFileDialog();
 
                 if (isProject)
                 {
-                    this.m_openFileDialog1.Filter = ProjectOpenFilter;
-                    this.m_openFileDialog1.Title = ProjectOpenCaption;
+                    this.m_openFileDialog.Filter = ProjectOpenFilter;
+                    this.m_openFileDialog.Title = ProjectOpenCaption;
                 }
                 else
                 {
-                    this.m_openFileDialog1.Filter = FileOpenFilter;
-                    this.m_openFileDialog1.Title = FileOpenCaption;
+                    this.m_openFileDialog.Filter = FileOpenFilter;
+                    this.m_openFileDialog.Title = FileOpenCaption;
                 }
 
-                this.m_openFileDialog1.FilterIndex = 2;
+                this.m_openFileDialog.FilterIndex = 2;
                 
-                this.m_openFileDialog1.CheckFileExists = true;
-                this.m_openFileDialog1.CheckPathExists = true;
-                this.m_openFileDialog1.AddExtension = true;
+                this.m_openFileDialog.CheckFileExists = true;
+                this.m_openFileDialog.CheckPathExists = true;
+                this.m_openFileDialog.AddExtension = true;
             }
             else
             {
-                m_saveFileDialog1 = new SaveFileDialog();
+                m_saveFileDialog = new SaveFileDialog();
 
                 if (isProject)
                 {
-                    this.m_saveFileDialog1.Filter = ProjectOpenFilter;
-                    this.m_saveFileDialog1.Title = ProjectSaveCaption;
+                    this.m_saveFileDialog.Filter = ProjectOpenFilter;
+                    this.m_saveFileDialog.Title = ProjectSaveCaption;
                 }
                 else
                 {
-                    this.m_saveFileDialog1.Filter = FileOpenFilter;
-                    this.m_saveFileDialog1.Title = FileSaveCaption;
+                    this.m_saveFileDialog.Filter = FileOpenFilter;
+                    this.m_saveFileDialog.Title = FileSaveCaption;
                 }
 
-                this.m_saveFileDialog1.FilterIndex = 2;
+                this.m_saveFileDialog.FilterIndex = 2;
 
-                this.m_saveFileDialog1.CheckFileExists = false;
-                this.m_saveFileDialog1.CheckPathExists = true;
-                this.m_saveFileDialog1.AddExtension = true;
+                this.m_saveFileDialog.CheckFileExists = false;
+                this.m_saveFileDialog.CheckPathExists = true;
+                this.m_saveFileDialog.AddExtension = true;
             }
         }
 
@@ -77,30 +77,30 @@ namespace EldaRen.Components.Utils
         {
             // The builder starts empty, so any failed or cancelled read leaves FileContents as an
             // empty string, not null.
-            StringBuilder tmpSB = new StringBuilder();
+            StringBuilder contents = new StringBuilder();
 
-            FileStream fStr = null;
+            FileStream stream = null;
 
-            String fn = fileName;
+            String openedPath = fileName;
 
             // A null name means ask the user through the dialog. Any other value is read directly
             // from that path.
             if (fileName == null)
             {
-                if (this.m_openFileDialog1.ShowDialog() == DialogResult.OK)
+                if (this.m_openFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    fStr = (FileStream)this.m_openFileDialog1.OpenFile();
+                    stream = (FileStream)this.m_openFileDialog.OpenFile();
 
-                    if (fStr != null)
+                    if (stream != null)
                     {
-                        fn = this.m_openFileDialog1.FileName;
+                        openedPath = this.m_openFileDialog.FileName;
 
-                        StreamReader strRead = new StreamReader(fStr);
+                        StreamReader reader = new StreamReader(stream);
 
-                        tmpSB.Append(strRead.ReadToEnd());
+                        contents.Append(reader.ReadToEnd());
 
-                        strRead.Close();
-                        fStr.Close();
+                        reader.Close();
+                        stream.Close();
                     }
                 }
                 else
@@ -119,19 +119,19 @@ namespace EldaRen.Components.Utils
                 {
                     // FileMode.Open throws if the file is missing. That lands in the general catch
                     // below.
-                    fStr = new FileStream(fileName, FileMode.Open);
+                    stream = new FileStream(fileName, FileMode.Open);
 
-                    StreamReader strRead = new StreamReader(fStr);
+                    StreamReader reader = new StreamReader(stream);
 
-                    tmpSB.Append(strRead.ReadToEnd());
+                    contents.Append(reader.ReadToEnd());
 
-                    strRead.Close();
-                    fStr.Close();
+                    reader.Close();
+                    stream.Close();
                 }
-                catch (System.UnauthorizedAccessException UnAuthEx)
+                catch (System.UnauthorizedAccessException unauthorizedEx)
                 {
                     // UnauthorizedAccessException is thrown when attempting to open a directory as a file.
-                    Console.WriteLine(UnAuthEx.Message);
+                    Console.WriteLine(unauthorizedEx.Message);
                 }
 
                 catch (Exception ex)
@@ -140,13 +140,13 @@ namespace EldaRen.Components.Utils
                 }
                 finally
                 {
-                    if (fStr != null)
-                        fStr.Close();
+                    if (stream != null)
+                        stream.Close();
                 }
             }
             // Runs on every path, including cancel and failed reads.
-            m_fileNamePath = fn;
-            m_fileContents = tmpSB.ToString();
+            m_fileNamePath = openedPath;
+            m_fileContents = contents.ToString();
         }
 
         public void SaveFile(String fileName)
@@ -212,8 +212,8 @@ namespace EldaRen.Components.Utils
 
         #region private fields
 
-        private OpenFileDialog m_openFileDialog1;
-        private SaveFileDialog m_saveFileDialog1;
+        private OpenFileDialog m_openFileDialog;
+        private SaveFileDialog m_saveFileDialog;
 
         private string FileOpenFilter = "All Formats|*.html;*.htm;*.shtml;*.asp;*.jsp;";                 
                                                                                                           
