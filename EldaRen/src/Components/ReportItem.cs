@@ -131,9 +131,7 @@ namespace EldaRen.Components
 
             set
             {
-                // The cast is a no-op since value is already a ReportItem; the setter only accepts
-                // ReportItem values.
-                List[index] = (ReportItem)value;
+                List[index] = value;
             }
         }
     }

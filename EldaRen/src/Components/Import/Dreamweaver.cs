@@ -53,10 +53,9 @@ namespace EldaRen.Components.Import
         /// </summary>
         public ArrayList getSites()
         {
-            string dreamweaverImportKey;
             ArrayList siteNames = new ArrayList();
 
-            dreamweaverImportKey = getDreamweaverImportKey(CurrentVersion);
+            string dreamweaverImportKey = getDreamweaverImportKey(CurrentVersion);
 
             try
             {
@@ -109,10 +108,7 @@ namespace EldaRen.Components.Import
         /// </summary>
         public string getProjectDirectory(string projectName)
         {
-            string dreamweaverImportKey;
-            ArrayList subKeys = new ArrayList();
-
-            dreamweaverImportKey = getDreamweaverImportKey(CurrentVersion);
+            string dreamweaverImportKey = getDreamweaverImportKey(CurrentVersion);
 
             try
             {

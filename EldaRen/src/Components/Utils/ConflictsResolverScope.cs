@@ -27,7 +27,7 @@ namespace EldaRen.Components.Utils
             // The dialog buttons map as Yes to Replace, No to Keep Both and Cancel to Cancel; any
             // other result, such as a custom button, means Skip.
             ConflictResolutionForm optionsForm = new ConflictResolutionForm();
-            optionsForm.ElementName = (string) existingElement.Name;
+            optionsForm.ElementName = existingElement.Name;
             switch (optionsForm.ShowDialog())
             {
                 case DialogResult.Yes:
