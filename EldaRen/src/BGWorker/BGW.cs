@@ -59,8 +59,6 @@ namespace EldaRen.BGWorker
                 }
                 else
                 {
-                    // Progress values come from the progress field, which starts at 25, so this
-                    // gives 26 on the first call and 10 at completion.
                     progress++;
 
                     // Retrieve a meta-data element set with all objects  
@@ -101,8 +99,6 @@ namespace EldaRen.BGWorker
             };
 
             worker.RunWorkerAsync();
-            // ShowDialog blocks here until the completed handler closes the dialog, which makes
-            // the whole call synchronous for the caller.
             _processingDialog.ShowDialog();
             _processingDialog.Dispose();
         }
@@ -140,9 +136,6 @@ namespace EldaRen.BGWorker
                 }
                 else
                 {
-                    // From 25 the steps go 50 in the worker and 75 on completion; the cap in the
-                    // completed handler keeps repeated calls at or below 100 only if progress
-                    // starts below 100.
                     progress = progress + 25;
                     _processingDialog.Invoke(new UpdateProgressDelegate(UpdateProgressValue));
 
@@ -164,8 +157,6 @@ namespace EldaRen.BGWorker
                     {
                         // no response from server
                         MessageBox.Show("Error no response from server.");
-                        // The flag is captured by the lambda and is read after ShowDialog returns,
-                        // when the worker has finished.
                         isSuccess = false;
                     }
 
@@ -199,7 +190,6 @@ namespace EldaRen.BGWorker
             _processingDialog = new ProcessingDialog();
             _processingDialog.Cancel += CancelProcess;
             _processingDialog.ShowInTaskbar = true;
-            // lblStatus must be accessible outside ProcessingDialog for this text to be set.
             _processingDialog.lblStatus.Text = "Testing connectivity with EldaRen Collaboration Server";
 
             worker = new System.ComponentModel.BackgroundWorker();

@@ -90,10 +90,6 @@ namespace EldaRen.Components
         {
         }
 
-        /// <summary>
-        /// Copies the references, not the items, so both collections share the same ReportItem
-        /// objects.
-        /// </summary>
         internal ReportItemCollection(ReportItemCollection aReportItemCollection)
         {
             foreach (ReportItem item in aReportItemCollection)
@@ -111,8 +107,7 @@ namespace EldaRen.Components
         }
 
         /// <summary>
-        /// Appends every item of the given collection in order; duplicates are kept, as nothing
-        /// checks for an existing entry.
+        /// Appends every item of the given collection in order.
         /// </summary>
         public void Add(ReportItemCollection aReportItemCollection)
         {

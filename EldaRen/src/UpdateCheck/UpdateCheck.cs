@@ -6,8 +6,7 @@ using System.Web.Services.Protocols;
 using System.Xml.Serialization;
 
 // 
-// Client proxy of the update-check web service (UpdateCheck.asmx), in the form that
-// Microsoft.VSDesigner generates for a web reference.
+// Client proxy of the update-check web service (UpdateCheck.asmx).
 // 
 #pragma warning disable 1591
 

@@ -58,8 +58,7 @@ namespace EldaRen.Components.CollaborationServer
         }
 
         /// <summary>
-        /// A shallow copy. Strings and Guid don't change in place, so the clone is independent but
-        /// keeps the same ServerID.
+        /// A shallow copy.
         /// </summary>
         public object Clone()
         {

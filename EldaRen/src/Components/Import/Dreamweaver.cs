@@ -60,8 +60,6 @@ namespace EldaRen.Components.Import
             try
             {
                 StringBuilder dreamweaverImportKeyBuilder = new StringBuilder(dreamweaverImportKey);
-                // The trailing backslash lets each child path be formed by appending the subkey
-                // name, for example "...\\Sites\\Site1".
                 dreamweaverImportKeyBuilder.Append("\\");
 
                 RegistryKey dreamweaverRegistry = Registry.CurrentUser.OpenSubKey(dreamweaverImportKey);

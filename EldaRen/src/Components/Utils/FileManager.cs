@@ -117,8 +117,6 @@ namespace EldaRen.Components.Utils
                 // to the given path, with empty contents.
                 try
                 {
-                    // FileMode.Open throws if the file is missing. That lands in the general catch
-                    // below.
                     stream = new FileStream(fileName, FileMode.Open);
 
                     StreamReader reader = new StreamReader(stream);
@@ -130,7 +128,6 @@ namespace EldaRen.Components.Utils
                 }
                 catch (System.UnauthorizedAccessException unauthorizedEx)
                 {
-                    // UnauthorizedAccessException is thrown when attempting to open a directory as a file.
                     Console.WriteLine(unauthorizedEx.Message);
                 }
 
@@ -144,7 +141,6 @@ namespace EldaRen.Components.Utils
                         stream.Close();
                 }
             }
-            // Runs on every path, including cancel and failed reads.
             m_fileNamePath = openedPath;
             m_fileContents = contents.ToString();
         }

@@ -23,8 +23,6 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple.Ast
 		/// <param name="textRange">The <see cref="TextRange"/> from the original parsed document.</param>
 		public VariableDeclarationStatement(Identifier variableName, TextRange textRange) : this(textRange)
 		{
-			// The chained constructor sets the text range first. The name is then stored as a
-			// child node.
 			VariableName = variableName;
 		}
 		#endregion
@@ -95,7 +93,7 @@ namespace ActiproSoftware.SyntaxEditor.Addons.Simple.Ast
 		{
 			get
 			{
-				// The name lives among the child nodes under VariableNameContextID (5), not in a
+				// The name lives among the child nodes under VariableNameContextID, not in a
 				// field. The result is null when no such child exists or it isn't an Identifier.
 				return this.GetChildNode(VariableNameContextID) as Identifier;
 			}
