@@ -146,12 +146,12 @@ namespace EldaRen
 			}
 		}
 
-		private static CollaborationServerInfo _serverSelection;
+		private static CollaborationServerInfo _collabServerSelection;
 
 		public static CollaborationServerInfo CollabServerSelection
 		{
-			get { return _serverSelection; }
-			set { _serverSelection = value; }
+			get { return _collabServerSelection; }
+			set { _collabServerSelection = value; }
 		}
 
 		private static ServerMetadataElementSet _elementSetSelection;

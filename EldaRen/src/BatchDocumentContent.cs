@@ -46,7 +46,7 @@ namespace EldaRen
 		/// <summary>
 		/// Adds a document with its metadata, read by DocumentMetadataManager.ExtractMetadata.
 		/// </summary>
-		public void AddDocumentWindow(BaseDocument document, DocumentMetadataTree metadata)
+		public void AddDocument(BaseDocument document, DocumentMetadataTree metadata)
 		{
 			_documents.Add(document);
 			foreach (KeyValuePair<BaseDocument, MetadataTagsContainer> documentMetadata in metadata)

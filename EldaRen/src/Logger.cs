@@ -70,7 +70,7 @@ namespace EldaRen
         
         public TextFileLogger()
         {
-            LogRecordAdded +=new EventHandler(FileLogger_LogRecordAdded);
+            LogRecordAdded +=new EventHandler(TextFileLogger_LogRecordAdded);
         }
 
         public TextFileLogger(string logFilePath, string logFileName)
@@ -102,7 +102,7 @@ namespace EldaRen
             Writer = File.CreateText(LogFile);
         }
 
-        void FileLogger_LogRecordAdded(object sender, EventArgs e)
+        void TextFileLogger_LogRecordAdded(object sender, EventArgs e)
         {
             try
             {

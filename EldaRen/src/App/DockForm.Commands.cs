@@ -180,9 +180,9 @@ namespace EldaRen.App
 
         private void Handle_HelpShowAboutMenu_Action()
         {
-            using (AboutBox aBox = new AboutBox())
+            using (AboutBox aboutBox = new AboutBox())
             {
-                aBox.ShowDialog();
+                aboutBox.ShowDialog();
             }
         }
 
@@ -194,7 +194,7 @@ namespace EldaRen.App
             Help.ShowHelp(this, "http://docs.vendor.example");
         }
 
-        private void Handle_HelpCheckForUpdates()
+        private void Handle_HelpCheckForUpdates_Action()
         {
             StartVersionCheck(true);
         }
@@ -564,8 +564,8 @@ namespace EldaRen.App
                 // Yes saves then closes the current project before importing. No closes it without
                 // saving. Cancel leaves everything as it is and shows no import dialog, and so does a
                 // save or close that the user cancels.
-                DialogResult asksave = MessageBox.Show("You already have a project open. Do you want to save changes to your current project before importing a new project?", "Save Changes", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
-                if (asksave == DialogResult.Yes)
+                DialogResult saveAnswer = MessageBox.Show("You already have a project open. Do you want to save changes to your current project before importing a new project?", "Save Changes", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+                if (saveAnswer == DialogResult.Yes)
                 {
                     if (!this.SaveProject() || !this.CloseCurrentProject())
                         return;
@@ -574,7 +574,7 @@ namespace EldaRen.App
                         ip.ShowDialog();
                     }
                 }
-                else if (asksave == DialogResult.No)
+                else if (saveAnswer == DialogResult.No)
                 {
                     ApplicationContext.IsProjectModified = false;
                     if (!this.CloseCurrentProject())
@@ -584,7 +584,7 @@ namespace EldaRen.App
                         ip.ShowDialog();
                     }
                 }
-                else if (asksave == DialogResult.Cancel)
+                else if (saveAnswer == DialogResult.Cancel)
                 { }
 
             }
@@ -921,8 +921,8 @@ namespace EldaRen.App
                     // Only the part after the last '/' is shown, so "folder/sub/page.htm" becomes
                     // "page.htm". With no '/', LastIndexOf returns -1 and Substring(0) keeps the
                     // whole path.
-                    int len = fileName.LastIndexOf('/');
-                    fileName = fileName.Substring(len + 1);
+                    int lastSlashIndex = fileName.LastIndexOf('/');
+                    fileName = fileName.Substring(lastSlashIndex + 1);
 
                     // Display friendly message.
                     MessageBox.Show("The file \"" + fileName + "\" can not be saved. Details: " + message, "EldaRen");
@@ -1377,7 +1377,7 @@ namespace EldaRen.App
                             this.Handle_HelpHelp_Action();
                             break;
                         case "Help.CheckforUpdates":
-                            this.Handle_HelpCheckForUpdates();
+                            this.Handle_HelpCheckForUpdates_Action();
                             break;
                         case "ElementSet.Server":
                             this.Handle_ElementSet_Server_Action();

@@ -177,7 +177,7 @@ namespace EldaRen.App
             }
 
             BackgroundWorker worker = new BackgroundWorker();
-            worker.DoWork += new DoWorkEventHandler(_worker_DoWork);
+            worker.DoWork += new DoWorkEventHandler(worker_DoWork);
             worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(worker_RunWorkerCompleted);
 
             worker.RunWorkerAsync();
@@ -198,7 +198,7 @@ namespace EldaRen.App
             _metadataElementSetUpdateTimer.Enabled = true;
         }
 
-        void _worker_DoWork(object sender, DoWorkEventArgs e)
+        void worker_DoWork(object sender, DoWorkEventArgs e)
         {
             MetadataElementSet newElementSet;
             // Runs on a thread-pool thread. e.Result stays null unless TryUpdateMetadataElementSet
@@ -381,21 +381,21 @@ namespace EldaRen.App
 
         private DocumentWindow FindAndActivateDocumentWindow(Uri docUri)
         {
-            foreach (DocumentWindow swDocument in this.dockManager.DocumentWindows)
+            foreach (DocumentWindow documentWindow in this.dockManager.DocumentWindows)
             {
                 // Windows that do not implement IDocumentWindow are skipped and can never be
                 // matched.
-                if (!(swDocument is IDocumentWindow))
+                if (!(documentWindow is IDocumentWindow))
                     continue;
 
-                List<Uri> urlLocations = new List<Uri>(((IDocumentWindow)swDocument).DocumentUrls);
+                List<Uri> urlLocations = new List<Uri>(((IDocumentWindow)documentWindow).DocumentUrls);
                 if (urlLocations.Exists(delegate(Uri url)
                 {
                     return url == docUri;
                 }))
                 {
-                    swDocument.Activate();
-                    return swDocument;
+                    documentWindow.Activate();
+                    return documentWindow;
                 }
             }
             return null;
@@ -421,7 +421,7 @@ namespace EldaRen.App
                 // The Closing and command handlers are attached only after activation and layout,
                 // and only to newly created windows. A reused window keeps the handlers it already
                 // has.
-                htmlWindow.Closing += new TabbedMdiWindowClosingEventHandler(htmlDocForm_Closing);
+                htmlWindow.Closing += new TabbedMdiWindowClosingEventHandler(documentWindow_Closing);
 
                 htmlWindow.CommandsAvailabilityChanged += new EventHandler(documentWindow_CommandsAvailabilityChanged);
 
@@ -456,9 +456,9 @@ namespace EldaRen.App
             // Every window in DocumentWindows must implement IDocumentWindow, because the foreach
             // cast throws InvalidCastException otherwise. The same holds in GetChangedDocuments
             // and FindNotOpenedDocuments.
-            foreach (IDocumentWindow swDocument in this.dockManager.DocumentWindows)
+            foreach (IDocumentWindow documentWindow in this.dockManager.DocumentWindows)
             {
-                if (CanSaveDocumentWindow(swDocument))
+                if (CanSaveDocumentWindow(documentWindow))
                 {
                     saveAllEnabled = true;
                     break;
@@ -485,7 +485,7 @@ namespace EldaRen.App
             }
         }
 
-        private void htmlDocForm_Closing(object sender, TabbedMdiWindowClosingEventArgs e)
+        private void documentWindow_Closing(object sender, TabbedMdiWindowClosingEventArgs e)
         {
             // Any state other than Unchanged prompts, unless the whole form is closing, in which
             // case OnClosing has already asked.
@@ -569,18 +569,18 @@ namespace EldaRen.App
             //show dialog with the list of changed documents
             if (changedDocWnd.Count > 0)
             {
-                using (SaveDocumentsForm sdwnd = new SaveDocumentsForm(changedDocWnd))
+                using (SaveDocumentsForm saveDocumentsForm = new SaveDocumentsForm(changedDocWnd))
                 {
-                    dr = sdwnd.ShowDialog();
+                    dr = saveDocumentsForm.ShowDialog();
                 }
                 // On Yes the documents are saved in list order. The first failed save stops the
                 // loop and returns Cancel, leaving the rest unsaved. No is returned as it is, with
                 // nothing saved.
                 if (dr == DialogResult.Yes)
                 {
-                    foreach (IDocumentWindow swDocument in changedDocWnd)
+                    foreach (IDocumentWindow changedWindow in changedDocWnd)
                     {
-                        if (!SaveDocument(swDocument))
+                        if (!SaveDocument(changedWindow))
                         {
                             return DialogResult.Cancel;
                         }
@@ -623,7 +623,7 @@ namespace EldaRen.App
 
         internal IDocumentWindow OpenDocument(string path)
         {
-            Cursor tmp = Cursor;
+            Cursor previousCursor = Cursor;
             Cursor = Cursors.WaitCursor;
             try
             {
@@ -645,14 +645,14 @@ namespace EldaRen.App
             }
             finally
             {
-                Cursor = tmp;
+                Cursor = previousCursor;
             }
         }
 
 
         private IDocumentWindow OpenDocument(BaseDocumentStorage storage, bool validate)
         {
-            Cursor tmp = Cursor;
+            Cursor previousCursor = Cursor;
             Cursor = Cursors.WaitCursor;
             try
             {
@@ -676,7 +676,7 @@ namespace EldaRen.App
             }
             finally
             {
-                Cursor = tmp;
+                Cursor = previousCursor;
             }
             return null;
         }
@@ -727,7 +727,7 @@ namespace EldaRen.App
                 // A document that could not be read is left out.
                 if (document != null)
                 {
-                    targetWindow.ContentPanel.AddDocumentWindow(document, metadata);
+                    targetWindow.ContentPanel.AddDocument(document, metadata);
                     targetWindow.ContentPanel.SetCurrentDocument(document);
                 }
 
@@ -795,7 +795,7 @@ namespace EldaRen.App
                 return new List<IDocumentWindow>();
             }
 
-            Cursor tmp = Cursor;
+            Cursor previousCursor = Cursor;
             Cursor = Cursors.WaitCursor;
             // Results are reset before any validation, because both the single and the batch paths
             // append to this list.
@@ -830,7 +830,7 @@ namespace EldaRen.App
                 documentWindow.DockManager = this.dockManager;
                 documentWindow.Activate(true);
                 documentWindow.ModifiedChanged += new EventHandler(DocumentWindow_ModifiedChanged);
-                documentWindow.Closing += new TabbedMdiWindowClosingEventHandler(htmlDocForm_Closing);
+                documentWindow.Closing += new TabbedMdiWindowClosingEventHandler(documentWindow_Closing);
                 documentWindow.CommandsAvailabilityChanged += new EventHandler(documentWindow_CommandsAvailabilityChanged);
                 openedDocuments.Add(documentWindow);
 
@@ -852,13 +852,13 @@ namespace EldaRen.App
                 // one document was opened.
                 PrintValidationSummary(validationResultsList.ValidationResults);
             }
-            Cursor = tmp;
+            Cursor = previousCursor;
             // BatchOperationTargetWindow is only non-null while a batch is running, including one
             // started by this call.
             if (this.BatchOperationTargetWindow!=null)
 
             {
-                this.BatchOperationTargetWindow.Cursor = tmp;
+                this.BatchOperationTargetWindow.Cursor = previousCursor;
             }
             return openedDocuments;
         }
@@ -867,9 +867,9 @@ namespace EldaRen.App
         {
             foreach (IMetadataValidationTarget document in openedDocuments)
             {
-                MetadataValidationResult aloreadyOpenedDocumentsResult = new MetadataValidationResult();
-                document.ValidateMetadata(aloreadyOpenedDocumentsResult, urlsToValidate);
-                validationResultsList.AppendValidationResults(aloreadyOpenedDocumentsResult );
+                MetadataValidationResult alreadyOpenedDocumentsResult = new MetadataValidationResult();
+                document.ValidateMetadata(alreadyOpenedDocumentsResult, urlsToValidate);
+                validationResultsList.AppendValidationResults(alreadyOpenedDocumentsResult );
             }
         }
 

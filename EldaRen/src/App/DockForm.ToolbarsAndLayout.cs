@@ -203,7 +203,7 @@ namespace EldaRen.App
         private void Handle_FileSaveAs_Action()
         {
             // The previous cursor is restored in finally even if saving throws.
-            Cursor currentCursor = Cursor;
+            Cursor previousCursor = Cursor;
             Cursor = Cursors.WaitCursor;
 
             try
@@ -221,7 +221,7 @@ namespace EldaRen.App
             }
             finally
             {
-                Cursor = currentCursor;
+                Cursor = previousCursor;
             }
         }
 
@@ -657,8 +657,8 @@ namespace EldaRen.App
             BarComboBoxCommand elementSetControl = (BarComboBoxCommand)barManager.Commands["ElementSet.ElementSet"];
             elementSetControl.Items.Clear();
 
-            BGW _elementSetBG = new BGW();
-            _elementSetBG.GetElementSetsNames();
+            BGW elementSetWorker = new BGW();
+            elementSetWorker.GetElementSetsNames();
 
             if (ApplicationContext.ElementSetNameSelection != null)
             {
@@ -695,7 +695,7 @@ namespace EldaRen.App
                     if (elementSetControl.Items.Count >= 1)
                     {
                         elementSetControl.SelectedIndex = 0;
-                        _elementSetBG.GetElementSetByID(ApplicationContext.ElementSetNameSelection[0].ID);
+                        elementSetWorker.GetElementSetByID(ApplicationContext.ElementSetNameSelection[0].ID);
                     }
                 }
 
@@ -715,22 +715,22 @@ namespace EldaRen.App
 
         private void ElementSetComboBoxChanged()
         {
-            BarComboBoxCommand myControl = (BarComboBoxCommand)barManager.Commands["ElementSet.ElementSet"];
+            BarComboBoxCommand elementSetComboBox = (BarComboBoxCommand)barManager.Commands["ElementSet.ElementSet"];
             // Stays 0 when no trimmed name equals the box value.
             long elemSetId = 0;
             foreach (ServerMetadataElementSetName mesn in ApplicationContext.ElementSetNameSelection)
             {
                 ServerMetadataElementSetName server = mesn;
 
-                if (server.Name.Trim() == myControl.ControlValue)
+                if (server.Name.Trim() == elementSetComboBox.ControlValue)
                 {
                     elemSetId = server.ID;
                     break;
                 }
             }
 
-            BGW _elementSetBG = new BGW();
-            _elementSetBG.GetElementSetByID(elemSetId);
+            BGW elementSetWorker = new BGW();
+            elementSetWorker.GetElementSetByID(elemSetId);
             //Load the Element Set from Server
 
             ApplicationContext.MetadataElementSet =
@@ -754,11 +754,11 @@ namespace EldaRen.App
         /// </summary>
         private void ServerComboBoxChanged()
         {
-            BarComboBoxCommand myServerControl = (BarComboBoxCommand)barManager.Commands["ElementSet.Server"];
+            BarComboBoxCommand serverComboBox = (BarComboBoxCommand)barManager.Commands["ElementSet.Server"];
 
             foreach (CollaborationServerInfo srv in ApplicationContext.CollaborationServers.Servers)
             {
-                if (srv.Name == myServerControl.ControlValue)
+                if (srv.Name == serverComboBox.ControlValue)
                 {
                     ApplicationContext.CollabServerSelection = srv;
                     UpdateElementSetComboBoxes();
@@ -887,10 +887,10 @@ namespace EldaRen.App
 
             ApplicationContext.CollaborationServers = (CollaborationServersSettings)(ApplicationContext.CollaborationServers.Clone());
 
-            MetadataElementSet mes = new MetadataElementSet();
-            Project DefCurrentProject = new Project();
+            MetadataElementSet elementSet = new MetadataElementSet();
+            Project defaultProject = new Project();
 
-            // Any failure while loading the stored element set leaves DefCurrentProject as the
+            // Any failure while loading the stored element set leaves defaultProject as the
             // empty Project created above, and startup goes on.
             try
             {
@@ -903,15 +903,15 @@ namespace EldaRen.App
                  {
                     UpdateServerComboBoxes();
                     UpdateElementSetComboBoxes();
-                    DefCurrentProject = new Project("Untitled Project", Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory), ApplicationContext.MetadataElementSet, ApplicationContext.CollaborationServers.Servers[0].Url, ApplicationContext.ElementSetSelection == null ? 0 : ApplicationContext.ElementSetSelection.ID);
+                    defaultProject = new Project("Untitled Project", Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory), ApplicationContext.MetadataElementSet, ApplicationContext.CollaborationServers.Servers[0].Url, ApplicationContext.ElementSetSelection == null ? 0 : ApplicationContext.ElementSetSelection.ID);
 
                  }
                 else
                  {
-                    mes = MetadataElementSet.LoadMES();
+                    elementSet = MetadataElementSet.LoadMES();
                     ApplicationContext.CollabServerSelection = ApplicationContext.CollaborationServers.Servers.Find(server => server.Name == Settings.Default.CollaborationServerLast);
                     UpdateServerComboBoxes();
-                    DefCurrentProject = new Project("Untitled Project", Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory), mes, ApplicationContext.CollabServerSelection.Url, ApplicationContext.ElementSetSelection.ID);
+                    defaultProject = new Project("Untitled Project", Path.GetPathRoot(AppDomain.CurrentDomain.BaseDirectory), elementSet, ApplicationContext.CollabServerSelection.Url, ApplicationContext.ElementSetSelection.ID);
 
                  }
             }
@@ -919,7 +919,7 @@ namespace EldaRen.App
             { }
 
             // The default project becomes current, unmodified, before the wizard may replace it.
-            ApplicationContext.CurrentProject = DefCurrentProject;
+            ApplicationContext.CurrentProject = defaultProject;
             ApplicationContext.IsProjectModified = false;
 
             // The new-project wizard opens only when enabled in settings and no project path was
@@ -954,7 +954,7 @@ namespace EldaRen.App
         {
             UpdateCheck.UpdateCheck updateCheckClient = new UpdateCheck.UpdateCheck();
             updateCheckClient.IsNewVersionAvailableExpressCompleted += updateCheckClient_IsNewVersionAvailableExpressCompleted;
-            updateCheckClient.GetNewVersionDownloadUrlExpressCompleted += this._updateCheckClient_GetNewVersionDownloadUrlExpressCompleted;
+            updateCheckClient.GetNewVersionDownloadUrlExpressCompleted += this.updateCheckClient_GetNewVersionDownloadUrlExpressCompleted;
 
             updateCheckClient.IsNewVersionAvailableExpressAsync(Assembly.GetExecutingAssembly().GetName().Version.ToString(), showNegativeResult);
         }
@@ -966,7 +966,7 @@ namespace EldaRen.App
             {
                 // A newer version triggers a second request for the download URL on the same
                 // client. Its result arrives in
-                // _updateCheckClient_GetNewVersionDownloadUrlExpressCompleted.
+                // updateCheckClient_GetNewVersionDownloadUrlExpressCompleted.
                 if(e.Result)
                 {
                     ((UpdateCheck.UpdateCheck)sender).GetNewVersionDownloadUrlExpressAsync();
@@ -1001,7 +1001,7 @@ namespace EldaRen.App
             }
         }
 
-        private void _updateCheckClient_GetNewVersionDownloadUrlExpressCompleted(object sender, GetNewVersionDownloadUrlExpressCompletedEventArgs e)
+        private void updateCheckClient_GetNewVersionDownloadUrlExpressCompleted(object sender, GetNewVersionDownloadUrlExpressCompletedEventArgs e)
         {
             if(e.Error == null)
             {
@@ -1022,7 +1022,7 @@ namespace EldaRen.App
             }
         }
 
-        private void _updateCheckClient_GetNewVersionDownloadUrlCompleted(object sender, GetNewVersionDownloadUrlCompletedEventArgs e)
+        private void updateCheckClient_GetNewVersionDownloadUrlCompleted(object sender, GetNewVersionDownloadUrlCompletedEventArgs e)
         {
             if (e.Error == null)
             {

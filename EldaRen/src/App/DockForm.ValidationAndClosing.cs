@@ -124,7 +124,7 @@ namespace EldaRen.App
                 if (BatchOpenInProgress && e.TabbedMdiWindow == BatchOperationTargetWindow)
                 {
                     e.Cancel = true;
-                    ThreadPool.QueueUserWorkItem(new WaitCallback(delegate(object b)
+                    ThreadPool.QueueUserWorkItem(new WaitCallback(delegate(object state)
                                                              {
                                                                  this.StopBatchOpenOperation = true;
                                                                  while (this.BatchOpenInProgress)
@@ -206,21 +206,21 @@ namespace EldaRen.App
         /// </summary>
         private bool SaveAndCloseProjectDocuments()
         {
-            List<IDocumentWindow> docs = new List<IDocumentWindow>();
+            List<IDocumentWindow> projectDocuments = new List<IDocumentWindow>();
             foreach (IDocumentWindow window in this.dockManager.DocumentWindows)
                 if (window.IsOpenedInProjectContext)
-                    docs.Add(window);
+                    projectDocuments.Add(window);
 
-            List<IDocumentWindow> unsavedDocument = docs.FindAll(dw => dw.InnerDocumentState != DocumentState.Unchanged);
+            List<IDocumentWindow> unsavedDocuments = projectDocuments.FindAll(dw => dw.InnerDocumentState != DocumentState.Unchanged);
 
-            bool cancel = ShowSaveDocumentsForm(unsavedDocument) == DialogResult.Cancel;
+            bool cancel = ShowSaveDocumentsForm(unsavedDocuments) == DialogResult.Cancel;
 
             //Close all associated documents.
             this.IgnoreModifiedDocumentClose = true;
             try
             {
                 if (!cancel)
-                    foreach (ActiproSoftware.UIStudio.Dock.TabbedMdiWindow window in docs)
+                    foreach (ActiproSoftware.UIStudio.Dock.TabbedMdiWindow window in projectDocuments)
                     {
                         window.Close(ActiproSoftware.UIStudio.Dock.TabbedMdiWindowCloseReason.User);
                     }

@@ -29,7 +29,7 @@ namespace EldaRen.App
 
 		#region Private Methods
     // Startup form
-    private static DockForm _mainFrm;
+    private static DockForm _mainForm;
 
         /// <summary>
         /// Windows Forms and the dialogs shown here need a single-threaded apartment on the UI
@@ -64,12 +64,12 @@ namespace EldaRen.App
          ServicePointManager.ServerCertificateValidationCallback = (s, certificate, chain, sslPolicyErrors) => sslPolicyErrors == SslPolicyErrors.None;
 
             // Setting the culture of the interface 
-            SetInterfaceCultire();
+            SetInterfaceCulture();
 
          // The culture is set first so the form and its resources load in the chosen language.
-         _mainFrm = new DockForm();
+         _mainForm = new DockForm();
          
-         Application.Run(_mainFrm);
+         Application.Run(_mainForm);
 
          // Runs only after the main form closes and the message loop ends.
          SaveSettings();
@@ -92,7 +92,7 @@ namespace EldaRen.App
       /// Sets both the formatting culture and the resource culture of the UI thread from one
       /// culture; a setting that names no known culture throws here.
       /// </summary>
-      private static void SetInterfaceCultire()
+      private static void SetInterfaceCulture()
       {
           // Setting the culture of the interface
           Thread.CurrentThread.CurrentCulture =
@@ -231,24 +231,24 @@ namespace EldaRen.App
 
           // The original exception becomes the inner exception so the dialog can show its details
           // under a general message.
-          ApplicationException myEx = new ApplicationException("The action failed.", origEx) { Source = Application.ProductName };
-          ExceptionMessageBox myExBox = new ExceptionMessageBox(myEx);
+          ApplicationException wrappedException = new ApplicationException("The action failed.", origEx) { Source = Application.ProductName };
+          ExceptionMessageBox exceptionBox = new ExceptionMessageBox(wrappedException);
 
           buttonOKStr = "Submit";
           buttonCancelStr = "Cancel";
-          myExBox.SetButtonText(buttonOKStr, buttonCancelStr);
+          exceptionBox.SetButtonText(buttonOKStr, buttonCancelStr);
 
-          myExBox.DefaultButton = ExceptionMessageBoxDefaultButton.Button1;
-          myExBox.Symbol = ExceptionMessageBoxSymbol.Error;
+          exceptionBox.DefaultButton = ExceptionMessageBoxDefaultButton.Button1;
+          exceptionBox.Symbol = ExceptionMessageBoxSymbol.Error;
           // Custom buttons are required for SetButtonText and for reading CustomDialogResult
           // below.
-          myExBox.Buttons = ExceptionMessageBoxButtons.Custom;
-          myExBox.DefaultDialogResult = DialogResult.OK;
+          exceptionBox.Buttons = ExceptionMessageBoxButtons.Custom;
+          exceptionBox.DefaultDialogResult = DialogResult.OK;
 
-          DialogResult result = myExBox.Show(null);
+          DialogResult result = exceptionBox.Show(null);
           // The choice is read from CustomDialogResult, not from the returned DialogResult,
           // because the buttons are custom.
-          switch (myExBox.CustomDialogResult)
+          switch (exceptionBox.CustomDialogResult)
           {
               case ExceptionMessageBoxDialogResult.Button1: // Submit Button
                   SubmitException(origEx);
@@ -261,10 +261,10 @@ namespace EldaRen.App
       private static void SubmitException(Exception ex)
       {
           SubmitExceptionForm dialog = new SubmitExceptionForm();
-          DialogResult rv = dialog.ShowDialog();
+          DialogResult submitResult = dialog.ShowDialog();
 
           // Nothing is sent unless the user confirms the submit form.
-          if (rv == DialogResult.OK)
+          if (submitResult == DialogResult.OK)
           {    
               ServerProcessing processing = new ServerProcessing(new ExceptionInfo(ex, Application.ProductName)
               {
@@ -296,7 +296,7 @@ namespace EldaRen.App
       }
 
       /// <summary>
-      /// Update the _mainFrm server selections. 
+      /// Update the _mainForm server selections. 
       /// </summary>
       /// <param name="sender"></param>
       /// <param name="e"></param>
@@ -304,7 +304,7 @@ namespace EldaRen.App
       {
           try
           {
-              _mainFrm.UpdateServerComboBoxes();
+              _mainForm.UpdateServerComboBoxes();
           }
           catch
           {
