@@ -683,8 +683,7 @@ namespace EldaRen.App
             filterList.Add(string.Format("{0} (*.rmproj)|*.rmproj", Resource.EldaRenProjects));
 
             // Bind filters
-            string filter = string.Join("|", filterList.ToArray());
-            return filter;
+            return string.Join("|", filterList.ToArray());
         }
 
         /// <summary>
@@ -929,7 +928,7 @@ namespace EldaRen.App
                 }
                 else
                 {
-                    MessageBox.Show(("Not all data can be saved. Details: " + message), "EldaRen");
+                    MessageBox.Show("Not all data can be saved. Details: " + message, "EldaRen");
                 }
 
                 return false;

@@ -145,11 +145,11 @@ namespace EldaRen.App
             // The FTP and SharePoint tool windows are closed and their commands removed here, so
             // any code that looks these commands up by key finds nothing.
             //turn off & remove FTP
-            ((TabbedMdiWindow)this.dockManager.ToolWindows["FTP Explorer"]).Close();
+            this.dockManager.ToolWindows["FTP Explorer"].Close();
             barManager.Commands.Remove(barManager.Commands["View.FTPExplorer"]);
             barManager.Commands.Remove(barManager.Commands["File.ConnectToFtpServer"]);
             //turn off & remove SharePoint
-            ((TabbedMdiWindow)this.dockManager.ToolWindows["SharePoint Explorer"]).Close();
+            this.dockManager.ToolWindows["SharePoint Explorer"].Close();
             barManager.Commands.Remove(barManager.Commands["View.SharepointExplorer"]);
         }
 
@@ -192,7 +192,7 @@ namespace EldaRen.App
             ApplicationContext.CurrentProject.LastCheckedDate = DateTime.Now;
             if (elementSet != null)
             {
-                ApplicationContext.CurrentProject.ElementSet = (MetadataElementSet)e.Result;
+                ApplicationContext.CurrentProject.ElementSet = elementSet;
             }
 
             _metadataElementSetUpdateTimer.Enabled = true;
@@ -297,7 +297,7 @@ namespace EldaRen.App
             if (e.TabbedMdiWindow is ToolWindow)
             {
                 ToolWindow toolWin = (ToolWindow)e.TabbedMdiWindow;
-                OwnerDrawMenuItem item = new OwnerDrawMenuItem(((Control)toolWin).Text);
+                OwnerDrawMenuItem item = new OwnerDrawMenuItem(toolWin.Text);
 
                 item.Click += new EventHandler(viewToolWindowMenuItem_Click);
                 // The click handler reads this Tag back as the ToolWindow to activate.
@@ -309,7 +309,6 @@ namespace EldaRen.App
         {
             if (e.TabbedMdiWindow is ToolWindow)
             {
-                ToolWindow tool = (ToolWindow)e.TabbedMdiWindow;
             }
         }
 
@@ -320,16 +319,16 @@ namespace EldaRen.App
         void dockManager_WindowTabToolTipDisplaying(object sender, TabbedMdiWindowEventArgs e)
         {
             if (e.TabbedMdiWindow.DockObjectType == DockObjectType.ToolWindow)
-                e.TabbedMdiWindow.ToolTipText = ((Control)e.TabbedMdiWindow).Text;
+                e.TabbedMdiWindow.ToolTipText = e.TabbedMdiWindow.Text;
             else if (e.TabbedMdiWindow.DockObjectType == DockObjectType.DocumentWindow)
             {
                 e.TabbedMdiWindow.ToolTipText = e.TabbedMdiWindow.Key; // Show the image path as the tooltip.
                 // Image size is added only when the window's single child is a PictureBox, and
                 // that box must hold an image.
-                if (((Control)e.TabbedMdiWindow).Controls.Count == 1 &&
-                    ((Control)e.TabbedMdiWindow).Controls[0] is PictureBox)
+                if (e.TabbedMdiWindow.Controls.Count == 1 &&
+                    e.TabbedMdiWindow.Controls[0] is PictureBox)
                 {
-                    PictureBox pb = (PictureBox)((Control)e.TabbedMdiWindow).Controls[0];
+                    PictureBox pb = (PictureBox)e.TabbedMdiWindow.Controls[0];
                     e.TabbedMdiWindow.ToolTipText += string.Format("{0}Image Size: {1} x {2}",
                               Environment.NewLine, pb.Image.Width, pb.Image.Height);
                 }
@@ -339,7 +338,7 @@ namespace EldaRen.App
         private void viewToolWindowMenuItem_Click(object sender, EventArgs e)
         {
             ToolWindow tool = (ToolWindow)((OwnerDrawMenuItem)sender).Tag;
-            ((TabbedMdiWindow)tool).Activate();
+            tool.Activate();
         }
 
         #endregion

@@ -49,10 +49,10 @@ namespace EldaRen.App
                         // An auto-hidden window is made dockable together with every window in its
                         // tab group. Only the first group found, searching from the end, is
                         // changed.
-                        if ((dockManager.FocusedToolWindow.AutoHideContainer != null))
+                        if (dockManager.FocusedToolWindow.AutoHideContainer != null)
                         {
                             AutoHideTabGroupCollection tabGroups = dockManager.FocusedToolWindow.AutoHideContainer.AutoHideTabStripPanel.TabGroups;
-                            for (int i = tabGroups.Count - 1; (i >= 0); i--)
+                            for (int i = tabGroups.Count - 1; i >= 0; i--)
                             {
                                 if (tabGroups[i].ContainsToolWindow(dockManager.FocusedToolWindow))
                                 {
@@ -497,13 +497,7 @@ namespace EldaRen.App
             if (this.DesignMode)
                 return;
 
-            String layout;
-
-            layout = Settings.Default.ToolbarsLayout;
-
-            // Only ToolbarsLayoutExpress reaches the loader, the same setting SaveToolbarsLayout
-            // writes.
-            layout = Settings.Default.ToolbarsLayoutExpress;
+            String layout = Settings.Default.ToolbarsLayoutExpress;
 
             // A null or empty setting skips loading. Any error while restoring is swallowed and
             // the current toolbar layout stays.
@@ -620,8 +614,7 @@ namespace EldaRen.App
             serverControl.Items.Clear();
             foreach (CollaborationServerInfo srv in ApplicationContext.CollaborationServers.Servers)
             {
-                CollaborationServerInfo server = srv;
-                serverControl.Items.Add(server.Name);
+                serverControl.Items.Add(srv.Name);
             }
             if (ApplicationContext.CollabServerSelection != null)
             {
@@ -634,10 +627,9 @@ namespace EldaRen.App
                     serverControl.SelectedIndex = 0;
                     foreach (CollaborationServerInfo srv in ApplicationContext.CollaborationServers.Servers)
                     {
-                        CollaborationServerInfo server = srv;
-                        if (server.Name == serverControl.ControlValue)
+                        if (srv.Name == serverControl.ControlValue)
                         {
-                            ApplicationContext.CollabServerSelection = server;
+                            ApplicationContext.CollabServerSelection = srv;
                             break;
                         }
 
@@ -671,9 +663,7 @@ namespace EldaRen.App
                 
                 if (ApplicationContext.ElementSetSelection != null)
                 {
-                    int idx = 0;
-
-                    idx = elementSetControl.Items.IndexOf(ApplicationContext.ElementSetSelection.Name);
+                    int idx = elementSetControl.Items.IndexOf(ApplicationContext.ElementSetSelection.Name);
 
                     // The stored set is reselected only if its name is listed and the project
                     // already has an element set. Otherwise the first entry is selected.
@@ -720,11 +710,9 @@ namespace EldaRen.App
             long elemSetId = 0;
             foreach (ServerMetadataElementSetName mesn in ApplicationContext.ElementSetNameSelection)
             {
-                ServerMetadataElementSetName server = mesn;
-
-                if (server.Name.Trim() == elementSetComboBox.ControlValue)
+                if (mesn.Name.Trim() == elementSetComboBox.ControlValue)
                 {
-                    elemSetId = server.ID;
+                    elemSetId = mesn.ID;
                     break;
                 }
             }
@@ -857,8 +845,7 @@ namespace EldaRen.App
             // running batch open.
             if (ctlExplorer != null)
             {
-                bool cmdEnabled = false;
-                cmdEnabled = enable && ApplicationContext.CurrentProject.ElementSet != null;
+                bool cmdEnabled = enable && ApplicationContext.CurrentProject.ElementSet != null;
                 ctlExplorer.barManager1.Commands["Main.OpenandValidate"].Enabled = cmdEnabled;
                 ctlExplorer.barManager1.Commands["Main.Open"].Enabled = cmdEnabled;
                 ctlExplorer.barManager1.Commands["Main.Refresh"].Enabled = cmdEnabled;

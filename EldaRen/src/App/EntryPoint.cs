@@ -226,17 +226,12 @@ namespace EldaRen.App
 
       private static void ShowExceptionForm(Exception origEx)
       {
-          string buttonOKStr;
-          string buttonCancelStr;
-
           // The original exception becomes the inner exception so the dialog can show its details
           // under a general message.
           ApplicationException wrappedException = new ApplicationException("The action failed.", origEx) { Source = Application.ProductName };
           ExceptionMessageBox exceptionBox = new ExceptionMessageBox(wrappedException);
 
-          buttonOKStr = "Submit";
-          buttonCancelStr = "Cancel";
-          exceptionBox.SetButtonText(buttonOKStr, buttonCancelStr);
+          exceptionBox.SetButtonText("Submit", "Cancel");
 
           exceptionBox.DefaultButton = ExceptionMessageBoxDefaultButton.Button1;
           exceptionBox.Symbol = ExceptionMessageBoxSymbol.Error;
@@ -245,7 +240,7 @@ namespace EldaRen.App
           exceptionBox.Buttons = ExceptionMessageBoxButtons.Custom;
           exceptionBox.DefaultDialogResult = DialogResult.OK;
 
-          DialogResult result = exceptionBox.Show(null);
+          exceptionBox.Show(null);
           // The choice is read from CustomDialogResult, not from the returned DialogResult,
           // because the buttons are custom.
           switch (exceptionBox.CustomDialogResult)
