@@ -13,8 +13,7 @@ using EldaRen.Properties;
 namespace EldaRen
 {
 	/// <summary>
-	/// Process-wide state for the open project, server lists and current selections. Every member
-	/// is static, so all windows share one copy.
+	/// Process-wide state for the open project, server lists and current selections.
 	/// </summary>
 	static class ApplicationContext
 	{
@@ -79,7 +78,6 @@ namespace EldaRen
 			get { return _currentProject; }
 			set 
 			{
-				// Assigning the same instance again returns early and raises no events.
 				if (_currentProject == value) return;
 				_currentProject = value;
 				// The project notice is raised before the element-set notice, so element-set

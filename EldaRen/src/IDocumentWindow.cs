@@ -9,10 +9,6 @@ using EldaRen.Controls;
 
 namespace EldaRen
 {
-    /// <summary>
-    /// A document window also acts as a validation target, so the validation code can treat it as
-    /// one.
-    /// </summary>
     public interface IDocumentWindow : IMetadataValidationTarget
 	{
 		#region Commands availability

@@ -16,7 +16,6 @@ namespace EldaRen
 
         void OnLogRecordAdded()
         {
-            // The sender is null here, while LogCleared passes this.
             if (LogRecordAdded != null) LogRecordAdded(null, new EventArgs());
         }
 

@@ -184,14 +184,12 @@ namespace EldaRen
 				panel.SaveSettings();
 			}
 
-			// Setting DialogResult closes the modal form.
 			DialogResult = DialogResult.OK;
 		}
 
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
 			base.OnClosing(e);
-			// The Cancel button and Escape both give Cancel here.
 			if (DialogResult == DialogResult.Cancel)
 			{
 				// Go through the panels and have them save anything which shouldn't be cancellable

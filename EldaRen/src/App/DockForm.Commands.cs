@@ -28,7 +28,7 @@ namespace EldaRen.App
     /// </summary>
     public partial class DockForm : Form, IMetadataValidationTarget
     {
-        #region Constructor & Event Handlers *** MAIN WINDOW ***
+        #region Document Commands
 
         public void UpdateDocumentCommands()
         {
@@ -155,10 +155,8 @@ namespace EldaRen.App
 
             // Disable commands bases on selected document type.
             BarButtonCommand markLineModificationsCommand = this.barManager.Commands["Edit.MarkLineModifications"] as BarButtonCommand;
-            // canChangeLineMarkingMode can only be true when documentWindow is non-null, so the
-            // dereference below is reached only with a selected window. When disabled, Checked is
-            // also cleared so the button never shows a stale state for a window that cannot mark
-            // lines.
+            // When disabled, Checked is also cleared so the button never shows a stale state for a
+            // window that cannot mark lines.
             if (canChangeLineMarkingMode)
             {
                 markLineModificationsCommand.Enabled = true;
@@ -229,8 +227,7 @@ namespace EldaRen.App
                 try
                 {
                     // Any exception raised while the properties dialog is open is reported as a
-                    // message box instead of propagating. The form is disposed by the using block
-                    // either way.
+                    // message box instead of propagating.
                     form.ShowDialog(this);
                 }
                 catch (Exception exception)
@@ -283,9 +280,8 @@ namespace EldaRen.App
         /// </summary>
         private void Handle_ViewPreview_Action()
         {
-            // The cast throws InvalidCastException for any window that is not an
-            // HtmlDocumentWindow. The View.* commands are enabled only from the selected window's
-            // CanView... flags in UpdateDocumentCommands.
+            // The View.* commands are enabled only from the selected window's CanView... flags in
+            // UpdateDocumentCommands.
             HtmlDocumentWindow documentWindow = (HtmlDocumentWindow)SelectedDocumentWindow;
 
             documentWindow.ViewPreview();
@@ -477,8 +473,6 @@ namespace EldaRen.App
                 this.Cursor = Cursors.WaitCursor;
                 try
                 {
-                    // The wait cursor is restored in finally so a failing save or load of the
-                    // layout file does not leave it stuck.
                     this.dockManager.SaveToolWindowLayoutToFile(this.saveFileDialog.FileName);
                 }
                 finally
@@ -654,9 +648,7 @@ namespace EldaRen.App
             List<string> filterList = new List<string>();
             string allDocFilter = string.Empty;
             // Each document type adds one entry of the form "Description (*.a; *.b)|*.a;*.b". The
-            // same patterns are collected for the combined entry. For example, types with
-            // extensions {htm, html} and {doc} give allDocFilter ";*.htm;*.html;*.doc", and the
-            // leading ';' is trimmed below.
+            // same patterns are collected for the combined entry.
             foreach (IDocumentTypePlugin docPlugin in BaseDocument.DocumentTypePlugins)
             {
                 foreach (DocumentType docType in docPlugin.SupportedDocumentTypes)
@@ -692,7 +684,6 @@ namespace EldaRen.App
         /// <param name="e">Bar command link event arguments object.</param>
         private void Handle_FileOpenRecentDocument_Action(BarCommandLinkEventArgs e)
         {
-            // A Tag that is not a MostRecentlyUsedListEntry yields null through "as".
             MostRecentlyUsedListEntry entry = e.Command.Tag as MostRecentlyUsedListEntry;
 
             OpenDocument(entry.Path);
@@ -774,9 +765,7 @@ namespace EldaRen.App
         {
             Project currentProject = ApplicationContext.CurrentProject;
 
-            // A project with no file path yet is routed to Save As. The modified flag and the
-            // recent projects list are updated only after Save returns. If Save throws, the flag
-            // stays set and the exception propagates after the cursor is restored.
+            // A project with no file path yet is routed to Save As.
             if (!string.IsNullOrEmpty(currentProject.ProjectFilePath))
             {
                 Cursor previousCursor = this.Cursor;
@@ -917,9 +906,6 @@ namespace EldaRen.App
 
                 if (fileName != null)
                 {
-                    // Only the part after the last '/' is shown, so "folder/sub/page.htm" becomes
-                    // "page.htm". With no '/', LastIndexOf returns -1 and Substring(0) keeps the
-                    // whole path.
                     int lastSlashIndex = fileName.LastIndexOf('/');
                     fileName = fileName.Substring(lastSlashIndex + 1);
 
@@ -950,8 +936,6 @@ namespace EldaRen.App
             this.Cursor = Cursors.WaitCursor;
             try
             {
-                // CurrentProject changes only if Load returns. A load exception propagates with
-                // the previous value left in place and the cursor restored.
                 ApplicationContext.CurrentProject = Data.Project.Load(projectFileName);
                 // A freshly loaded project starts unmodified. The element set commands are
                 // refreshed after the project is set so they see the new project.
@@ -998,8 +982,7 @@ namespace EldaRen.App
         /// <param name="e">Bar command link event arguments object.</param>
         private void Handle_FileOpenRecentProject_Action(BarCommandLinkEventArgs e)
         {
-            // As with opening, a recent project is opened only if the current one closes. The
-            // entry comes from the command Tag via "as", so a Tag of any other type yields null.
+            // As with opening, a recent project is opened only if the current one closes.
             if (CloseCurrentProject())
             {
                 MostRecentlyUsedListEntry entry = e.Command.Tag as MostRecentlyUsedListEntry;
@@ -1052,8 +1035,7 @@ namespace EldaRen.App
 
         static private void PrintValidationSummary(MetadataValidationResult validationResult)
         {
-            // Counts choose singular or plural wording. For example, 1 URL logs "1 Document
-            // Scanned for Validation" and 3 errors log "3 Document Validation Errors".
+            // Counts choose singular or plural wording.
             ApplicationContext.Logger.WriteLogLine(string.Format("{0} {1} Scanned for Validation",
                 validationResult.ValidatedDocumentsUrls.Count,
               validationResult.ValidatedDocumentsUrls.Count == 1 ? "Document" : "Documents"
@@ -1086,7 +1068,7 @@ namespace EldaRen.App
 
 
         /// <summary>
-        /// Handles the element set combo box changed.
+        /// Handles the server combo box changed.
         /// </summary>
         public void Handle_ElementSet_Server_Action()
         {

@@ -117,7 +117,6 @@ namespace EldaRen.App
 
             //Load MRU lists
             RecentProjects = new Components.MostRecentlyUsedList(Properties.Settings.Default.MRUProjects);
-            // The MRU lists are built from the saved settings before Initialized is set.
             RecentDocuments = new Components.MostRecentlyUsedList(Properties.Settings.Default.MRUDocuments);
 
             //Indicate that initialization is completed
@@ -133,8 +132,8 @@ namespace EldaRen.App
             //create a timer to check the metadata set periodically
             _metadataElementSetUpdateTimer = new System.Windows.Forms.Timer();
             _metadataElementSetUpdateTimer.Tick += new EventHandler(_metadataElementSetUpdateTimer_Tick);
-            // The setting is in minutes and Interval is in milliseconds, so 5 gives 5 * 1000 * 60
-            // = 300000. Interval is an int: longer settings (30 days) tick at its maximum.
+            // The setting is in minutes and Interval is in milliseconds. Interval is an int:
+            // longer settings (30 days) tick at its maximum.
             _metadataElementSetUpdateTimer.Interval = (int)Math.Min(Properties.Settings.Default.UpdateElementsSetInteval * 1000 * 60, int.MaxValue);
             // The first check happens one full interval after startup, not at once.
             _metadataElementSetUpdateTimer.Start();
@@ -185,8 +184,6 @@ namespace EldaRen.App
 
         void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // BackgroundWorker raises this on the thread that called RunWorkerAsync, which is the
-            // UI thread here, so the project can be updated directly.
             MetadataElementSet elementSet = (MetadataElementSet)e.Result;
             // LastCheckedDate advances after every check, so the next one waits a full interval.
             ApplicationContext.CurrentProject.LastCheckedDate = DateTime.Now;
@@ -201,8 +198,8 @@ namespace EldaRen.App
         void worker_DoWork(object sender, DoWorkEventArgs e)
         {
             MetadataElementSet newElementSet;
-            // Runs on a thread-pool thread. e.Result stays null unless TryUpdateMetadataElementSet
-            // returns true, and the completed handler uses that null to mean no new set.
+            // e.Result stays null unless TryUpdateMetadataElementSet returns true, and the
+            // completed handler uses that null to mean no new set.
             if (EldaRen.Controls.MetadataElementSetSelector.TryUpdateMetadataElementSet(ApplicationContext.CurrentProject.ElementSet.ServerID.Value,
                                 ApplicationContext.CurrentProject.ServerMetadataElementSetID, ApplicationContext.CurrentProject.ElementSet.ServerTimestamp,
                                     out newElementSet, false))
@@ -343,7 +340,7 @@ namespace EldaRen.App
 
         #endregion
 
-        #region Document Management.
+        #region Document Management
 
         /// <summary>
         /// Creates a document window
@@ -452,9 +449,6 @@ namespace EldaRen.App
         private void UpdateSaveCommands()
         {
             bool saveAllEnabled = false;
-            // Every window in DocumentWindows must implement IDocumentWindow, because the foreach
-            // cast throws InvalidCastException otherwise. The same holds in GetChangedDocuments
-            // and FindNotOpenedDocuments.
             foreach (IDocumentWindow documentWindow in this.dockManager.DocumentWindows)
             {
                 if (CanSaveDocumentWindow(documentWindow))
@@ -683,8 +677,6 @@ namespace EldaRen.App
         private void DocumentOpenerWorker(BatchDocumentWindow targetWindow, LinkedList<BaseDocumentStorage> documentsToOpen, bool validateOnOpen)
         {
             BaseDocumentStorage fileStorage = documentsToOpen.First.Value;
-            // ApplicationIdle is only ever set to true in the shown code. Once the first Idle
-            // event has fired, this wait falls through at once.
             while (!ApplicationIdle)
             {
                 Thread.Sleep(10);
@@ -774,9 +766,7 @@ namespace EldaRen.App
         public List<IDocumentWindow> OpenDocuments(List<BaseDocumentStorage> documentStorages, bool validateOnOpen)
         {
             List<IDocumentWindow> openedDocuments = new List<IDocumentWindow>();
-            // Only the first 50 storages are kept, in their original order. For 120 selected,
-            // items 0 to 49 are opened and the rest are dropped after the message. Invoke also
-            // works when the caller is already on the UI thread.
+            // Only the first 50 storages are kept, in their original order.
             if (documentStorages.Count > 50)
             {
                 this.Invoke((MethodInvoker)(() => MessageBox.Show(EldaRen.Resources.Resource.ExpressEditionDocumentsCountLimitText,
@@ -847,8 +837,6 @@ namespace EldaRen.App
             }
             else if (validateOnOpen)
             {
-                // This else belongs to the batch test, so the summary is printed here when zero or
-                // one document was opened.
                 PrintValidationSummary(validationResultsList.ValidationResults);
             }
             Cursor = previousCursor;
@@ -874,7 +862,6 @@ namespace EldaRen.App
 
         private void Application_Idle(object sender, EventArgs e)
         {
-            // Set once and never reset in the shown code.
             ApplicationIdle = true;
         }
 
@@ -905,8 +892,6 @@ namespace EldaRen.App
                     }
                 }
             }
-            // Matching uses Contains, so the storages left out are exactly those collected above.
-            // Input order is kept.
             List<BaseDocumentStorage> notOpenedDocuments = new List<BaseDocumentStorage>(documentStorages);
             notOpenedDocuments.RemoveAll(delegate(BaseDocumentStorage st)
             {

@@ -145,8 +145,7 @@ namespace EldaRen.App
 
         private void EnableAndCheckBarButtonCommand(String commandName, bool enable, bool check)
         {
-            // The command must be a BarButtonCommand or the cast throws. Checkable is set each
-            // time so the checked state is shown.
+            // Checkable is set each time so the checked state is shown.
             BarButtonCommand cmd = (BarButtonCommand)barManager.Commands[commandName];
             cmd.Enabled = enable;
             cmd.Checkable = true;
@@ -202,7 +201,6 @@ namespace EldaRen.App
 
         private void Handle_FileSaveAs_Action()
         {
-            // The previous cursor is restored in finally even if saving throws.
             Cursor previousCursor = Cursor;
             Cursor = Cursors.WaitCursor;
 
@@ -320,11 +318,7 @@ namespace EldaRen.App
                     // Elision starts at the longest directory (the first one on ties) and widens
                     // one step left, then one step right, until the estimate fits or both ends are
                     // reached. The result keeps dirs[0..firstPart) before "...\" and
-                    // dirs[secondPart..dirCnt) after it. Example with maxLength 30:
-                    // "C:\Projects\Archive\Metadata\file.xml" (37 chars) starts at "Projects",
-                    // estimate 37 - 8 + 3 = 32. Nothing lies left of index 0, so the right step
-                    // subtracts 7 - 1 for "Archive" and moves secondPart to 2, giving 26. The
-                    // result is "C:\...\Metadata\file.xml".
+                    // dirs[secondPart..dirCnt) after it.
                     len = 0;
                     int firstPart = 0;
                     for (int i = 0; i < dirCnt; i++)
@@ -506,8 +500,7 @@ namespace EldaRen.App
                 if (!String.IsNullOrEmpty(layout))
                 {
                     // The layout goes through LoadBarLayoutFromFile, so the stored XML is first
-                    // written to a temporary file. The file is deleted in finally even when
-                    // loading fails.
+                    // written to a temporary file.
                     String path = Path.GetTempFileName();
                     try
                     {
@@ -534,9 +527,7 @@ namespace EldaRen.App
             try
             {
 
-                // GetTempFileName creates an empty file, which SaveBarLayoutToFile then fills. Its
-                // text is copied into the setting and the file is deleted. Errors are swallowed so
-                // closing goes on.
+                // Errors are swallowed so closing goes on.
                 String path = Path.GetTempFileName();
                 try
                 {
@@ -689,9 +680,6 @@ namespace EldaRen.App
                     }
                 }
 
-                // This conversion replaces any value assigned in the stored-selection branch; it is
-                // null while no set is selected (a server that lists none). The project is updated
-                // only when the result is not null.
                 ApplicationContext.MetadataElementSet = ApplicationContext.ElementSetSelection == null ? null :
                 MetadataElementSet.FromServerElementSet(ApplicationContext.ElementSetSelection, ApplicationContext.CollabServerSelection.ServerID);
                 if (ApplicationContext.MetadataElementSet != null )
@@ -992,8 +980,6 @@ namespace EldaRen.App
         {
             if(e.Error == null)
             {
-                // Invoke runs the dialog on the form's thread and blocks the caller until it
-                // closes.
                 this.Invoke((MethodInvoker)delegate()
                 {
                     if (MessageBox.Show(

@@ -129,9 +129,6 @@ namespace EldaRen.App
                                                                  this.StopBatchOpenOperation = true;
                                                                  while (this.BatchOpenInProgress)
                                                                      Thread.Sleep(100);
-                                                                 // Invoke is needed because the window must be closed
-                                                                 // on the thread that owns the form, not on the pool
-                                                                 // thread.
                                                                  this.Invoke(
                                                                      new MethodInvoker(
                                                                          delegate
@@ -262,7 +259,6 @@ namespace EldaRen.App
             if (!EnsureProjectSaved())
                 return false;
 
-            // The old cursor is restored in the finally, whatever the outcome.
             Cursor oldCursor = Cursor;
             Cursor = Cursors.WaitCursor;
             try

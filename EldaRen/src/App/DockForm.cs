@@ -60,18 +60,10 @@ namespace EldaRen.App {
         private ToolWindowContainer toolWindowContainer3;
         private ToolWindowContainer toolWindowContainer4;
         private DockManager dockManager;
-        /// <summary>
-        /// A Windows Forms timer raises Tick on the UI thread through the message loop, so its
-        /// handler can touch controls directly, but ticks are delayed while that thread is busy.
-        /// </summary>
         private System.Windows.Forms.Timer _metadataElementSetUpdateTimer;
         private MostRecentlyUsedList _recentProjects;
         private MostRecentlyUsedList _recentDocuments;
         private UndoRedoHistory _undoRedoHistory;
-        /// <summary>
-        /// A static field is shared by every DockForm in the app domain, and whatever it references
-        /// stays reachable after the form closes until it is overwritten or cleared.
-        /// </summary>
         private static DockForm _instance;
         private volatile bool _batchOpenInProgress;
         private bool _canValidateMetaData;

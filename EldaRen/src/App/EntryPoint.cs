@@ -31,10 +31,6 @@ namespace EldaRen.App
     // Startup form
     private static DockForm _mainForm;
 
-        /// <summary>
-        /// Windows Forms and the dialogs shown here need a single-threaded apartment on the UI
-        /// thread.
-        /// </summary>
         [STAThread]
       static void Main(string[] args)
       {
@@ -47,8 +43,6 @@ namespace EldaRen.App
 
           // Set up top level exception handlers so we can debug any unexpected errors:    
          AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
-         // Exceptions raised on the UI thread go through this handler and the loop keeps running;
-         // other threads reach the domain-level handler instead.
          Application.ThreadException += Application_ThreadException;
         
          // Migrate last settings
@@ -56,8 +50,6 @@ namespace EldaRen.App
          
          Application.EnableVisualStyles();
 
-         // Visual styles must be enabled before any control is created, so both calls come before
-         // the main form is built.
          Application.DoEvents();
 
          // Accept only server certificates that pass validation
@@ -66,12 +58,10 @@ namespace EldaRen.App
             // Setting the culture of the interface 
             SetInterfaceCulture();
 
-         // The culture is set first so the form and its resources load in the chosen language.
          _mainForm = new DockForm();
          
          Application.Run(_mainForm);
 
-         // Runs only after the main form closes and the message loop ends.
          SaveSettings();
       }
 
@@ -193,8 +183,6 @@ namespace EldaRen.App
 
       private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
       {
-          // The runtime may pass an object that is not an Exception; such objects are not
-          // reported.
           if (e.ExceptionObject is Exception)
           {
               HandleException((Exception)e.ExceptionObject);
