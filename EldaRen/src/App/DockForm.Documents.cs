@@ -304,9 +304,6 @@ namespace EldaRen.App
 
         void dockManager_WindowDisposed(object sender, TabbedMdiWindowEventArgs e)
         {
-            if (e.TabbedMdiWindow is ToolWindow)
-            {
-            }
         }
 
         void dockManager_WindowInitializing(object sender, TabbedMdiWindowEventArgs e)
