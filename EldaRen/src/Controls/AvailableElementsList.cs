@@ -213,14 +213,14 @@ namespace EldaRen.Controls
 
         private void AddAllElements()
         {
-            List<int> elements = new List<int>();
+            List<int> rowHandles = new List<int>();
             // Uses visible row indexes turned into row handles, so only the rows the view
             // currently shows are added, in their displayed order.
             for (int i = 0; i < availableElementsGridView.RowCount; i++)
             {
-                elements.Add(availableElementsGridView.GetRowHandle(i));
+                rowHandles.Add(availableElementsGridView.GetRowHandle(i));
             }
-            AddElementsForRows(elements);
+            AddElementsForRows(rowHandles);
         }
 
         /// <summary>

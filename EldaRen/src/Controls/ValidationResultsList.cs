@@ -90,7 +90,7 @@ namespace EldaRen.Controls
         {
             if (e.IsGetData)
             {
-                GridView gv = sender as GridView;
+                GridView view = sender as GridView;
 
                 if (e.Column.FieldName == "ElementName")
                 {
@@ -117,19 +117,19 @@ namespace EldaRen.Controls
                 }
                 else if (e.Column.FieldName == "SeverityIcon")
                 {
-                    object v = gv.GetRowCellValue(e.RowHandle, "Severity");
-                    if (v != null)
+                    object severityValue = view.GetRowCellValue(e.RowHandle, "Severity");
+                    if (severityValue != null)
                     {
-                        string val = v.ToString();
-                        if (_severityImages.ContainsKey(val))
+                        string severityName = severityValue.ToString();
+                        if (_severityImages.ContainsKey(severityName))
                         {
                             // The severity name is stored in the shared image's Tag so that
                             // CustomColumnDisplayText can turn the icon back into text. The
                             // DisplayText filter mode and its popup items depend on that text.
                             // There is one Image per severity, so every row with that severity
                             // shares the same object and Tag.
-                            _severityImages[val].Tag = val;
-                            e.Value = _severityImages[val];
+                            _severityImages[severityName].Tag = severityName;
+                            e.Value = _severityImages[severityName];
                         }
                     }
                 }
@@ -139,12 +139,12 @@ namespace EldaRen.Controls
                     // is shown. The resource string is a format string that takes the element
                     // label and ErrorMessageParameter (the label again when there is none, as for
                     // a duplicate) as its arguments.
-                    string errorClassResX = gv.GetRowCellValue(e.RowHandle, "ErrorClass").ToString();
+                    string errorClassResX = view.GetRowCellValue(e.RowHandle, "ErrorClass").ToString();
                     string errorMessageFormatString = ValidationErrors.ResourceManager.GetString(errorClassResX);
                     if (errorMessageFormatString != null)
                     {
-                        object label = gv.GetRowCellValue(e.RowHandle, "ElementName");
-                        e.Value = string.Format(errorMessageFormatString, label, gv.GetRowCellValue(e.RowHandle, "ErrorMessageParameter") ?? label);
+                        object label = view.GetRowCellValue(e.RowHandle, "ElementName");
+                        e.Value = string.Format(errorMessageFormatString, label, view.GetRowCellValue(e.RowHandle, "ErrorMessageParameter") ?? label);
                     }
                     else
                     {
@@ -153,7 +153,7 @@ namespace EldaRen.Controls
                 }
                 else if (e.Column.FieldName == "FixActionDisplay")
                 {
-                    string fixActionResX = gv.GetRowCellValue(e.RowHandle, "FixAction").ToString();
+                    string fixActionResX = view.GetRowCellValue(e.RowHandle, "FixAction").ToString();
                     // Falls back to the raw FixAction name when no resource string exists for it.
                     e.Value = ValidationFixActions.ResourceManager.GetString(fixActionResX);
                     if (e.Value == null)
@@ -163,7 +163,7 @@ namespace EldaRen.Controls
                 }
                 else if (e.Column.FieldName == "DocumentUrlDisplay")
                 {
-                    Uri docUri = (Uri)gv.GetRowCellValue(e.RowHandle, "DocumentUrl");
+                    Uri docUri = (Uri)view.GetRowCellValue(e.RowHandle, "DocumentUrl");
                     if (docUri != null)
                     {
                         e.Value = DocumentUrlUtility.FormatLocalUrl(docUri.AbsoluteUri);
@@ -209,12 +209,12 @@ namespace EldaRen.Controls
             if (selRows.Length > 0)
             {
                 // With several rows selected, only the first selected row is located.
-                MetadataElementValidationResult otherPartyValidationResult = (MetadataElementValidationResult)gridViewResults.GetRow(selRows[0]);
+                MetadataElementValidationResult selectedResult = (MetadataElementValidationResult)gridViewResults.GetRow(selRows[0]);
 
                 IMetadataValidationTarget parent = FindParentValidationTarget();
-                if (parent.ContainsValidationResultSource(otherPartyValidationResult))
+                if (parent.ContainsValidationResultSource(selectedResult))
                 {
-                    parent.FocusValidationResultSource(otherPartyValidationResult);
+                    parent.FocusValidationResultSource(selectedResult);
                 }
             }
         }
@@ -304,20 +304,20 @@ namespace EldaRen.Controls
         /// <returns></returns>
         private bool FixRow(MetadataElementValidationResult selectedResult)
         {
-            IMetadataValidationTarget findResources = FindParentValidationTarget();
+            IMetadataValidationTarget validationTarget = FindParentValidationTarget();
 
-            bool reset = false;
+            bool isFixed = false;
 
             // A fix is attempted only for results whose source the target still contains.
-            if (findResources.ContainsValidationResultSource(selectedResult))
+            if (validationTarget.ContainsValidationResultSource(selectedResult))
             {
-                if (findResources.FixValidationResultSource(selectedResult))
+                if (validationTarget.FixValidationResultSource(selectedResult))
                 {
-                    reset = true;
+                    isFixed = true;
                 }
             }
 
-            return reset;
+            return isFixed;
         }
 
         public void RemoveResultsForDocument(Uri documentUrl)
@@ -362,9 +362,9 @@ namespace EldaRen.Controls
         /// </summary>
         private void gridViewResults_CustomColumnSort(object sender, CustomColumnSortEventArgs e)
         {
-            int d1 = (int)ValidationResults.ValidationErrors[e.ListSourceRowIndex1].Severity;
-            int d2 = (int)ValidationResults.ValidationErrors[e.ListSourceRowIndex2].Severity;
-            int sort = d1.CompareTo(d2);
+            int severity1 = (int)ValidationResults.ValidationErrors[e.ListSourceRowIndex1].Severity;
+            int severity2 = (int)ValidationResults.ValidationErrors[e.ListSourceRowIndex2].Severity;
+            int sort = severity1.CompareTo(severity2);
             //sort = 0 if left==right, 1 if left>right, -1 if left<right
             e.Result = sort;
             e.Handled = true;
@@ -443,27 +443,27 @@ namespace EldaRen.Controls
             }
             e.Cache.FillRectangle(back, e.Bounds);
 
-            Rectangle r = e.Bounds;
-            r.Inflate(-2, 0);
+            Rectangle textBounds = e.Bounds;
+            textBounds.Inflate(-2, 0);
             // Item text can carry trailing spaces, so it is trimmed before being used as a key
             // into _severityImages.
-            string s = e.Item.ToString().TrimEnd(' ');
+            string itemText = e.Item.ToString().TrimEnd(' ');
             Image severityImage = null;
-            if(this._severityImages.ContainsKey(s))
+            if(this._severityImages.ContainsKey(itemText))
             {
-                severityImage = this._severityImages[s];
+                severityImage = this._severityImages[itemText];
             }
 
             if (severityImage != null)
             {
-                e.Graphics.DrawImage(severityImage, new Point(r.Left, r.Top));
+                e.Graphics.DrawImage(severityImage, new Point(textBounds.Left, textBounds.Top));
                 // The text rectangle is shifted right by the icon's width and then narrowed by
                 // half the width on each side. For a 16 px icon in a 100 px bounds that starts at
                 // x=2, the text ends up at x=26 with a width of 80.
-                r.Offset(severityImage.Width, 0);
-                r.Inflate(-severityImage.Width / 2, 0);
+                textBounds.Offset(severityImage.Width, 0);
+                textBounds.Inflate(-severityImage.Width / 2, 0);
             }
-            e.Cache.DrawString(s, e.Appearance.Font, fore, r, e.Appearance.GetStringFormat());
+            e.Cache.DrawString(itemText, e.Appearance.Font, fore, textBounds, e.Appearance.GetStringFormat());
             e.Handled = true;
         }
 
@@ -473,12 +473,12 @@ namespace EldaRen.Controls
 
             if (e.Column.FieldName == "SeverityIcon")
             {
-                Bitmap pie = (Bitmap)e.Value;
-                if (pie != null)
+                Bitmap severityIcon = (Bitmap)e.Value;
+                if (severityIcon != null)
                 {
                     // The Tag is the severity name written by CustomUnboundColumnData. Filtering
                     // in DisplayText mode compares against this string.
-                    string val = pie.Tag.ToString();
+                    string val = severityIcon.Tag.ToString();
                     e.DisplayText = val;
                 }
                 else

@@ -211,24 +211,24 @@ namespace EldaRen.Controls
 				// locate matches in each of the searchGridColumns
 				for (int i = lastGridColumn; i <= (this.selectedGridColumns.Count - 1); i++)
 				{
-					int j = 0;
+					int rowHandle = 0;
 					string currentCellText = null;
-					GridColumn colItem = new GridColumn();
-					colItem = mainGrid.Columns[this.selectedGridColumns[i].ColumnHandle];
+					GridColumn column = new GridColumn();
+					column = mainGrid.Columns[this.selectedGridColumns[i].ColumnHandle];
 					// begin iteration over grid rows using lastRowPos as the last row position
-					for (j = lastRowPos; j < mainGrid.RowCount; j++)
+					for (rowHandle = lastRowPos; rowHandle < mainGrid.RowCount; rowHandle++)
 					{
 						currentCellText = null;		
-						if(mainGrid.GetRowCellValue(j, colItem) != null)
-							currentCellText = mainGrid.GetRowCellValue(j, colItem).ToString();
+						if(mainGrid.GetRowCellValue(rowHandle, column) != null)
+							currentCellText = mainGrid.GetRowCellValue(rowHandle, column).ToString();
 						if (currentCellText == null)
 						{
 							currentCellText = "";
 						}
 						// The focused row and column are moved on every row, so the editor that is
 						// opened later belongs to the cell that was just scanned.
-						mainGrid.FocusedRowHandle = j;
-						mainGrid.FocusedColumn = colItem;
+						mainGrid.FocusedRowHandle = rowHandle;
+						mainGrid.FocusedColumn = column;
 						this.currentCellValue = currentCellText;
 						// used to track our position in grid columns
 						this.lastGridColumn = i;
@@ -237,7 +237,7 @@ namespace EldaRen.Controls
 						if (this.containsMoreMatches && this.currentQueryType != QueryType.ReplaceAll)
 						{
 							this.lastMatchIndex += 1;
-							this.lastRowPos = j;
+							this.lastRowPos = rowHandle;
 							// Each click on a cell that has several hits moves to the next stored
 							// hit offset. The row position stays on this row until the last offset
 							// has been shown.
@@ -277,30 +277,30 @@ namespace EldaRen.Controls
 						}
 						// find the matches in the cells by index
 						int pos = 0;
-						int i2 = 0;
+						int matchIndex = 0;
 						this.cellMatches.Clear();
 						// The scan stops when the text runs out or no further hit exists. With
 						// empty cell text the loop does not run at all, so the cell counts as
 						// having no matches.
-						while (pos < currentCellText.Length && i2 > -1)
+						while (pos < currentCellText.Length && matchIndex > -1)
 						{
 							switch (this.currentMatchType)
 							{
 								// this is the match type chosen by default; will return all matches
 								case MatchType.PartialWord:
-									i2 = currentCellText.IndexOf(this.searchString, pos, this.currentStringComparison);
-									if (i2 != -1)
+									matchIndex = currentCellText.IndexOf(this.searchString, pos, this.currentStringComparison);
+									if (matchIndex != -1)
 									{
-										this.cellMatches.Add(i2);
+										this.cellMatches.Add(matchIndex);
 										// The next search starts one character after the last hit,
 										// so overlapping hits are counted too. For example, "aa"
 										// in "aaa" gives hits at 0 and 1.
-										pos = i2 + 1;
+										pos = matchIndex + 1;
 									}
 									break;
 
 								case MatchType.Regex:
-									// In this case neither pos nor i2 changes, so the loop
+									// In this case neither pos nor matchIndex changes, so the loop
 									// condition never becomes false.
 									break;
 
@@ -308,8 +308,8 @@ namespace EldaRen.Controls
 									// this block takes all possible matches and matches whole-words against
 									// the specified regular expression. usually returns less results than the
 									// partial match case
-									i2 = currentCellText.IndexOf(this.searchString, pos, this.currentStringComparison);
-									if (i2 != -1)
+									matchIndex = currentCellText.IndexOf(this.searchString, pos, this.currentStringComparison);
+									if (matchIndex != -1)
 									{
 										RegexOptions options = RegexOptions.None;
 										switch (currentStringComparison)
@@ -355,7 +355,7 @@ namespace EldaRen.Controls
 							this.containsMoreMatches = false;
 							// With a single hit the row is finished, so the next Find starts on
 							// the row below.
-							this.lastRowPos = j + 1;
+							this.lastRowPos = rowHandle + 1;
 							this.StartPosition = (int) this.cellMatches[0];
 							this.CustomFindReplaceEditor = true;
 							if (this.currentQueryType != QueryType.ReplaceAll)
@@ -373,11 +373,11 @@ namespace EldaRen.Controls
 							// Replace All rewrites the cell from its display text and replaces
 							// every hit regardless of word boundaries. The offsets in cellMatches
 							// are not used here.
-							currentCellText = mainGrid.GetRowCellDisplayText(j, colItem);
+							currentCellText = mainGrid.GetRowCellDisplayText(rowHandle, column);
 							currentCellText = ctlFindReplace.ReplaceStringInstance(
 								currentCellText, this.searchString, 
 								this.replaceString, -1, ignoreCase);
-							mainGrid.SetRowCellValue(j, colItem, currentCellText);
+							mainGrid.SetRowCellValue(rowHandle, column, currentCellText);
 						}
 						else if (this.cellMatches.Count > 1)
 						{
@@ -386,7 +386,7 @@ namespace EldaRen.Controls
 							// With several hits the row position stays on this row. The
 							// containsMoreMatches branch above then walks through the remaining
 							// offsets on later clicks.
-							this.lastRowPos = j;
+							this.lastRowPos = rowHandle;
 							this.StartPosition = (int) this.cellMatches[0];
 							this.CustomFindReplaceEditor = true;
 							if (this.currentQueryType != QueryType.ReplaceAll)
@@ -401,11 +401,11 @@ namespace EldaRen.Controls
 							if (currentStringComparison == StringComparison.Ordinal)
 								ignoreCase = false;
 
-							currentCellText = mainGrid.GetRowCellDisplayText(j, colItem);
+							currentCellText = mainGrid.GetRowCellDisplayText(rowHandle, column);
 							currentCellText = ctlFindReplace.ReplaceStringInstance(
 								currentCellText, this.searchString,
 								this.replaceString, -1, ignoreCase);
-							mainGrid.SetRowCellValue(j, colItem, currentCellText);
+							mainGrid.SetRowCellValue(rowHandle, column, currentCellText);
 						}
 						else if (this.cellMatches.Count == 0)
 						{
@@ -418,11 +418,11 @@ namespace EldaRen.Controls
 					if (this.lastRowPos >= mainGrid.RowCount)
 					{
 						this.lastRowPos = 0;
-						if (colItem != null)
+						if (column != null)
 						{
 							// Columns are compared by handle, so the end of the search is detected
 							// only on the last entry of selectedGridColumns.
-							if (this.selectedGridColumns[this.selectedGridColumns.Count - 1].ColumnHandle == colItem.ColumnHandle)
+							if (this.selectedGridColumns[this.selectedGridColumns.Count - 1].ColumnHandle == column.ColumnHandle)
 							{
 								mainGrid.EndSelection();
 								this.lastSearchCompleted = true;
@@ -612,8 +612,8 @@ namespace EldaRen.Controls
 		{
 			// This expects a text editor to be open on the focused cell, which is opened by the
 			// ShowEditor calls in Find.
-			TextEdit tedit = mainGrid.GridControl.FocusedView.ActiveEditor as TextEdit;
-			string stringToReplace = null;
+			TextEdit textEdit = mainGrid.GridControl.FocusedView.ActiveEditor as TextEdit;
+			string editorText = null;
 			// The replacement is read as typed now, not as it stood at the Find.
 			this.replaceString = txtReplace.Text;
 			if (this.searchString == null)
@@ -623,24 +623,24 @@ namespace EldaRen.Controls
 			switch(this.currentQueryType)
 			{
 				case QueryType.Find:
-					tedit.SelectionStart = StartPosition;
-					tedit.SelectionLength = this.searchString.Length;
-					tedit.Select(StartPosition, this.searchString.Length);
+					textEdit.SelectionStart = StartPosition;
+					textEdit.SelectionLength = this.searchString.Length;
+					textEdit.Select(StartPosition, this.searchString.Length);
 					break;
 				case QueryType.Replace:
-					tedit.SelectionStart = StartPosition;
-					tedit.SelectionLength = this.searchString.Length;
-					stringToReplace = tedit.Text;
+					textEdit.SelectionStart = StartPosition;
+					textEdit.SelectionLength = this.searchString.Length;
+					editorText = textEdit.Text;
 					// This replaces every occurrence in the editor text, not only the selected hit
 					// at StartPosition.
-					tedit.Text = ReplaceString(stringToReplace, this.searchString, this.replaceString, this.currentStringComparison);
+					textEdit.Text = ReplaceString(editorText, this.searchString, this.replaceString, this.currentStringComparison);
 					break;
 				case QueryType.ReplaceAll:
-					stringToReplace = tedit.Text;
+					editorText = textEdit.Text;
 					bool ignoreCase = true;
 					if (currentStringComparison == StringComparison.Ordinal)
 						ignoreCase = false;
-					tedit.Text = ReplaceStringInstance(stringToReplace, this.searchString, this.replaceString, -1, ignoreCase);
+					textEdit.Text = ReplaceStringInstance(editorText, this.searchString, this.replaceString, -1, ignoreCase);
 					break;
 			}
 		}

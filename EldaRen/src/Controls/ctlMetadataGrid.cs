@@ -111,7 +111,7 @@ namespace EldaRen.Controls
         /// Column visibility is applied only while this is false, which means only on the first
         /// bind.
         /// </summary>
-        private bool _coulmnsDataBound = false;
+        private bool _columnsDataBound = false;
         private bool _enableUndoRedoTracking = false;
         /// <summary>
         /// This holds formatted local document locations. It is null until a fill supplies or
@@ -149,24 +149,24 @@ namespace EldaRen.Controls
 		/// through gridColumnValue.View, so only gridViewRDF is affected.
 		/// </summary>
 		void View_ShowFilterPopupListBox(object sender, FilterPopupListBoxEventArgs e)	{
-			FilterItem xFilter = FindFilterItem(e.ComboBox,GridLocalizer.Active.GetLocalizedString(GridStringId.PopupFilterBlanks));			
-			if (xFilter != null) {
+			FilterItem blanksItem = FindFilterItem(e.ComboBox,GridLocalizer.Active.GetLocalizedString(GridStringId.PopupFilterBlanks));			
+			if (blanksItem != null) {
 				// The insert position is read from the nested value of the existing entry, and the
 				// replacement goes back into that same slot.
-				int index = (int)((FilterItem)xFilter.Value).Value;
-				ChangeFilter(e.ComboBox,xFilter,index,new ColumnFilterInfo(ColumnFilterType.Blanks,string.Empty,null,null),GridLocalizer.Active.GetLocalizedString(GridStringId.PopupFilterBlanks));
+				int index = (int)((FilterItem)blanksItem.Value).Value;
+				ChangeFilter(e.ComboBox,blanksItem,index,new ColumnFilterInfo(ColumnFilterType.Blanks,string.Empty,null,null),GridLocalizer.Active.GetLocalizedString(GridStringId.PopupFilterBlanks));
 			}
 														
-			FilterItem xfilter1 = FindFilterItem(e.ComboBox,GridLocalizer.Active.GetLocalizedString(GridStringId.PopupFilterNonBlanks));
-			if (xfilter1 != null) {
-				int index = (int)((FilterItem)xfilter1.Value).Value;
-				ChangeFilter(e.ComboBox,xfilter1,index,new ColumnFilterInfo(ColumnFilterType.Custom,null,string.Format("[{0}]<> ''",e.Column.FieldName).ToString()),GridLocalizer.Active.GetLocalizedString(GridStringId.PopupFilterNonBlanks));
+			FilterItem nonBlanksItem = FindFilterItem(e.ComboBox,GridLocalizer.Active.GetLocalizedString(GridStringId.PopupFilterNonBlanks));
+			if (nonBlanksItem != null) {
+				int index = (int)((FilterItem)nonBlanksItem.Value).Value;
+				ChangeFilter(e.ComboBox,nonBlanksItem,index,new ColumnFilterInfo(ColumnFilterType.Custom,null,string.Format("[{0}]<> ''",e.Column.FieldName).ToString()),GridLocalizer.Active.GetLocalizedString(GridStringId.PopupFilterNonBlanks));
 
 			}
 								
-			FilterItem xxFilter = FindFilterItem(e.ComboBox,string.Empty);                        
-			if (xxFilter != null)	{
-				e.ComboBox.Items.Remove(xxFilter);
+			FilterItem emptyTextItem = FindFilterItem(e.ComboBox,string.Empty);                        
+			if (emptyTextItem != null)	{
+				e.ComboBox.Items.Remove(emptyTextItem);
 			}
 		}
 
@@ -339,7 +339,7 @@ namespace EldaRen.Controls
 				}
 			}
 		}
-		void AddHtmlElements(System.Collections.Generic.IEnumerable<IMetadataElement> htmlMetaArrayList) {
+		void AddHtmlElements(System.Collections.Generic.IEnumerable<IMetadataElement> htmlElements) {
 			this.data = new System.Data.DataTable("ColumnsTable");
 			this.data.BeginInit();
 			AddColumn("Document Location", typeof(String));			
@@ -363,7 +363,7 @@ namespace EldaRen.Controls
 			// Every element must be an HtmlMetaElement, because the foreach cast throws
 			// InvalidCastException for any other type. The value array must list the columns in
 			// the order they were added above.
-			foreach (HtmlMetaElement tagEl in htmlMetaArrayList) {
+			foreach (HtmlMetaElement tagEl in htmlElements) {
 				DataRow newRow = this.data.Rows.Add(new object[] {
 				DocumentUrlUtility.FormatLocalUrl(tagEl.DocumentUrl),
 				DocumentUrlUtility.ExtractDocumentName(tagEl.DocumentUrl),
@@ -519,10 +519,10 @@ namespace EldaRen.Controls
 			}
 		}
 
-		private bool CoulmnsDataBound
+		private bool ColumnsDataBound
 		{
-			get { return _coulmnsDataBound; }
-			set { _coulmnsDataBound = value; }
+			get { return _columnsDataBound; }
+			set { _columnsDataBound = value; }
 		}
 		private void DataBindGrid()	{
 			// The grid is detached first so that refilling the combos and changing column
@@ -531,12 +531,12 @@ namespace EldaRen.Controls
 			FillDocumentLocations();			
 			// Column visibility is applied once, on the first bind. Later changes to
 			// IsInSingleDocumentMode do not show or hide the location columns again.
-			if (!CoulmnsDataBound) {
+			if (!ColumnsDataBound) {
 				this.gridColumnDocumentLocation.Visible = !IsInSingleDocumentMode;
 				this.gridColumnDocumentName.Visible = !IsInSingleDocumentMode;
 				this.gridColumnHtmlDocumentLocation.Visible = !IsInSingleDocumentMode;
 				this.gridColumnHtmlDocumentName.Visible = !IsInSingleDocumentMode;
-				CoulmnsDataBound = true;
+				ColumnsDataBound = true;
 			}
 			// Each fill creates a new table, so these handlers are attached once per table.
 			data.RowDeleting += new DataRowChangeEventHandler(data_RowDeleting);
@@ -631,7 +631,7 @@ namespace EldaRen.Controls
 			IMetadataElement metaElement = IsInHtmlMode? ExtractHtmlElementFromRow(row) :ExtractElementFromRow(row);
 
 			if (metaElement != null && !string.IsNullOrEmpty(metaElement.DocumentUrl)) {
-				onMetaTagsValueChanged(new MetaTagsValueChangedEventArgs(tagState, metaElement.DocumentUrl));
+				OnMetaTagsValueChanged(new MetaTagsValueChangedEventArgs(tagState, metaElement.DocumentUrl));
 			}
 		}
 		/// <summary>
@@ -676,9 +676,9 @@ namespace EldaRen.Controls
 		private void SetRepositoryItemForElementName(CustomRowCellEditEventArgs e,GridView gridView,ElementExtractor extractor) {
 			// bug fix Ticket: 3601
 			int[] selectedRows = gridView.GetSelectedRows();
-			int lastSelectedRow = -1;
+			int firstSelectedRow = -1;
 			if (selectedRows.Length > 0)
-				lastSelectedRow = selectedRows[0];
+				firstSelectedRow = selectedRows[0];
 			DataRowView rowView = (DataRowView)gridView.GetRow(e.RowHandle);
 			IMetadataElement element = null;
 			if (rowView != null) {
@@ -691,7 +691,7 @@ namespace EldaRen.Controls
 			// Only one row gets the name combo: the first entry of GetSelectedRows, or row 0 when
 			// nothing is selected. The combo is shared by all rows, so filling it for any other
 			// row would replace this row's list.
-			if (rowView != null && ((lastSelectedRow == -1 && e.RowHandle == 0) || lastSelectedRow == e.RowHandle)) {
+			if (rowView != null && ((firstSelectedRow == -1 && e.RowHandle == 0) || firstSelectedRow == e.RowHandle)) {
 				string rowElementType = null;
 				rowElementType = rowView.Row.ItemArray[rowView.Row.ItemArray.Length - 1] as string;
 				// fill the editor with the name of the tag
@@ -836,7 +836,7 @@ namespace EldaRen.Controls
 			remove { _metaTagsValueChangedHandler -= value; }
 		} 
 
-		protected virtual void onMetaTagsValueChanged(MetaTagsValueChangedEventArgs e) {
+		protected virtual void OnMetaTagsValueChanged(MetaTagsValueChangedEventArgs e) {
 			if (_metaTagsValueChangedHandler != null) _metaTagsValueChangedHandler(this, e);
 		}
 		#endregion
@@ -1044,10 +1044,10 @@ namespace EldaRen.Controls
 			HtmlMetaElement htmlMetaElement = metaEl as HtmlMetaElement;
 			if (htmlMetaElement != null) {
 				htmlMetaElement.Content = row["content"].ToString();
-				string columnContent = row["name"].ToString();	
+				string label = row["name"].ToString();	
 				// The name column holds a display label, and it is mapped back to the element name
 				// before it is stored.
-				htmlMetaElement.Name = LabelsMapper.TranslateElementLabelToName(columnContent, metaEl.ElementType);
+				htmlMetaElement.Name = LabelsMapper.TranslateElementLabelToName(label, metaEl.ElementType);
 				htmlMetaElement.HttpEquiv = row["http-equiv"].ToString();
 				htmlMetaElement.Scheme = row["scheme"].ToString();
 				htmlMetaElement.Language = Language.CreateByName(row["lang"].ToString());
@@ -1095,8 +1095,8 @@ namespace EldaRen.Controls
 				element = (type == "HTML") ? (IMetadataElement)new HtmlMetaElement(documentLocation) : new NewMetadataElement(documentLocation, type);
 			} 
 
-			string columnContent = row["Name"].ToString();
-			element.Name = LabelsMapper.TranslateElementLabelToName(columnContent, element.ElementType);  
+			string label = row["Name"].ToString();
+			element.Name = LabelsMapper.TranslateElementLabelToName(label, element.ElementType);  
 			element.Value = row["Value"].ToString();
 			// An empty or DBNull language cell falls back to the project default language.
 			element.Language = (row["Language"] != DBNull.Value && !string.IsNullOrEmpty(row["Language"].ToString()))? Language.CreateByName(row["Language"].ToString()): GetDefaultLanguage();
@@ -1125,7 +1125,7 @@ namespace EldaRen.Controls
         
         #endregion
 
-        private void gridControl1_Leave(object sender, EventArgs e) {
+        private void gridControl_Leave(object sender, EventArgs e) {
 			// Leaving the grid saves only an HTML grid in single-document mode. Other modes rely
 			// on SaveMetadataOnEachChange or explicit saves.
 			if (IsInSingleDocumentMode && IsInHtmlMode) {
@@ -1223,20 +1223,20 @@ namespace EldaRen.Controls
 				controlledList = ApplicationContext.CurrentProject.ElementSet.FindControlledListForElement(element.Name, element.ElementType);
 			}
 			if (controlledList != null) {
-				RepositoryItemComboBox editorRepositoryItem1 = editorRepositoryItem as RepositoryItemComboBox;
-				if (editorRepositoryItem1 != null) {
+				RepositoryItemComboBox comboBoxItem = editorRepositoryItem as RepositoryItemComboBox;
+				if (comboBoxItem != null) {
 					// Controlled values make the combo list-only, so the user can only pick a
 					// listed value.
-					editorRepositoryItem1.TextEditStyle = TextEditStyles.DisableTextEditor;
-					editorRepositoryItem1.Items.Clear();
-					editorRepositoryItem1.Items.AddRange(controlledList.Items);
+					comboBoxItem.TextEditStyle = TextEditStyles.DisableTextEditor;
+					comboBoxItem.Items.Clear();
+					comboBoxItem.Items.AddRange(controlledList.Items);
 				}
-				RepositoryItemRadioGroup editorRepositoryItem2 = editorRepositoryItem as RepositoryItemRadioGroup;
-				if (editorRepositoryItem2 != null) {
-					editorRepositoryItem2.Items.Clear();
+				RepositoryItemRadioGroup radioGroupItem = editorRepositoryItem as RepositoryItemRadioGroup;
+				if (radioGroupItem != null) {
+					radioGroupItem.Items.Clear();
 					// Each controlled value serves both as the radio item's value and as its
 					// caption.
-					editorRepositoryItem2.Items.AddRange(controlledList.Items.ConvertAll<RadioGroupItem>(value => new RadioGroupItem(value, value)).ToArray());
+					radioGroupItem.Items.AddRange(controlledList.Items.ConvertAll<RadioGroupItem>(value => new RadioGroupItem(value, value)).ToArray());
 				}
 			}
 		}
@@ -1256,7 +1256,7 @@ namespace EldaRen.Controls
 			set { _deletedMetadataElements = value; }
 		}
 
-		private void gridControl1_KeyDown(object sender, KeyEventArgs e) {
+		private void gridControl_KeyDown(object sender, KeyEventArgs e) {
 			if (e.KeyCode == Keys.Delete) {
 				DeleteSelectedRows();
 			}
@@ -1294,7 +1294,7 @@ namespace EldaRen.Controls
 					gridViewRDF.SetColumnError(this.gridColumnDocumentLocation, Resource.ElementMissingDocumentLocationMessage);
 					e.ErrorText = Resource.ElementMissingDocumentLocationMessage;
 					e.Valid = false;
-				} else if (!VaildateElement(element, out errorMessage)) {					
+				} else if (!ValidateElement(element, out errorMessage)) {					
 					e.Valid = false;
 					e.ErrorText = errorMessage;
 				}
@@ -1313,7 +1313,7 @@ namespace EldaRen.Controls
 			}
 		}
 
-		private bool VaildateElement(IMetadataElement element, out string errorText) {
+		private bool ValidateElement(IMetadataElement element, out string errorText) {
 			errorText = "";
 			// A row is rejected only when both the name and the value are empty. Either one alone
 			// is enough.
@@ -1336,7 +1336,7 @@ namespace EldaRen.Controls
 					gridViewHTML.SetColumnError(gridColumnHtmlDocumentLocation, Resource.ElementMissingDocumentLocationMessage);
 					e.ErrorText = Resource.ElementMissingDocumentLocationMessage;
 					e.Valid = false;
-				} else if (!VaildateElement(element, out errorMessage)) {					
+				} else if (!ValidateElement(element, out errorMessage)) {					
 					e.Valid = false;
 					e.ErrorText = errorMessage;
 				}
@@ -1595,14 +1595,14 @@ namespace EldaRen.Controls
 			// A row matches on formatted document location and name only (the cell holds the
 			// name's label). Language is ignored, so the first row with the same name in the same
 			// document is chosen.
-			string metalibUrl = DocumentUrlUtility.FormatLocalUrl(element.DocumentUrl.ToString());
-			return (metalibUrl.Equals(row["Document Location"]) &&
+			string elementLocation = DocumentUrlUtility.FormatLocalUrl(element.DocumentUrl.ToString());
+			return (elementLocation.Equals(row["Document Location"]) &&
 				LabelsMapper.TranslateElementNameToLabel(element.Name, element.ElementType).Equals(row["name"]));
 		} 
 
 		private bool GenericRowElementComparer(DataRowView row, IMetadataElement element) {
-			string metalibUrl = DocumentUrlUtility.FormatLocalUrl(element.DocumentUrl.ToString());
-			return (metalibUrl.Equals(row["Document Location"]) &&
+			string elementLocation = DocumentUrlUtility.FormatLocalUrl(element.DocumentUrl.ToString());
+			return (elementLocation.Equals(row["Document Location"]) &&
 				LabelsMapper.TranslateElementNameToLabel(element.Name, element.ElementType).Equals(row["Name"]));
 		} 
 
@@ -1904,11 +1904,11 @@ namespace EldaRen.Controls
 				DataRow dataRow = FindDataSourceRow(clipBoardElement.Label, clipBoardElement.ElementType, documentLocation, language);
 				bool createElement = true;
 				// 1. Check if values are allowed here
-				ValidateElementTypeEventArgs e1 = new ValidateElementTypeEventArgs(documentUrl ,clipBoardElement.ElementType);
-				OnValidateElementType(e1);
+				ValidateElementTypeEventArgs validateArgs = new ValidateElementTypeEventArgs(documentUrl ,clipBoardElement.ElementType);
+				OnValidateElementType(validateArgs);
 				// A handler can forbid an element type for this document. The element is then
 				// neither created nor written into an existing row.
-				if (e1.Cancel) {
+				if (validateArgs.Cancel) {
 					createElement = false;
 					if (!suppressWarnings) {
 						ApplicationContext.Logger.WriteLogLine(
@@ -1988,10 +1988,10 @@ namespace EldaRen.Controls
 		/// unsupported types.
 		/// </summary>
 		private void CreateElement(string name, string value,string elementType, Uri documentUrl, ElementConflictResolver resolver, Language language) {
-			string columnContent = EldaRen.Components.LabelsMapper.TranslateElementNameToLabel(name, elementType);
+			string label = EldaRen.Components.LabelsMapper.TranslateElementNameToLabel(name, elementType);
 			List<ClipboardElementData> elements = new List<ClipboardElementData>();
 			elements.Add(new ClipboardElementData() {
-				Label = columnContent,
+				Label = label,
 				ElementType = elementType,
 				Value = value,
 				Language = language					
@@ -2000,28 +2000,28 @@ namespace EldaRen.Controls
 		}
 
 		private DataRow FindDataSourceRow(string name, string type , string documentUrl, Language language) {			
-			DataColumn metaData_value = IsInHtmlMode ? data.Columns["name"] : data.Columns["Name"];
-			DataColumn metaData_language = IsInHtmlMode ? data.Columns["lang"] : data.Columns["Language"];
-			DataColumn metaData_documentlocation = data.Columns["Document Location"];
-			DataColumn metaData_type = data.Columns["type"];
+			DataColumn nameColumn = IsInHtmlMode ? data.Columns["name"] : data.Columns["Name"];
+			DataColumn languageColumn = IsInHtmlMode ? data.Columns["lang"] : data.Columns["Language"];
+			DataColumn documentLocationColumn = data.Columns["Document Location"];
+			DataColumn typeColumn = data.Columns["type"];
 
 			foreach (DataRow dataRow in data.Rows) {
 						
-				object existingType = dataRow[metaData_type];
+				object existingType = dataRow[typeColumn];
 				// A row is skipped for a type mismatch only when both the requested type and the
 				// row's type are set. An empty type on either side matches any type.
 				if (!string.IsNullOrEmpty(type) && !existingType.Equals(DBNull.Value) && !existingType.Equals(type)) {
 					continue;
 				}
 
-				bool isLanguageValueValid = language.Name.Equals(dataRow[metaData_language]);
+				bool isLanguageValueValid = language.Name.Equals(dataRow[languageColumn]);
 				// Language only counts when the type is exactly "HTML", compared case-sensitively.
 				// For any other type, rows in every language match.
 				if (type != "HTML") isLanguageValueValid = true;
 
 				// The name is compared with the label text stored in the name column. The location
 				// is compared with the formatted and decoded location string.
-				if (name.Equals(dataRow[metaData_value]) && documentUrl.Equals(dataRow[metaData_documentlocation]) && isLanguageValueValid) {					
+				if (name.Equals(dataRow[nameColumn]) && documentUrl.Equals(dataRow[documentLocationColumn]) && isLanguageValueValid) {					
 					return dataRow;
 				}
 			}
@@ -2078,9 +2078,9 @@ namespace EldaRen.Controls
 		/// handler is attached.
 		/// </summary>
 		private bool ValidationElementTypeFilter(string elementType, Uri documentUri) {
-			ValidateElementTypeEventArgs e1 = new ValidateElementTypeEventArgs(documentUri, elementType);
-			OnValidateElementType(e1);
-			return !e1.Cancel;
+			ValidateElementTypeEventArgs validateArgs = new ValidateElementTypeEventArgs(documentUri, elementType);
+			OnValidateElementType(validateArgs);
+			return !validateArgs.Cancel;
 		}
 
 		internal void ValidateMetadata(MetadataValidationResult result, List<Uri> urlsOfDocumentsToValidate) {
@@ -2093,14 +2093,14 @@ namespace EldaRen.Controls
 
 		private void repositoryItemElementNameCombo_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			GridView gv = gridControl.FocusedView as GridView;		
-			object val = gv.EditingValue ;
+			GridView gridView = gridControl.FocusedView as GridView;		
+			object editingValue = gridView.EditingValue ;
 			// Once the user chose not to be asked again, unknown names are accepted without a
 			// prompt.
 			if (Settings.Default.IgnoreUnknownElementNames) {
 				return;
 			}
-			if (!repositoryItemElementNameCombo.Items.Contains(val)) {
+			if (!repositoryItemElementNameCombo.Items.Contains(editingValue)) {
 				YesNoDialog form = new YesNoDialog(Resource.ElementNameUnknownTitle, Resource.ElementNameUnknownText, false);
 				// No keeps the editor open by cancelling validation. Yes accepts the unknown name.
 				if (form.ShowDialog() == DialogResult.No) {
@@ -2228,7 +2228,7 @@ namespace EldaRen.Controls
 		private List<IMetadataElement> GetSelectedMetaElements() {
 			GridView focusedGridView = (GridView)(this.gridControl.FocusedView);
 			int[] rowHandlesToCopy = focusedGridView.GetSelectedRows();
-			List<DataRow> elementRows = new List<int>(rowHandlesToCopy).ConvertAll<DataRow>(rowHanlde => focusedGridView.GetDataRow(rowHanlde));
+			List<DataRow> elementRows = new List<int>(rowHandlesToCopy).ConvertAll<DataRow>(rowHandle => focusedGridView.GetDataRow(rowHandle));
 			return ExtractElementsFromDataRows(elementRows);
 		}
 
@@ -2236,12 +2236,12 @@ namespace EldaRen.Controls
 			GridView focusedGridView = (GridView)(this.gridControl.FocusedView);
 			// Handles 0 to RowCount-1 are used. Handles without a data row come back null and are
 			// removed below.
-			int[] rowHandlesToCopy = new int[focusedGridView.RowCount];
-			for (int i = 0; i < rowHandlesToCopy.Length; i++) {
-				rowHandlesToCopy[i] = i;
+			int[] rowHandles = new int[focusedGridView.RowCount];
+			for (int i = 0; i < rowHandles.Length; i++) {
+				rowHandles[i] = i;
 			}
 
-			List<DataRow> elementRows = new List<int>(rowHandlesToCopy).ConvertAll<DataRow>(rowHanlde => focusedGridView.GetDataRow(rowHanlde));
+			List<DataRow> elementRows = new List<int>(rowHandles).ConvertAll<DataRow>(rowHandle => focusedGridView.GetDataRow(rowHandle));
 			elementRows.RemoveAll(el => el == null);
 
 			return ExtractElementsFromDataRows(elementRows);
@@ -2427,15 +2427,15 @@ namespace EldaRen.Controls
 				object[] itemArray = dataRow.ItemArray;
 				bool notMatches = false;
 				for (int i = 0; i < itemsToFind.Length; i++) {
-					object x = itemArray[i];
-					object y = itemsToFind[i];
+					object cellValue = itemArray[i];
+					object valueToFind = itemsToFind[i];
 					// Cells are compared with the object "!=" operator, which compares references.
 					// A row matches only when it holds the very same value instances as
 					// itemsToFind. Only the first itemsToFind.Length columns are compared, and the
 					// first matching row wins.
-					if (x == null && y == null) {
+					if (cellValue == null && valueToFind == null) {
 						// do nothing
-					} else if (x != null ? x != y : true) {
+					} else if (cellValue != null ? cellValue != valueToFind : true) {
 						notMatches = true;
 						break;
 					}
@@ -2465,10 +2465,10 @@ namespace EldaRen.Controls
 			// The title shows the single document's URL, or the multiple-documents text when there
 			// are several.
 			string title = string.Format(Resource.EditMetadataFormTitle, docs.Count == 1 ? docs[0].OriginalString : Resource.MultipleDocuments);
-			List<MetadataElement> evs = GetApplicableElementsForDocuments(docs);
+			List<MetadataElement> applicableElements = GetApplicableElementsForDocuments(docs);
 
 			// open the EditMetadata dialog
-			using (EditMetadataForm dialog = new EditMetadataForm(title, evs)) {
+			using (EditMetadataForm dialog = new EditMetadataForm(title, applicableElements)) {
 				if (dialog.ShowDialog(this) == DialogResult.OK) {
 					// get the selection
 					List<Uri> selectedUrls = GetSelectedOrVisibleDocumentUrls();
@@ -2497,11 +2497,11 @@ namespace EldaRen.Controls
 
 		private List<MetadataElement> GetApplicableElementsForDocuments(List<Uri> documentUrls) {
 			List<MetadataElement> visibleElements = new List<MetadataElement>();
-			foreach (MetadataElement ev in ApplicationContext.CurrentProject.ElementSet.Elements) {
+			foreach (MetadataElement element in ApplicationContext.CurrentProject.ElementSet.Elements) {
 				foreach (Uri url in documentUrls) {
 					// if the curent elemenet is valid for at least one of the documents
-					if (ValidationElementTypeFilter(ev.ElementType, url)) {
-						visibleElements.Add(ev);
+					if (ValidationElementTypeFilter(element.ElementType, url)) {
+						visibleElements.Add(element);
 						break; // exit the inner cycle
 					}
 				}
@@ -2692,10 +2692,10 @@ namespace EldaRen.Controls
             this.gridViewRDF,
             this.gridViewHTML});
             this.gridControl.QueryContinueDrag += new System.Windows.Forms.QueryContinueDragEventHandler(this.gridControl_QueryContinueDrag);
-            this.gridControl.Leave += new System.EventHandler(this.gridControl1_Leave);
+            this.gridControl.Leave += new System.EventHandler(this.gridControl_Leave);
             this.gridControl.DragDrop += new System.Windows.Forms.DragEventHandler(this.gridControl_DragDrop);
             this.gridControl.DragEnter += new System.Windows.Forms.DragEventHandler(this.gridControl_DragEnter);
-            this.gridControl.KeyDown += new System.Windows.Forms.KeyEventHandler(this.gridControl1_KeyDown);
+            this.gridControl.KeyDown += new System.Windows.Forms.KeyEventHandler(this.gridControl_KeyDown);
             // 
             // gridViewRDF
             // 

@@ -87,11 +87,11 @@ NodeAttributes.SFGAO_FOLDER);
 				
 				// Extensions are space-separated and given without the dot. EndsWith here is
 				// case-sensitive, so "XML" and "xml" are different entries.
-				string[] templateExtensions = Settings.Default.ExtensionsToDisplayInProjectExplorer.Split(' ');
+				string[] displayedExtensions = Settings.Default.ExtensionsToDisplayInProjectExplorer.Split(' ');
 				bool shouldDisplay = false;
-				foreach (string templateExtension in templateExtensions)
+				foreach (string extension in displayedExtensions)
 				{
-					if (e.Node.Text.EndsWith("." + templateExtension))
+					if (e.Node.Text.EndsWith("." + extension))
 					{
 						shouldDisplay = true;
 						break;
@@ -118,7 +118,7 @@ NodeAttributes.SFGAO_FOLDER);
 			contextMenuStrip.Show(Control.MousePosition);
 		}
 
-		private void folderView1_DoubleClick(object sender, EventArgs e)
+		private void folderView_DoubleClick(object sender, EventArgs e)
 		{
 			Cursor tempCursor = this.Cursor;
 			try
@@ -180,17 +180,17 @@ NodeAttributes.SFGAO_FOLDER);
 		{
 			// Checked boxes take precedence. The node under the cursor is used only when nothing
 			// is checked.
-			List<FOVTreeNode> files2Return = GetSelectedNodes();
+			List<FOVTreeNode> selectedNodes = GetSelectedNodes();
 
 			// If No Objects have checkboxes checked, then use object selected
-			if (files2Return.Count == 0 && nodeUnderCursor != null)
+			if (selectedNodes.Count == 0 && nodeUnderCursor != null)
 			{
-				files2Return.Add(nodeUnderCursor);
+				selectedNodes.Add(nodeUnderCursor);
 			}
 
 			List<string> dirPaths = new List<string>();
 			List<Uri> fileUris = new List<Uri>();
-			foreach (FOVTreeNode fovTreeNode in files2Return)
+			foreach (FOVTreeNode fovTreeNode in selectedNodes)
 			{
 				string filename = fovTreeNode.Path;
 				if (Directory.Exists(filename))
@@ -213,10 +213,10 @@ NodeAttributes.SFGAO_FOLDER);
 				// RecursivelyApplyTemplate answer without showing the dialog.
 				if (!Settings.Default.DontAskForRecursivelyApplyTemplate) // ask for preference
 				{
-					using (RecursivelyApplyTemplateDialog dc = new RecursivelyApplyTemplateDialog())
+					using (RecursivelyApplyTemplateDialog dialog = new RecursivelyApplyTemplateDialog())
 					{
-						Settings.Default.RecursivelyApplyTemplate = dc.ShowDialog() == DialogResult.Yes;
-						Settings.Default.DontAskForRecursivelyApplyTemplate = dc.DontAskAgainChecked;
+						Settings.Default.RecursivelyApplyTemplate = dialog.ShowDialog() == DialogResult.Yes;
+						Settings.Default.DontAskForRecursivelyApplyTemplate = dialog.DontAskAgainChecked;
 					}
 				}
 
@@ -299,8 +299,8 @@ NodeAttributes.SFGAO_FOLDER);
 		{
 			// This uses the tree's selected node as the fallback, not the last clicked node kept
 			// in the menu Tag.
-			List<Uri> ofdSelectedFilePath = GetSelectedNodesUrls();
-			DockForm.Instance.OpenDocuments(ofdSelectedFilePath.ConvertAll<string>((uri) => uri.AbsoluteUri), true).ForEach(window => window.IsOpenedInProjectContext = true);
+			List<Uri> selectedUrls = GetSelectedNodesUrls();
+			DockForm.Instance.OpenDocuments(selectedUrls.ConvertAll<string>((uri) => uri.AbsoluteUri), true).ForEach(window => window.IsOpenedInProjectContext = true);
 		}
 
 		public void SetDefaultPath()
@@ -545,7 +545,7 @@ NodeAttributes.SFGAO_FOLDER);
             this.folderView.PopupContextMenu += new LogicNP.FolderViewControl.PopupContextMenuEventHandler(this.folderView_PopupContextMenu);
             this.folderView.NodeClick += new LogicNP.FolderViewControl.FolderViewEventHandler(this.folderView_NodeClick);
             this.folderView.Initialize += new LogicNP.FolderViewControl.InitializeEventHandler(this.folderView_Initialize);
-            this.folderView.DoubleClick += new System.EventHandler(this.folderView1_DoubleClick);
+            this.folderView.DoubleClick += new System.EventHandler(this.folderView_DoubleClick);
             // 
             // contextMenuStrip
             // 

@@ -316,20 +316,20 @@ namespace EldaRen.Controls.MetadataElementEditors
 		#region helpers
 		private FlowLayoutPanel CreateFlowPanel()
 		{
-			System.Windows.Forms.FlowLayoutPanel flowLayoutPanel = new System.Windows.Forms.FlowLayoutPanel();
+			System.Windows.Forms.FlowLayoutPanel panel = new System.Windows.Forms.FlowLayoutPanel();
 			
-			flowLayoutPanel.AutoSize = true;
-			flowLayoutPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-			flowLayoutPanel.AutoSize = true;
-			flowLayoutPanel.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
-			flowLayoutPanel.Location = new System.Drawing.Point(6, 15);
+			panel.AutoSize = true;
+			panel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+			panel.AutoSize = true;
+			panel.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
+			panel.Location = new System.Drawing.Point(6, 15);
 			// The maximum size keeps a long controlled list from growing the group box without
 			// bound.
-			flowLayoutPanel.MaximumSize = new System.Drawing.Size(367, 79);
-			flowLayoutPanel.Name = "flowLayoutPanel1";
-			flowLayoutPanel.Size = new System.Drawing.Size(329, 79);
+			panel.MaximumSize = new System.Drawing.Size(367, 79);
+			panel.Name = "flowLayoutPanel1";
+			panel.Size = new System.Drawing.Size(329, 79);
 				
-			return flowLayoutPanel;
+			return panel;
 		}
 
 
