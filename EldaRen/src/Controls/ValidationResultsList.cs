@@ -364,9 +364,7 @@ namespace EldaRen.Controls
         {
             int severity1 = (int)ValidationResults.ValidationErrors[e.ListSourceRowIndex1].Severity;
             int severity2 = (int)ValidationResults.ValidationErrors[e.ListSourceRowIndex2].Severity;
-            int sort = severity1.CompareTo(severity2);
-            //sort = 0 if left==right, 1 if left>right, -1 if left<right
-            e.Result = sort;
+            e.Result = severity1.CompareTo(severity2);
             e.Handled = true;
         }
 
@@ -469,8 +467,6 @@ namespace EldaRen.Controls
 
         private void gridViewResults_CustomColumnDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
         {
-            GridView gv = sender as GridView;
-
             if (e.Column.FieldName == "SeverityIcon")
             {
                 Bitmap severityIcon = (Bitmap)e.Value;
@@ -478,8 +474,7 @@ namespace EldaRen.Controls
                 {
                     // The Tag is the severity name written by CustomUnboundColumnData. Filtering
                     // in DisplayText mode compares against this string.
-                    string val = severityIcon.Tag.ToString();
-                    e.DisplayText = val;
+                    e.DisplayText = severityIcon.Tag.ToString();
                 }
                 else
                 {

@@ -136,8 +136,7 @@ namespace EldaRen.Controls
 			if (mainGrid.Name != lastGridViewName)
 			{				
 				lastGridViewName = mainGrid.Name;
-				int selectedItemCnt = 0;
-				selectedItemCnt = listboxColumnNames.SelectedItems.Count;
+				int selectedItemCnt = listboxColumnNames.SelectedItems.Count;
 				listboxColumnNames.Items.Clear();
 				// manually populate listboxColumnNames in code since this is the only grid that we plan to use it for
 				if (mainGrid.Name == "gridViewHTML")					
@@ -211,12 +210,10 @@ namespace EldaRen.Controls
 				// locate matches in each of the searchGridColumns
 				for (int i = lastGridColumn; i <= (this.selectedGridColumns.Count - 1); i++)
 				{
-					int rowHandle = 0;
 					string currentCellText = null;
-					GridColumn column = new GridColumn();
-					column = mainGrid.Columns[this.selectedGridColumns[i].ColumnHandle];
+					GridColumn column = mainGrid.Columns[this.selectedGridColumns[i].ColumnHandle];
 					// begin iteration over grid rows using lastRowPos as the last row position
-					for (rowHandle = lastRowPos; rowHandle < mainGrid.RowCount; rowHandle++)
+					for (int rowHandle = lastRowPos; rowHandle < mainGrid.RowCount; rowHandle++)
 					{
 						currentCellText = null;		
 						if(mainGrid.GetRowCellValue(rowHandle, column) != null)
@@ -356,7 +353,7 @@ namespace EldaRen.Controls
 							// With a single hit the row is finished, so the next Find starts on
 							// the row below.
 							this.lastRowPos = rowHandle + 1;
-							this.StartPosition = (int) this.cellMatches[0];
+							this.StartPosition = this.cellMatches[0];
 							this.CustomFindReplaceEditor = true;
 							if (this.currentQueryType != QueryType.ReplaceAll)
 							{
@@ -387,7 +384,7 @@ namespace EldaRen.Controls
 							// containsMoreMatches branch above then walks through the remaining
 							// offsets on later clicks.
 							this.lastRowPos = rowHandle;
-							this.StartPosition = (int) this.cellMatches[0];
+							this.StartPosition = this.cellMatches[0];
 							this.CustomFindReplaceEditor = true;
 							if (this.currentQueryType != QueryType.ReplaceAll)
 							{								

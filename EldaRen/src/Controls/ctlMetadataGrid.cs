@@ -160,7 +160,7 @@ namespace EldaRen.Controls
 			FilterItem nonBlanksItem = FindFilterItem(e.ComboBox,GridLocalizer.Active.GetLocalizedString(GridStringId.PopupFilterNonBlanks));
 			if (nonBlanksItem != null) {
 				int index = (int)((FilterItem)nonBlanksItem.Value).Value;
-				ChangeFilter(e.ComboBox,nonBlanksItem,index,new ColumnFilterInfo(ColumnFilterType.Custom,null,string.Format("[{0}]<> ''",e.Column.FieldName).ToString()),GridLocalizer.Active.GetLocalizedString(GridStringId.PopupFilterNonBlanks));
+				ChangeFilter(e.ComboBox,nonBlanksItem,index,new ColumnFilterInfo(ColumnFilterType.Custom,null,string.Format("[{0}]<> ''",e.Column.FieldName)),GridLocalizer.Active.GetLocalizedString(GridStringId.PopupFilterNonBlanks));
 
 			}
 								
@@ -692,8 +692,7 @@ namespace EldaRen.Controls
 			// nothing is selected. The combo is shared by all rows, so filling it for any other
 			// row would replace this row's list.
 			if (rowView != null && ((firstSelectedRow == -1 && e.RowHandle == 0) || firstSelectedRow == e.RowHandle)) {
-				string rowElementType = null;
-				rowElementType = rowView.Row.ItemArray[rowView.Row.ItemArray.Length - 1] as string;
+				string rowElementType = rowView.Row.ItemArray[rowView.Row.ItemArray.Length - 1] as string;
 				// fill the editor with the name of the tag
 				FillElementNameEditor(documentUrl, rowElementType);
 
@@ -981,7 +980,7 @@ namespace EldaRen.Controls
                     // The message box is shown only for explicit element creation. Automatic saves
                     // swallow the XmlException silently.
                     if (isCreateElements) {
-                        MessageBox.Show(("Elements can not be created. Details: " + ex.Message), "EldaRen");
+                        MessageBox.Show("Elements can not be created. Details: " + ex.Message, "EldaRen");
                     }
                 }
 			}
@@ -1055,7 +1054,7 @@ namespace EldaRen.Controls
 			}
 			// A tag that is not an HtmlMetaElement makes this return null, and collectors drop
 			// null results.
-			return (IMetadataElement)htmlMetaElement;
+			return htmlMetaElement;
 		}
 
 		private List<IMetadataElement> CollectMixedMetadataFromGrid() {
@@ -1285,7 +1284,6 @@ namespace EldaRen.Controls
 		private void gridViewRDF_ValidateRow(object sender, ValidateRowEventArgs e) {
 			DataRowView rowView = (DataRowView)gridViewRDF.GetRow(e.RowHandle);
 			if (rowView != null) {
-				object value = gridViewRDF.GetRowCellValue(e.RowHandle, gridColumnValue);
 				string errorMessage;
 				IMetadataElement element =  ExtractElementFromRow( rowView.Row);
 				// In multi-document mode a row must name its document. Then, in both modes, it
@@ -1328,7 +1326,6 @@ namespace EldaRen.Controls
 		private void gridViewHTML_ValidateRow(object sender, ValidateRowEventArgs e) {
 			DataRowView rowView = (DataRowView) gridViewHTML.GetRow(e.RowHandle);
 			if (rowView != null) {
-				object value = gridViewHTML.GetRowCellValue(e.RowHandle, gridColumnContent);
 				string errorMessage;
 
 				IMetadataElement element = ExtractHtmlElementFromRow(rowView.Row);
