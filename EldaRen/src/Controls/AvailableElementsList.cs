@@ -85,8 +85,7 @@ namespace EldaRen.Controls
             if (!info.InColumnPanel)
             {
                 Size dragSize = SystemInformation.DragSize;
-                // Centres the system drag box on the press point; with a 4x4 drag size and a press
-                // at (100, 50) the box spans (98, 48) to (102, 52).
+                // Centres the system drag box on the press point.
                 dragBoxFromMouseDown = new Rectangle(new Point(e.X - (dragSize.Width / 2),
                                                                e.Y - (dragSize.Height / 2)), dragSize);
             }

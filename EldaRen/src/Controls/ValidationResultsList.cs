@@ -234,8 +234,7 @@ namespace EldaRen.Controls
 
             // Rows are deleted from the highest handle down because each DeleteRow shifts the
             // handles of every row after it. Deleting in ascending order would remove the wrong
-            // rows once the first one is gone. For example, fixed rows 2 and 5 must be deleted as
-            // 5 then 2.
+            // rows once the first one is gone.
             fixedRows.Sort(delegate(int i, int j)
             {
                 return j.CompareTo(i);
@@ -401,8 +400,6 @@ namespace EldaRen.Controls
                 // Strip values that are not severities
                 string[] severities = Enum.GetNames(typeof(ValidationErrorSeverity));
                 List<object> ignoredItems = new List<object>();
-                // Matching items are collected first and removed in a second pass. Removing items
-                // while enumerating the same collection would invalidate the enumerator.
                 foreach (object item in e.ComboBox.Items)
                 {
                     if (Array.IndexOf(severities, item.ToString()) == -1)
@@ -456,8 +453,7 @@ namespace EldaRen.Controls
             {
                 e.Graphics.DrawImage(severityImage, new Point(textBounds.Left, textBounds.Top));
                 // The text rectangle is shifted right by the icon's width and then narrowed by
-                // half the width on each side. For a 16 px icon in a 100 px bounds that starts at
-                // x=2, the text ends up at x=26 with a width of 80.
+                // half the width on each side.
                 textBounds.Offset(severityImage.Width, 0);
                 textBounds.Inflate(-severityImage.Width / 2, 0);
             }

@@ -290,8 +290,7 @@ namespace EldaRen.Controls
 									{
 										this.cellMatches.Add(matchIndex);
 										// The next search starts one character after the last hit,
-										// so overlapping hits are counted too. For example, "aa"
-										// in "aaa" gives hits at 0 and 1.
+										// so overlapping hits are counted too.
 										pos = matchIndex + 1;
 									}
 									break;
@@ -662,8 +661,7 @@ namespace EldaRen.Controls
 			{
 				sb.Append(str.Substring(previousIndex, index - previousIndex));
 				sb.Append(newValue);
-				// The search continues after the replaced text, so hits never overlap. For
-				// example, "aa" in "aaaa" is replaced twice.
+				// The search continues after the replaced text, so hits never overlap.
 				index += oldValue.Length;
 
 				previousIndex = index;
@@ -700,8 +698,7 @@ namespace EldaRen.Controls
 					 FindString.Length);
 
 				// Skipping past the inserted text stops a replacement that contains the search
-				// string from being matched again. For example, "a" replaced by "aa" in "a" gives
-				// "aa" and ends there.
+				// string from being matched again.
 				at += ReplaceString.Length;
 			}
 

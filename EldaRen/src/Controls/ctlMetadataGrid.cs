@@ -144,9 +144,8 @@ namespace EldaRen.Controls
 
 		/// <summary>
 		/// The built-in Blanks and NonBlanks entries are replaced at their original positions.
-		/// NonBlanks becomes a custom criterion, for example "[Value]&lt;&gt; ''" for the Value
-		/// column. An entry with empty display text is then removed. The handler is attached
-		/// through gridColumnValue.View, so only gridViewRDF is affected.
+		/// NonBlanks becomes a custom criterion. An entry with empty display text is then removed.
+		/// The handler is attached through gridColumnValue.View, so only gridViewRDF is affected.
 		/// </summary>
 		void View_ShowFilterPopupListBox(object sender, FilterPopupListBoxEventArgs e)	{
 			FilterItem blanksItem = FindFilterItem(e.ComboBox,GridLocalizer.Active.GetLocalizedString(GridStringId.PopupFilterBlanks));			
@@ -210,8 +209,6 @@ namespace EldaRen.Controls
 
 		void ParentMdiWindow_Closed(object sender, TabbedMdiWindowEventArgs e) {
 			// These events outlive the window. Unsubscribing lets the closed window be collected.
-			// A new delegate removes the old one because delegate equality compares target and
-			// method.
 			Settings.Default.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(Settings_PropertyChanged);
 			ApplicationContext.ElementSetChanged -= new EventHandler(ApplicationContext_ElementSetChanged);
 			// The closed grid's edits can no longer be undone or redone.
@@ -288,8 +285,6 @@ namespace EldaRen.Controls
             using (MemoryStream ms = new MemoryStream()) {
                 //saves the columns' layout to the memory stream
                 gridView.SaveLayoutToStream(ms);
-                // SaveLayoutToStream leaves the position at the end. Without rewinding, ReadToEnd
-                // would return an empty string.
                 ms.Position = 0;
                 using (StreamReader sr = new StreamReader(ms)) {
                     return sr.ReadToEnd();
@@ -305,8 +300,6 @@ namespace EldaRen.Controls
             using (MemoryStream ms = new MemoryStream()) {
                 using (StreamWriter sw = new StreamWriter(ms)) {
                     sw.Write(layout);
-                    // Flushing pushes the written text into the MemoryStream. Rewinding then lets
-                    // RestoreLayoutFromStream read it from the start.
                     sw.Flush();					
 					ms.Position = 0;
 					try {
@@ -360,9 +353,7 @@ namespace EldaRen.Controls
 
             this.data.EndInit();
 			Language defaultLanguage = GetDefaultLanguage();
-			// Every element must be an HtmlMetaElement, because the foreach cast throws
-			// InvalidCastException for any other type. The value array must list the columns in
-			// the order they were added above.
+			// The value array must list the columns in the order they were added above.
 			foreach (HtmlMetaElement tagEl in htmlElements) {
 				DataRow newRow = this.data.Rows.Add(new object[] {
 				DocumentUrlUtility.FormatLocalUrl(tagEl.DocumentUrl),
@@ -548,7 +539,7 @@ namespace EldaRen.Controls
 		void data_RowChanging(object sender, DataRowChangeEventArgs e) {
 			// Rows that are still detached have no Current version to read, so they are skipped.
 			// One MetadataEditorCellCommand is registered for each column whose Current and
-			// Proposed values are different objects, because "!=" on object compares references.
+			// Proposed values are different objects.
 			if (EnableUndoRedoTracking && e.Row.RowState !=DataRowState.Detached) {
 				foreach (DataColumn col in e.Row.Table.Columns) {
 					object oldval = e.Row[col, DataRowVersion.Current];
@@ -738,9 +729,7 @@ namespace EldaRen.Controls
 			FillElementNamesEventArgs args = new FillElementNamesEventArgs(documentUrl);
 			OnFillElementNames(args);
 			// Merge rules: custom names supported gives the union, otherwise the intersection with
-			// the handler's names, or only the handler's names when the set gave none. With a set
-			// of {Title, Creator} and handler names {Title, Subject}, the union is {Creator,
-			// Subject, Title} and the intersection is {Title}.
+			// the handler's names, or only the handler's names when the set gave none.
 			if (args.IsCustomElementNamesSupported) {
 				foreach (string en in args.ElementNames) {
 					if (!names.Contains(en)) {
@@ -1367,8 +1356,8 @@ namespace EldaRen.Controls
 					filter = "Excel Files (*.xls)|*.xls";
 					break;
 				default:
-					// Other formats derive their filter from the enum name, for example Pdf gives
-					// "Pdf Files (*.pdf)|*.pdf". "All Files" is appended after every filter.
+					// Other formats derive their filter from the enum name. "All Files" is appended
+					// after every filter.
 					filter = format.ToString()+" Files (*." + format.ToString().ToLower() + ")|*." + format.ToString().ToLower();
 					break;
 			}
@@ -1425,7 +1414,7 @@ namespace EldaRen.Controls
 			gridControl.ShowPageSetup();
 		}
 
-		#region IResultList Memebers
+		#region IResultList Members
 
 		private object OldFocusedCellValue {
 			get { return _oldFocusedCellValue; }
@@ -1510,7 +1499,7 @@ namespace EldaRen.Controls
 
 		private void gridViewRDF_CellValueChanged(object sender, CellValueChangedEventArgs e) {
 			PropagateCellValueChanges(e, gridViewRDF, ExtractElementFromRow);
-			// The focused row holds the value until it is committed: the change is told now.
+			// The focused row holds the value until it is committed: the change is reported now.
 			RaiseMetaTagsValueChanged(gridViewRDF.GetDataRow(e.RowHandle), TagState.Changed);
 		}
 		private void gridViewHTML_CellValueChanging(object sender, CellValueChangedEventArgs e) {
@@ -1522,7 +1511,7 @@ namespace EldaRen.Controls
 
 		private void gridViewHTML_CellValueChanged(object sender, CellValueChangedEventArgs e) {
 			PropagateCellValueChanges(e, gridViewHTML,ExtractHtmlElementFromRow);
-			// The focused row holds the value until it is committed: the change is told now.
+			// The focused row holds the value until it is committed: the change is reported now.
 			RaiseMetaTagsValueChanged(gridViewHTML.GetDataRow(e.RowHandle), TagState.Changed);
 		}
 
@@ -1865,8 +1854,7 @@ namespace EldaRen.Controls
 			try {
 				if (IsInSingleDocumentMode) {
 					string documentUrl = DocumentUrl;
-					// DocumentUrl must be an absolute URI, because new Uri throws
-					// UriFormatException for a relative one.
+					// DocumentUrl must be an absolute URI.
 					return CreateElementsInner(elements, new Uri(documentUrl), resolver, false);
 				} else {
 					foreach (string documentUrl in DocumentLocations) {
@@ -2324,8 +2312,7 @@ namespace EldaRen.Controls
 
 		private void Invoke(BaseEdit baseEdit, string methodName) {
 			Type type = baseEdit.GetType();
-			// GetMethod looks up by name only and throws AmbiguousMatchException when the type has
-			// more than one public overload of that name. A missing method is ignored.
+			// A missing method is ignored.
 			MethodInfo mi = type.GetMethod(methodName);
 			if (mi != null) {
 				mi.Invoke(baseEdit, new object[0]);
@@ -2426,12 +2413,10 @@ namespace EldaRen.Controls
 				for (int i = 0; i < itemsToFind.Length; i++) {
 					object cellValue = itemArray[i];
 					object valueToFind = itemsToFind[i];
-					// Cells are compared with the object "!=" operator, which compares references.
 					// A row matches only when it holds the very same value instances as
 					// itemsToFind. Only the first itemsToFind.Length columns are compared, and the
 					// first matching row wins.
 					if (cellValue == null && valueToFind == null) {
-						// do nothing
 					} else if (cellValue != null ? cellValue != valueToFind : true) {
 						notMatches = true;
 						break;
@@ -2513,8 +2498,7 @@ namespace EldaRen.Controls
 			}
 			List<Uri> result;
 			if (elementUrls.Count > 0) {
-				// Duplicates are dropped and the first-seen order is kept. For example a.html,
-				// b.html, a.html gives a.html, b.html.
+				// Duplicates are dropped and the first-seen order is kept.
 				List<string> uniqueLocations = new List<string>();
 				foreach (string elementUrl in elementUrls) {
 					if (!uniqueLocations.Contains(elementUrl)) {
@@ -2546,7 +2530,7 @@ namespace EldaRen.Controls
 			StringBuilder resultString = new StringBuilder();
 			int pos = 0;
 			// The search resumes after each inserted replacement, so the replacement text is never
-			// searched again. Replacing "a" with "aa" in "aa" gives "aaaa".
+			// searched again.
 			for (int i = str.IndexOf(oldValue, comparison); i != -1; i = str.IndexOf(oldValue, i, comparison)) {
 				resultString.Append(str.Substring(pos, i - pos));
 				resultString.Append(newValue);

@@ -146,7 +146,7 @@ NodeAttributes.SFGAO_FOLDER);
 
 		private void ctlProjectExplorer_Resize(object sender, EventArgs e)
 		{
-			// Centers the hint. For example, (350 - 164) / 2 = 93.
+			// Centers the hint.
 			this._lbProjectNotOpen.Left = (this.ClientSize.Width - this._lbProjectNotOpen.Width )/2;
 			this._lbProjectNotOpen.Top = (this.ClientSize.Height - this._lbProjectNotOpen.Height) / 2;
 		}

@@ -218,8 +218,6 @@ namespace EldaRen.Controls.MetadataElementEditors
 				// rule is checked only through ValidateEditor, never while typing.
 				this.ValueValidator += delegate
 				{
-					// For example, with MinLength 3, "ab" fails and shows "Min length: 3" to the
-					// left of the box, while "abc" passes and clears the error.
 					if (valueTextBox.Text.Length >= element.Editor.MinLength.Value)
 					{
 						errorProvider.SetError(valueTextBox, null);

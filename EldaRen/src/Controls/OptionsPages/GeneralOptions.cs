@@ -47,9 +47,8 @@ namespace EldaRen.Controls.OptionsPages
                 CultureInfo.GetCultureInfo("fr-CA"),
             };
 
-            // DisplayName and Name are CultureInfo properties; these two lines override the
-            // designer's DisplayMember of "Name" so the list shows readable names while the value
-            // stays the culture code.
+            // These two lines override the designer's DisplayMember of "Name" so the list shows
+            // readable names while the value stays the culture code.
             comboBoxInterfaceLanguage.DisplayMember = "DisplayName";
             comboBoxInterfaceLanguage.ValueMember = "Name";
 
@@ -87,8 +86,6 @@ namespace EldaRen.Controls.OptionsPages
             txtProjectExplorerExtensions.Text =
                 Properties.Settings.Default.ExtensionsToDisplayInProjectExplorer;
 
-            // Base load runs after the controls are filled, keeping the page's fields set before
-            // any shared base step.
             base.LoadSettings();
         }
 
@@ -109,9 +106,8 @@ namespace EldaRen.Controls.OptionsPages
             Properties.Settings.Default.InterfaceLanguage =
                 comboBoxInterfaceLanguage.SelectedValue.ToString();
 
-            // Commas, semicolons, tabs and runs of spaces all become one space, so ".htm,
-            // .html;;.css" is stored as ".htm .html .css"; an empty box is stored as an empty
-            // string.
+            // Commas, semicolons, tabs and runs of spaces all become one space; an empty box is
+            // stored as an empty string.
             Properties.Settings.Default.ExtensionsToSupportPreview = string.Join(" ",
                 textBoxExtensionsToSupportPreview.Text.Split(new char[] { ',', ' ', ';', '\t' },
                 StringSplitOptions.RemoveEmptyEntries));

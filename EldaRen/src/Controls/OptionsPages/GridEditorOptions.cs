@@ -38,15 +38,13 @@ namespace EldaRen.Controls.OptionsPages
                 radioButtonNewTagPositionBottom.Checked = true;
             }
 
-            // Radio buttons in one group box are mutually exclusive, so setting Checked here
-            // unchecks the others. A stored value other than Top, Bottom or None matches no branch
-            // and leaves the designer default, None, selected.
+            // A stored value other than Top, Bottom or None matches no branch and leaves the
+            // designer default, None, selected.
             if (Settings.Default.MetadataEditorNewItemRowPosition == NewItemRowPosition.None)
             {
                 radioButtonNewTagPositionNone.Checked = true;
             }
             checkBoxIgnoreUnknownElementNames.Checked = Settings.Default.IgnoreUnknownElementNames;
-            // Base load runs after this page's controls are filled.
             base.LoadSettings();
         }
 
@@ -71,7 +69,6 @@ namespace EldaRen.Controls.OptionsPages
 
             Settings.Default.IgnoreUnknownElementNames = checkBoxIgnoreUnknownElementNames.Checked;
 
-            // Values are written to Settings.Default before the base save runs.
             base.SaveSettings();
         }
 

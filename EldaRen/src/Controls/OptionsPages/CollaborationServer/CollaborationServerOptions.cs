@@ -183,7 +183,7 @@ namespace EldaRen.Controls.OptionsPages.CollaborationServer
 
       public CollaborationServerOptions() {
           InitializeComponent();
-          // Intervals are in minutes, for example 7 days = 60 * 24 * 7 = 10080.
+          // Intervals are in minutes.
           CheckInterval[] checkIntervals = new[] { 
                  new CheckInterval(){Title = "1 day", Minutes = 60 * 24}
                 ,new CheckInterval(){Title = "2 days", Minutes = 60 * 24 * 2}
@@ -305,7 +305,7 @@ namespace EldaRen.Controls.OptionsPages.CollaborationServer
 
       private int ConvertToIntervalFormat(DateTime timeInterval)
       {
-          // Keeps only the time of day, for example 02:30 gives 150; date and seconds are dropped.
+          // Keeps only the time of day; date and seconds are dropped.
           return timeInterval.Hour * 60 + timeInterval.Minute;
       }
 
@@ -314,7 +314,7 @@ namespace EldaRen.Controls.OptionsPages.CollaborationServer
           DateTime timeInterval = DateTime.Today;
           timeInterval = new DateTime(timeInterval.Year, timeInterval.Month, timeInterval.Day, 0, 0, 0);
           
-          // For example, 150 gives today at 02:30; values of 1440 or more roll into later days.
+          // Values of 1440 or more roll into later days.
           return timeInterval.AddMinutes(minutesInterval);
       }
 

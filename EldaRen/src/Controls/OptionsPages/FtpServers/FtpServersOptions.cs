@@ -299,8 +299,6 @@ namespace EldaRen.Controls.OptionsPages.FtpServers {
 
     /// <summary>
     /// Appends this session's added servers to the live list, and picks its remembered selection.
-    /// For example, with 3 live servers, index 1 remembered, and X and Y added with Y selected, the
-    /// list grows to 5 and the index becomes 4.
     /// </summary>
     public override void SaveNonCancellableSettingsChanges() {
       FtpServerInfo selectedServer = listBoxServers.SelectedItem as FtpServerInfo;
