@@ -79,11 +79,11 @@ namespace metalib
 
 			if (!Cache.TryGetValue(displayName, out result))
 			{
-				CultureInfo[] cultureInfoes = CultureInfo.GetCultures(CultureTypes.AllCultures);
+				CultureInfo[] cultures = CultureInfo.GetCultures(CultureTypes.AllCultures);
 
 				CultureInfo targetCultureInfo = Array.Find
 				(
-					cultureInfoes,
+					cultures,
 					delegate(CultureInfo ci)
 					{
 						return 

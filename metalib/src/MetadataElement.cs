@@ -84,16 +84,16 @@ namespace metalib
                 return null;
             }
 
-            MetadataElementEditor mee = new MetadataElementEditor();
-            mee._id = serverEditor.ID;
-            mee._name = serverEditor.Name;
-            mee._maxLength = serverEditor.MaxLength;
-            mee._minLength = serverEditor.MinLength;
-            mee._notes = serverEditor.Notes;
-            mee._editorType = (EditorType)serverEditor.EditorType;
-            mee._formatString = serverEditor.FormatString;
+            MetadataElementEditor editor = new MetadataElementEditor();
+            editor._id = serverEditor.ID;
+            editor._name = serverEditor.Name;
+            editor._maxLength = serverEditor.MaxLength;
+            editor._minLength = serverEditor.MinLength;
+            editor._notes = serverEditor.Notes;
+            editor._editorType = (EditorType)serverEditor.EditorType;
+            editor._formatString = serverEditor.FormatString;
 
-            return mee;
+            return editor;
         }
 
 
@@ -254,23 +254,23 @@ namespace metalib
         /// </summary>
         internal static MetadataElement FromServerElement(ServerMetadataElement serverElement)
         {
-            MetadataElement me = new MetadataElement();
-            me.Name = serverElement.Name;
-            me.Label = serverElement.Label;
-            me.Definition = serverElement.Definition;
-            me.Notes = serverElement.Notes;
-            me.EditorID = serverElement.EditorID;
-            me.ControlledListID = serverElement.ControlledListID;
+            MetadataElement element = new MetadataElement();
+            element.Name = serverElement.Name;
+            element.Label = serverElement.Label;
+            element.Definition = serverElement.Definition;
+            element.Notes = serverElement.Notes;
+            element.EditorID = serverElement.EditorID;
+            element.ControlledListID = serverElement.ControlledListID;
             // Maps between the two enums by member name, so both need identically named members;
             // an unknown name makes Enum.Parse throw.
-            me.RecommendationLevel = (MetadataElementRecommendationLevel)
+            element.RecommendationLevel = (MetadataElementRecommendationLevel)
                 Enum.Parse(typeof(MetadataElementRecommendationLevel), serverElement.RecommendationLevel.ToString());
-            me.IsRepeatable = serverElement.IsRepeatable;
-            me.IsDepricated = serverElement.IsDepricated;
-            me.ElementType = serverElement.ElementType.DisplayName;
-            me.ControlledList = ControlledList.FromServerControlledList(serverElement.ControlledList);
-            me.Editor = MetadataElementEditor.FromServerMetadataElementEditor(serverElement.Editor);
-            return me;
+            element.IsRepeatable = serverElement.IsRepeatable;
+            element.IsDepricated = serverElement.IsDepricated;
+            element.ElementType = serverElement.ElementType.DisplayName;
+            element.ControlledList = ControlledList.FromServerControlledList(serverElement.ControlledList);
+            element.Editor = MetadataElementEditor.FromServerMetadataElementEditor(serverElement.Editor);
+            return element;
         }
     }
 	

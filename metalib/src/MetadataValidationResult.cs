@@ -45,15 +45,15 @@ namespace metalib
                         nonCompliantDocumentsUrls.Add(res.DocumentUrl);
                     }
                 }
-                int tmp = 0;
+                int compliantCount = 0;
                 foreach (Uri path in this.ValidatedDocumentsUrls)
                 {
                     if (!nonCompliantDocumentsUrls.Contains(path))
                     {
-                        tmp++;
+                        compliantCount++;
                     }
                 }
-                return tmp;
+                return compliantCount;
             }
         }
 

@@ -132,7 +132,7 @@ namespace metalib
         {
             List<IMetadataElement> invalidElements = new List<IMetadataElement>();
             List<MetadataElement> repeatableElements = elementSet.RepeatableElements;
-            List<MetadataElement> depricatedElements = elementSet.DepricatedElements;
+            List<MetadataElement> deprecatedElements = elementSet.DepricatedElements;
             IEqualityComparer<NameAndType> comparer = elementsByElementName.Comparer;
 
             foreach (KeyValuePair<NameAndType, List<IMetadataElement>> elementsGroup in elementsByElementName)
@@ -153,7 +153,7 @@ namespace metalib
                 }
 
                 // Depricated elements
-                if (elementsGroup.Value.Count > 0 && depricatedElements.Find(matchesGroup) != null)
+                if (elementsGroup.Value.Count > 0 && deprecatedElements.Find(matchesGroup) != null)
                 {
                     foreach (IMetadataElement element in elementsGroup.Value)
                     {
@@ -203,7 +203,7 @@ namespace metalib
                 if (controlledList != null && controlledList.Items.Count > 0)
                 {
                     List<IMetadataElement> invalidValueElements = elementsGroup.Value.FindAll(
-                        elementFromGrid => !controlledList.Items.Exists(valueFromControlledList => elementFromGrid.Value.CompareTo(valueFromControlledList) == 0));
+                        element => !controlledList.Items.Exists(valueFromControlledList => element.Value.CompareTo(valueFromControlledList) == 0));
 
                     foreach (IMetadataElement element in invalidValueElements)
                     {

@@ -94,7 +94,7 @@ namespace metalib
         public new string ToString()
         {
             //get all the query string values into the Query property
-            GetQueryString();	// important
+            WriteQueryString();	// important
             return base.Uri.AbsoluteUri;
         }
 
@@ -153,7 +153,7 @@ namespace metalib
             }
         }
 
-        private void GetQueryString()
+        private void WriteQueryString()
         {
             int count = QueryString.Count;
             if (count == 0)

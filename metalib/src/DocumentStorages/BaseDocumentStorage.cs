@@ -80,14 +80,14 @@ namespace metalib.DocumentStorages
         }
 
         public static BaseDocumentStorage Create(Uri url) {
-            WebRequest wrq = WebRequest.Create(url);
+            WebRequest request = WebRequest.Create(url);
             // WebRequest.Create is used only to classify the scheme and no request is sent. file:
             // URIs give a FileWebRequest, http and https give an HttpWebRequest, and any other
             // scheme throws NotSupportedException.
-            if (wrq is FileWebRequest)
+            if (request is FileWebRequest)
                 return new FileDocumentStorage(url);
             else
-                if (wrq is HttpWebRequest)
+                if (request is HttpWebRequest)
                     return new HttpDocumentStorage(url);
                 else
                     throw new NotSupportedException(String.Format("Document location {0} is not supported", url.AbsoluteUri));

@@ -35,12 +35,12 @@ namespace metalib.DocumentStorages
             {
                 const int BUFFER_SIZE = 1024 * 64;
                 byte[] buffer = new byte[BUFFER_SIZE];
-                int readed;
+                int bytesRead;
                 // Read returns 0 only at end of stream. Shorter reads are written with their
                 // actual count.
-                while ((readed = source.Read(buffer, 0, buffer.Length)) > 0)
+                while ((bytesRead = source.Read(buffer, 0, buffer.Length)) > 0)
                 {
-                    destination.Write(buffer, 0, readed);
+                    destination.Write(buffer, 0, bytesRead);
                 }
             }
 
@@ -61,10 +61,10 @@ namespace metalib.DocumentStorages
             {
                 const int BUFFER_SIZE = 1024 * 64;
                 byte[] buffer = new byte[BUFFER_SIZE];
-                int readed;
-                while ((readed = source.Read(buffer, 0, buffer.Length)) > 0)
+                int bytesRead;
+                while ((bytesRead = source.Read(buffer, 0, buffer.Length)) > 0)
                 {
-                    destination.Write(buffer, 0, readed);
+                    destination.Write(buffer, 0, bytesRead);
                 }
             }
             // The request is sent here. An error status surfaces as a WebException.

@@ -135,25 +135,25 @@ namespace metalib.DocumentStorages
 		{
 			XmlNamespaceManager nsm = new XmlNamespaceManager(ItemXml.OwnerDocument.NameTable);
 			// The rowset prefix is read from the returned document rather than assumed.
-			string pfix = ItemXml.GetPrefixOfNamespace("#RowsetSchema");
-			nsm.AddNamespace(pfix, "#RowsetSchema");
+			string rowsetPrefix = ItemXml.GetPrefixOfNamespace("#RowsetSchema");
+			nsm.AddNamespace(rowsetPrefix, "#RowsetSchema");
 
-			XmlNode fnNode = ItemXml.SelectSingleNode("//" + pfix + ":row/@ows_LinkFilename", nsm);
+			XmlNode linkFilenameNode = ItemXml.SelectSingleNode("//" + rowsetPrefix + ":row/@ows_LinkFilename", nsm);
 			// Only a row with ows_LinkFilename has a file. Otherwise FileRef stays null, nothing
 			// is downloaded, and Save updates the item by ID alone.
-			if (fnNode != null)
+			if (linkFilenameNode != null)
 			{
-				string xPath = "//" + pfix + ":row/@ows_FileRef";
+				string xPath = "//" + rowsetPrefix + ":row/@ows_FileRef";
 
-				XmlNode frNode = ItemXml.SelectSingleNode(xPath, nsm);
+				XmlNode fileRefNode = ItemXml.SelectSingleNode(xPath, nsm);
 
 				LocalCopyPath = Path.GetTempFileName();
 
-				string frIdValue = frNode.Value;
+				string fileRefValue = fileRefNode.Value;
 
 				// ows_FileRef has the form "12;#Shared Documents/a.docx", which gives "Shared
 				// Documents/a.docx". With no '#', IndexOf returns -1 and the whole value is kept.
-				FileRef = frIdValue.Substring(frIdValue.IndexOf("#") + 1);
+				FileRef = fileRefValue.Substring(fileRefValue.IndexOf("#") + 1);
 
 				HttpWebRequest downloadRequest = (HttpWebRequest)WebRequest.Create(FileUri);
 
@@ -186,12 +186,12 @@ namespace metalib.DocumentStorages
 			Uri fu = new Uri(ListItem.List.Web.Browser.ServerUrl, FileRef);
 
 			XmlNamespaceManager nsm = new XmlNamespaceManager(ItemXml.OwnerDocument.NameTable);
-			string pfix = ItemXml.GetPrefixOfNamespace("#RowsetSchema");
-			nsm.AddNamespace(pfix, "#RowsetSchema");
+			string rowsetPrefix = ItemXml.GetPrefixOfNamespace("#RowsetSchema");
+			nsm.AddNamespace(rowsetPrefix, "#RowsetSchema");
 
 			using (SharePointLists.Lists lists = new metalib.SharePointLists.Lists())
 			{
-				string xPath = "//" + pfix + ":row/@ows_Modified";
+				string xPath = "//" + rowsetPrefix + ":row/@ows_Modified";
 				XmlNode lastModifiedNode = ItemXml.SelectSingleNode(xPath, nsm);
 
 				lists.Url = new Uri(new Uri(ListItem.List.Web.Url), new Uri("_vti_bin/Lists.asmx", UriKind.Relative)).AbsoluteUri;
@@ -218,12 +218,12 @@ namespace metalib.DocumentStorages
 			Uri fu = new Uri(ListItem.List.Web.Browser.ServerUrl, FileRef);
 
 			XmlNamespaceManager nsm = new XmlNamespaceManager(ItemXml.OwnerDocument.NameTable);
-			string pfix = ItemXml.GetPrefixOfNamespace("#RowsetSchema");
-			nsm.AddNamespace(pfix, "#RowsetSchema");
+			string rowsetPrefix = ItemXml.GetPrefixOfNamespace("#RowsetSchema");
+			nsm.AddNamespace(rowsetPrefix, "#RowsetSchema");
 
 			using (SharePointLists.Lists lists = new metalib.SharePointLists.Lists())
 			{
-				string xPath = "//" + pfix + ":row/@ows_Modified";
+				string xPath = "//" + rowsetPrefix + ":row/@ows_Modified";
 				XmlNode lastModifiedNode = ItemXml.SelectSingleNode(xPath, nsm);
 
 				lists.Url = new Uri(new Uri(ListItem.List.Web.Url), new Uri("_vti_bin/Lists.asmx", UriKind.Relative)).AbsoluteUri;
@@ -255,12 +255,12 @@ namespace metalib.DocumentStorages
 			}
 
 			XmlNamespaceManager nsm = new XmlNamespaceManager(ItemXml.OwnerDocument.NameTable);
-			string pfix = ItemXml.GetPrefixOfNamespace("#RowsetSchema");
-			nsm.AddNamespace(pfix, "#RowsetSchema");
+			string rowsetPrefix = ItemXml.GetPrefixOfNamespace("#RowsetSchema");
+			nsm.AddNamespace(rowsetPrefix, "#RowsetSchema");
 
 			using (SharePointLists.Lists lists = new metalib.SharePointLists.Lists())
 			{
-				string xPath = "//" + pfix + ":row/@ows_Modified";
+				string xPath = "//" + rowsetPrefix + ":row/@ows_Modified";
 				XmlNode lastModifiedNode = ItemXml.SelectSingleNode(xPath, nsm);
 
 				lists.Url = new Uri(new Uri(ListItem.List.Web.Url), new Uri("_vti_bin/Lists.asmx", UriKind.Relative)).AbsoluteUri;
@@ -528,10 +528,10 @@ namespace metalib.DocumentStorages
 					continue;
 				}
 
-				SharepointMetadataElement eel = el as SharepointMetadataElement;
-				if (eel != null)
+				SharepointMetadataElement sharepointElement = el as SharepointMetadataElement;
+				if (sharepointElement != null)
 				{
-					updatedValues[eel.FullName] = null;
+					updatedValues[sharepointElement.FullName] = null;
 				}
 			}
 
@@ -542,24 +542,24 @@ namespace metalib.DocumentStorages
 					continue;
 				}
 
-				SharepointMetadataElement eel = el as SharepointMetadataElement;
-				if (eel != null)
+				SharepointMetadataElement sharepointElement = el as SharepointMetadataElement;
+				if (sharepointElement != null)
 				{
 					// A rename is detected when the displayed name no longer matches the decoded
 					// internal name.
-					if (eel.Name != DecodeSharepointFieldName(eel.FullName))
+					if (sharepointElement.Name != DecodeSharepointFieldName(sharepointElement.FullName))
 					{
-						string fullName = EncodeSharepointFieldName(eel.Name);
+						string fullName = EncodeSharepointFieldName(sharepointElement.Name);
 
 						// The name changed so we will delete the old one and create a new one
 						if (!string.IsNullOrEmpty(fullName))
 						{
-							updatedValues[eel.FullName] = "";
-							eel.FullName = fullName;
+							updatedValues[sharepointElement.FullName] = "";
+							sharepointElement.FullName = fullName;
 						}
 						else
 						{
-							eel.Name = DecodeSharepointFieldName(eel.FullName);
+							sharepointElement.Name = DecodeSharepointFieldName(sharepointElement.FullName);
 						}
 					}
 				}
@@ -573,10 +573,10 @@ namespace metalib.DocumentStorages
 					continue;
 				}
 
-				SharepointMetadataElement eel = el as SharepointMetadataElement;
-				if (eel != null)
+				SharepointMetadataElement sharepointElement = el as SharepointMetadataElement;
+				if (sharepointElement != null)
 				{
-					updatedValues[eel.FullName] = eel.Value;
+					updatedValues[sharepointElement.FullName] = sharepointElement.Value;
 					continue;
 				}
 
@@ -619,10 +619,10 @@ namespace metalib.DocumentStorages
 
 				if (names.Contains(name))
 				{
-					string fullName = DecodeSharepointFieldName(name);
+					string displayName = DecodeSharepointFieldName(name);
 					string value = attr.Value;
 
-					SharepointMetadataElement newElement = new SharepointMetadataElement(name, fullName, value, WebUtility.UrlDecode(Url.AbsoluteUri));
+					SharepointMetadataElement newElement = new SharepointMetadataElement(name, displayName, value, WebUtility.UrlDecode(Url.AbsoluteUri));
 					result.Add(newElement);
 					names.Remove(name);
 				}
@@ -632,9 +632,9 @@ namespace metalib.DocumentStorages
 			// editable column appears.
 			foreach (string name in names)
 			{
-				string fullName = DecodeSharepointFieldName(name);
+				string displayName = DecodeSharepointFieldName(name);
 
-				SharepointMetadataElement newElement = new SharepointMetadataElement(name, fullName, "", WebUtility.UrlDecode(Url.AbsoluteUri));
+				SharepointMetadataElement newElement = new SharepointMetadataElement(name, displayName, "", WebUtility.UrlDecode(Url.AbsoluteUri));
 				result.Add(newElement);
 			}
 
@@ -688,22 +688,22 @@ namespace metalib.DocumentStorages
 
 				// Hidden, read-only and attachment fields cannot be edited here. FileLeafRef is
 				// also left out below.
-				XmlNodeList fieldsPath = listInfo.SelectNodes("sp:Fields/sp:Field[(not (@Hidden='TRUE')) and "
+				XmlNodeList fieldNodes = listInfo.SelectNodes("sp:Fields/sp:Field[(not (@Hidden='TRUE')) and "
 							+ "(not (@Group='_Hidden')) and (not (@ReadOnly='TRUE')) "
 							+ "and (not (@Type='Attachments'))]", nsm);
 
-				List<string> stringList = new List<string>(fieldsPath.Count);
+				List<string> fieldNames = new List<string>(fieldNodes.Count);
 
-				foreach (XmlNode node in fieldsPath)
+				foreach (XmlNode node in fieldNodes)
 				{
-					string displayName = node.Attributes["Name"].Value;
-					if (displayName != "FileLeafRef")
+					string internalName = node.Attributes["Name"].Value;
+					if (internalName != "FileLeafRef")
 					{
-						stringList.Add(node.Attributes["Name"].Value);
+						fieldNames.Add(node.Attributes["Name"].Value);
 					}
 				}
 
-				return stringList;
+				return fieldNames;
 			}
 		}
 

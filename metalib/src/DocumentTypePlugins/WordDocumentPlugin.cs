@@ -82,24 +82,24 @@ namespace metalib.DocumentTypePlugins
             {
                 // Look for the correct installation location in the registry
                 // If we don't find it it very likely that Word 2007 and Word 2010 are not installed.
-                RegistryKey shellKey = Registry.LocalMachine.OpenSubKey(word2007RegistryInstallRootKey);
-                if (shellKey != null)
+                RegistryKey installKey = Registry.LocalMachine.OpenSubKey(word2007RegistryInstallRootKey);
+                if (installKey != null)
                 {
-                    shellKey.Close();
+                    installKey.Close();
                     return true;
                 }
 
-                shellKey = Registry.LocalMachine.OpenSubKey(word2010RegistryInstallRootKey);
-                if (shellKey != null)
+                installKey = Registry.LocalMachine.OpenSubKey(word2010RegistryInstallRootKey);
+                if (installKey != null)
                 {
-                    shellKey.Close();
+                    installKey.Close();
                     return true;
                 }
 
-                shellKey = Registry.LocalMachine.OpenSubKey(mocConverterRegistryKey);
-                if (shellKey != null)
+                installKey = Registry.LocalMachine.OpenSubKey(mocConverterRegistryKey);
+                if (installKey != null)
                 {
-                    shellKey.Close();
+                    installKey.Close();
                     return true;
                 }
                     // We didn't find the correct installation location.

@@ -107,8 +107,8 @@ namespace metalib.Documents
         {
             // ".DOCX." becomes "docx". The match below is exact, so plugin extensions must be
             // lower-case with no dot. A null extension throws.
-            string tempExtension = (extension as string).ToLower().TrimStart('.').TrimEnd('.');
-            DocumentType result = GetDocumentType(tempExtension);
+            string normalizedExtension = (extension as string).ToLower().TrimStart('.').TrimEnd('.');
+            DocumentType result = GetDocumentType(normalizedExtension);
             if (null == result)
             {
                 // An unknown extension falls back to the configured default; NotSupportedException
@@ -119,7 +119,7 @@ namespace metalib.Documents
             {
                 return result;
             }
-            throw new NotSupportedException("Files ." + tempExtension + " are not supported");
+            throw new NotSupportedException("Files ." + normalizedExtension + " are not supported");
         }
 
         private static DocumentType GetDocumentType(string extension)
@@ -196,7 +196,7 @@ namespace metalib.Documents
         /// Numbers only increase within the process and are never reused.
         /// </summary>
         private static int _untitledDocumentsCounter = 0;
-        private static int GetNextUntitiledDocumentNumber()
+        private static int GetNextUntitledDocumentNumber()
         {
             return ++_untitledDocumentsCounter;
         }
@@ -206,7 +206,7 @@ namespace metalib.Documents
             string format = "{0}{1}.{2}";
             // Description "Document", third call, extensions {"docx"} gives "Document3.docx";
             // FileExtensions must not be empty.
-            return string.Format(format, docType.DocumentTypeDescription, GetNextUntitiledDocumentNumber().ToString(), docType.FileExtensions[0]);
+            return string.Format(format, docType.DocumentTypeDescription, GetNextUntitledDocumentNumber().ToString(), docType.FileExtensions[0]);
         }
 
         public static BaseDocument CreateEmptyDocument(DocumentType docType)

@@ -65,10 +65,10 @@ namespace metalib.Documents
                 if (builtInElementNames == null)
                 {
                     Translation translation = new Translation();
-                    string[] nms = new string[translation.Values.Count];
-                    translation.Values.CopyTo(nms, 0);
-                    Array.Sort(nms);
-                    builtInElementNames = nms;
+                    string[] names = new string[translation.Values.Count];
+                    translation.Values.CopyTo(names, 0);
+                    Array.Sort(names);
+                    builtInElementNames = names;
                 }
                 return builtInElementNames;
             }

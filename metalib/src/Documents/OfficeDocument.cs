@@ -26,12 +26,12 @@ namespace metalib.Documents
                 // reads return the same instance.
                 if (_parser == null)
                 {
-                    string ActualFilePath = Storage.Url.LocalPath;
+                    string path = Storage.Url.LocalPath;
 
                     // Lower-casing makes the match case-insensitive, e.g. "Report.XLSX" gives
                     // ".xlsx" and so an Excel parser.
-                    string Extension = Path.GetExtension(ActualFilePath).ToLower();
-                    switch (Extension)
+                    string extension = Path.GetExtension(path).ToLower();
+                    switch (extension)
                     {
                         case ".doc":
                         case ".docx":

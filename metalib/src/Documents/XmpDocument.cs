@@ -33,10 +33,10 @@ namespace metalib.Documents
                 // An unsupported extension leaves it null, so every read throws again.
                 if (_parser == null)
                 {
-                    string fileName = Storage.Url.LocalPath;
+                    string path = Storage.Url.LocalPath;
 
                     // Matching ignores case, so "Scan.PDF" yields ".pdf" and gets the PDF parser.
-                    switch (System.IO.Path.GetExtension(fileName).ToLower()) // this way is to get object of specific class type
+                    switch (System.IO.Path.GetExtension(path).ToLower()) // this way is to get object of specific class type
                     {
                         case ".pdf":
                             _parser = new Parsers.XmpParsers.PdfXmpDocumentParser(this);

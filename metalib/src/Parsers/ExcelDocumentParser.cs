@@ -100,9 +100,9 @@ namespace metalib.Parsers
         {
             // Called late-bound with an explicit en-US culture rather than the user's current
             // culture.
-            CultureInfo currentCulture = new CultureInfo("en-US");
+            CultureInfo enUsCulture = new CultureInfo("en-US");
             ExcelDocument.GetType().InvokeMember(
-                "Save", BindingFlags.InvokeMethod, null, ExcelDocument, new object[] {}, currentCulture);
+                "Save", BindingFlags.InvokeMethod, null, ExcelDocument, new object[] {}, enUsCulture);
         }
 
         protected override void CloseDocument()
@@ -111,10 +111,10 @@ namespace metalib.Parsers
             // kept.
             object saveChanges = false;
             object missing = Missing.Value;
-            CultureInfo currentCulture = new CultureInfo("en-US");
+            CultureInfo enUsCulture = new CultureInfo("en-US");
             ExcelDocument.GetType().InvokeMember(
                 "Close", BindingFlags.InvokeMethod, null, ExcelDocument,
-                new object[] { saveChanges, missing, missing }, currentCulture);
+                new object[] { saveChanges, missing, missing }, enUsCulture);
             ExcelDocument = null;
         }
 
@@ -144,9 +144,9 @@ namespace metalib.Parsers
                 };
             try
             {
-                CultureInfo currentCulture = new CultureInfo("en-US");
+                CultureInfo enUsCulture = new CultureInfo("en-US");
                 ExcelDocument = (MT.Workbook)ApplicationHolder.Instance.ExcelApplication.Workbooks.GetType().InvokeMember(
-                "Open", BindingFlags.InvokeMethod, null, ApplicationHolder.Instance.ExcelApplication.Workbooks, args, currentCulture);
+                "Open", BindingFlags.InvokeMethod, null, ApplicationHolder.Instance.ExcelApplication.Workbooks, args, enUsCulture);
                 return true;
             }
             catch (Exception ex)

@@ -78,15 +78,15 @@ namespace metalib.Parsers
         /// </summary>
         private IEnumerable<IMetadataElement> ConvertToImageElements(IEnumerable<IMetadataElement> metaTags)
         {
-            List<IMetadataElement> convertedImagelTags = new List<IMetadataElement>();
+            List<IMetadataElement> imageTags = new List<IMetadataElement>();
             new List<IMetadataElement>(metaTags).ForEach(tag =>
             {
                 if (tag is ImageMetaDataElement)
                 {
-                    convertedImagelTags.Add(tag);
+                    imageTags.Add(tag);
                 }
             });
-            return convertedImagelTags;
+            return imageTags;
         }
 
         #endregion Private methods

@@ -38,7 +38,7 @@ namespace metalib.Parsers
 
         private void ExtractMetaTagsFromProperties(List<IMetadataElement> elements, object documentProperties, bool isCustomProperties)
         {
-            foreach (OfficeDocumentProperty documentProperty in ConvertCOMDocumentPropertiedToList(documentProperties))
+            foreach (OfficeDocumentProperty documentProperty in ConvertComDocumentPropertiesToList(documentProperties))
             {
                 try
                 {
@@ -99,7 +99,7 @@ namespace metalib.Parsers
             List<OfficeDocumentProperty> deletedProperties = new List<OfficeDocumentProperty>();
             // Every existing custom property whose name is not among the submitted "Microsoft
             // Office" values is deleted, not only those in deletedMetaTags.
-            foreach (OfficeDocumentProperty documentProperty in ConvertCOMDocumentPropertiedToList(CustomDocumentProperties))
+            foreach (OfficeDocumentProperty documentProperty in ConvertComDocumentPropertiesToList(CustomDocumentProperties))
             {
                 if (propertiesToSave.Contains(documentProperty.Name))
                 {
@@ -129,7 +129,7 @@ namespace metalib.Parsers
 
         private void SaveBuiltInProperties(Dictionary<string, string> newValues, List<string> propertiesToSave)
         {
-            foreach (OfficeDocumentProperty documentProperty in ConvertCOMDocumentPropertiedToList(BuiltInDocumentProperties))
+            foreach (OfficeDocumentProperty documentProperty in ConvertComDocumentPropertiesToList(BuiltInDocumentProperties))
             {
                 try
                 {
@@ -164,7 +164,7 @@ namespace metalib.Parsers
             return result;
         }
 
-        public List<OfficeDocumentProperty> ConvertCOMDocumentPropertiedToList(object documentProperties)
+        public List<OfficeDocumentProperty> ConvertComDocumentPropertiesToList(object documentProperties)
         {
             int propertiesCount = Convert.ToInt32(GetPropertyValue(documentProperties, "Count"));
             var result = new List<OfficeDocumentProperty>(propertiesCount);

@@ -82,7 +82,7 @@ namespace metalib.Parsers
             namespaceManager.AddNamespace( "rdf", RdfMetadataTagsContainer.RdfNamespaceUri );
             namespaceManager.AddNamespace( "dc", RdfMetadataTagsContainer.DublinCoreNamespaceUri );
 
-            string rdfPrefix = namespaceManager.LookupNamespace( "rdf" );
+            string rdfNamespaceUri = namespaceManager.LookupNamespace( "rdf" );
 
             // Deletions run before updates so removed nodes are gone before any description
             // element is moved or created.
@@ -128,7 +128,7 @@ namespace metalib.Parsers
                         }
                     }
 
-                    UpdateNodeLangAttibute( element, elementNode );
+                    UpdateNodeLangAttribute( element, elementNode );
 
                     // Save node URL if not empty
                     XmlNode nodeUrl = elementNode.ParentNode.Attributes.GetNamedItem(
@@ -148,9 +148,9 @@ namespace metalib.Parsers
 
                         if ( descriptionNode == null )
                         {
-                            descriptionNode = document.CreateElement( "rdf", "Description", rdfPrefix );
+                            descriptionNode = document.CreateElement( "rdf", "Description", rdfNamespaceUri );
 
-                            XmlAttribute aboutAttribute = document.CreateAttribute( "rdf", "about", rdfPrefix );
+                            XmlAttribute aboutAttribute = document.CreateAttribute( "rdf", "about", rdfNamespaceUri );
                             aboutAttribute.Value = element.ResourceUrl;
                             descriptionNode.Attributes.Append( aboutAttribute );
 
@@ -177,7 +177,7 @@ namespace metalib.Parsers
                         // there is one, otherwise as the document root itself.
                         if ( rdfNode == null ) // Create new rdf root node
                         {
-                            rdfNode = document.CreateElement( "rdf", "RDF", rdfPrefix );
+                            rdfNode = document.CreateElement( "rdf", "RDF", rdfNamespaceUri );
 
                             if ( document.DocumentElement != null )
                             {
@@ -198,9 +198,9 @@ namespace metalib.Parsers
                             }
                         }
 
-                        descriptionNode = document.CreateElement( "rdf", "Description", rdfPrefix );
+                        descriptionNode = document.CreateElement( "rdf", "Description", rdfNamespaceUri );
 
-                        XmlAttribute aboutAttribute = document.CreateAttribute( "rdf", "about", rdfPrefix );
+                        XmlAttribute aboutAttribute = document.CreateAttribute( "rdf", "about", rdfNamespaceUri );
                         aboutAttribute.Value = element.ResourceUrl;
                         descriptionNode.Attributes.Append( aboutAttribute );
 
@@ -216,7 +216,7 @@ namespace metalib.Parsers
 
                     descriptionNode.AppendChild( newElementNode );
 
-                    UpdateNodeLangAttibute( element, newElementNode );
+                    UpdateNodeLangAttribute( element, newElementNode );
                 }
             }
 
@@ -246,7 +246,7 @@ namespace metalib.Parsers
             ReplayContentChanges( contentHolder, newContent );
         }
 
-        private static void UpdateNodeLangAttibute( RdfMetadataElement element, XmlNode node )
+        private static void UpdateNodeLangAttribute( RdfMetadataElement element, XmlNode node )
         {
             // An element's Language of null means no xml:lang: an existing attribute is removed
             // and none is added.
@@ -357,9 +357,9 @@ namespace metalib.Parsers
                 }
 
                 // Retrieve resource URL
-                XmlNode rdfRootNode = node.ParentNode;
+                XmlNode descriptionNode = node.ParentNode;
 
-                XmlNode urlNode = rdfRootNode.Attributes.GetNamedItem(
+                XmlNode urlNode = descriptionNode.Attributes.GetNamedItem(
                     "about", RdfMetadataTagsContainer.RdfNamespaceUri );
 
                 if ( urlNode != null )
@@ -428,7 +428,7 @@ namespace metalib.Parsers
         {
             var tags = new List<IMetadataElement>( metaTags );
 
-            List<IMetadataElement> once = tags.ConvertAll( tag =>
+            List<IMetadataElement> rdfTags = tags.ConvertAll( tag =>
             {
                 IMetadataElement rdfTag;
 
@@ -455,9 +455,9 @@ namespace metalib.Parsers
             } );
 
             // Tags of other element types were mapped to null and are removed here.
-            once.RemoveAll( el => el == null );
+            rdfTags.RemoveAll( el => el == null );
 
-            return once;
+            return rdfTags;
         }
 
         #endregion

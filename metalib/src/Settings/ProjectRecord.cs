@@ -16,7 +16,7 @@ namespace metalib.Settings
         private string _projectFilePath;
         private string _projectUri; 
         private string _projectElementSet;
-        private string _projectPath;
+        private string _projectDirectory;
 
         private ArrayList _metaFields;
 
@@ -65,9 +65,9 @@ namespace metalib.Settings
                 UserConfig cPathConfig = new UserConfig();
                 // The file path is built by plain concatenation, so this directory must end with a
                 // separator: "C:\Proj\" + "site" + ".xml" gives "C:\Proj\site.xml".
-                _projectPath = cPathConfig.ProjectDirectory;
+                _projectDirectory = cPathConfig.ProjectDirectory;
 
-                DirectoryInfo cProjectDirInfo = new DirectoryInfo(_projectPath);
+                DirectoryInfo cProjectDirInfo = new DirectoryInfo(_projectDirectory);
 
 
 				XmlTextWriter cXmlProj = null;
@@ -76,7 +76,7 @@ namespace metalib.Settings
                 // relative to the current directory.
                 if (cProjectDirInfo.Exists && ((cProjectDirInfo.Attributes & FileAttributes.ReadOnly) == 0))
                 {
-                    cXmlProj = new XmlTextWriter(_projectPath + _projectName + ".xml", null);
+                    cXmlProj = new XmlTextWriter(_projectDirectory + _projectName + ".xml", null);
                 }
                 else
                 {

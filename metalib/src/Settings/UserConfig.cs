@@ -32,7 +32,7 @@ namespace metalib.Settings
         {
             try
             {
-                Run(ApplicationBaseDir + UserConfigFileName);
+                ReadConfigFile(ApplicationBaseDir + UserConfigFileName);
                
                 CreateDirectories();
             }
@@ -108,13 +108,13 @@ namespace metalib.Settings
         /// Any read or parse failure is logged to the console and rethrown, so the constructor
         /// fails when the file is missing or malformed.
         /// </summary>
-        public void Run(string args)
+        public void ReadConfigFile(string configFilePath)
         {
             XmlTextReader reader = null;
            
             try
             {
-                reader = new XmlTextReader(args);
+                reader = new XmlTextReader(configFilePath);
                 // With whitespace nodes skipped, the Read after a sectionGroup lands directly on
                 // its first section element.
                 reader.WhitespaceHandling = WhitespaceHandling.None;
@@ -122,7 +122,7 @@ namespace metalib.Settings
             }
             catch (Exception E)
             {
-                Console.WriteLine("Failed to read the file {0}", args);
+                Console.WriteLine("Failed to read the file {0}", configFilePath);
                 Console.WriteLine("Exception: {0}", E.ToString());
                 throw;
             }

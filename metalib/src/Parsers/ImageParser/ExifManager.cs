@@ -383,11 +383,11 @@ namespace metalib.Parsers.ImageParser
                 /// <summary>
                 /// A null separator falls back to "/".
                 /// </summary>
-                public string ToString(string sp)
+                public string ToString(string separator)
                 {
-                    if (sp == null)
-                        sp = "/";
-                    return n.ToString() + sp + d.ToString();
+                    if (separator == null)
+                        separator = "/";
+                    return n.ToString() + separator + d.ToString();
                 }
 
                 public double ToDouble()
@@ -401,9 +401,9 @@ namespace metalib.Parsers.ImageParser
                 {
                     // Zero parts are left unreduced, so 0/5 stays 0/5 and 0/0 stays 0/0.
                     if ((a == 0) || (b == 0)) return;
-                    long d = Math.Abs(euclid(a, b));
-                    a = a / d;
-                    b = b / d;
+                    long gcd = Math.Abs(euclid(a, b));
+                    a = a / gcd;
+                    b = b / gcd;
                 }
 
                 private long euclid(long a, long b)
@@ -417,7 +417,7 @@ namespace metalib.Parsers.ImageParser
 
         private abstract class ExifMetaTagConverterID : ExifMetaTagValueConverter
         {
-            private int _propertID;
+            private int _propertyId;
 
             public ExifMetaTagConverterID(int propertyID)
             {
@@ -426,8 +426,8 @@ namespace metalib.Parsers.ImageParser
 
             public int PropertyId
             {
-                get { return _propertID; }
-                private set { _propertID = value; }
+                get { return _propertyId; }
+                private set { _propertyId = value; }
             }
         }
 
@@ -464,7 +464,7 @@ namespace metalib.Parsers.ImageParser
 
         private class ArrayOfUnsignedShortIntegersConverter : ExifMetaTagConverterID
         {
-            public ArrayOfUnsignedShortIntegersConverter(int propertID) : base(propertID)
+            public ArrayOfUnsignedShortIntegersConverter(int propertyId) : base(propertyId)
             { 
             }
 
@@ -567,8 +567,8 @@ namespace metalib.Parsers.ImageParser
                         }
                         
                     default:
-                        uint flag = convertToInt16U(bytes);
-                        return flag.ToString();
+                        uint value = convertToInt16U(bytes);
+                        return value.ToString();
                 }
             }
 
@@ -582,8 +582,8 @@ namespace metalib.Parsers.ImageParser
         {
             public override string GetStringValue(byte[] bytes)
             {
-                uint flag = convertToInt32U(bytes);
-                return flag.ToString();
+                uint value = convertToInt32U(bytes);
+                return value.ToString();
             }
 
             public override byte[] GetBytesValue(string strValue)
@@ -603,13 +603,13 @@ namespace metalib.Parsers.ImageParser
                 // The value is split into two equal halves, taken as numerator and denominator.
                 // Only an 8-byte value, which is one rational, gives 4-byte halves that decode.
                 // Longer values read as 0/0.
-                byte[] val1 = new byte[bytes.Length / 2];
-                byte[] val2 = new byte[bytes.Length / 2];
-                Array.Copy(bytes, 0, val1, 0, bytes.Length / 2);
-                Array.Copy(bytes, bytes.Length / 2, val2, 0, bytes.Length / 2);
+                byte[] numeratorBytes = new byte[bytes.Length / 2];
+                byte[] denominatorBytes = new byte[bytes.Length / 2];
+                Array.Copy(bytes, 0, numeratorBytes, 0, bytes.Length / 2);
+                Array.Copy(bytes, bytes.Length / 2, denominatorBytes, 0, bytes.Length / 2);
 
-                uint n = convertToInt32U(val1);
-                uint d = convertToInt32U(val2);
+                uint n = convertToInt32U(numeratorBytes);
+                uint d = convertToInt32U(denominatorBytes);
 
                 Rational rational = new Rational(n, d);
 
@@ -645,11 +645,11 @@ namespace metalib.Parsers.ImageParser
                 // Expects "numerator/denominator", for example "72/1", which gives
                 // {72,0,0,0,1,0,0,0}. Text without "/" throws IndexOutOfRangeException, and
                 // negative parts throw OverflowException.
-                string[] nd = strValue.Split('/');
-                byte[] prop = new byte[8];
-                Array.Copy(convertInt32ToBytesArray(System.Convert.ToUInt32(nd[0])),0, prop, 0, 4);
-                Array.Copy(convertInt32ToBytesArray(System.Convert.ToUInt32(nd[1])), 0, prop, 4, 4);
-                return prop;
+                string[] parts = strValue.Split('/');
+                byte[] bytes = new byte[8];
+                Array.Copy(convertInt32ToBytesArray(System.Convert.ToUInt32(parts[0])),0, bytes, 0, 4);
+                Array.Copy(convertInt32ToBytesArray(System.Convert.ToUInt32(parts[1])), 0, bytes, 4, 4);
+                return bytes;
             }
         }
 
@@ -691,8 +691,8 @@ namespace metalib.Parsers.ImageParser
         {
             public override string GetStringValue(byte[] bytes)
             {
-                int flag = convertToInt32(bytes);
-                return flag.ToString();
+                int value = convertToInt32(bytes);
+                return value.ToString();
             }
 
             public override byte[] GetBytesValue(string strValue)
@@ -710,13 +710,13 @@ namespace metalib.Parsers.ImageParser
 
             public override string GetStringValue(byte[] bytes)
             {
-                byte[] val1 = new byte[bytes.Length / 2];
-                byte[] val2 = new byte[bytes.Length / 2];
-                Array.Copy(bytes, 0, val1, 0, bytes.Length / 2);
-                Array.Copy(bytes, bytes.Length / 2, val2, 0, bytes.Length / 2);
+                byte[] numeratorBytes = new byte[bytes.Length / 2];
+                byte[] denominatorBytes = new byte[bytes.Length / 2];
+                Array.Copy(bytes, 0, numeratorBytes, 0, bytes.Length / 2);
+                Array.Copy(bytes, bytes.Length / 2, denominatorBytes, 0, bytes.Length / 2);
 
-                int n = convertToInt32(val1);
-                int d = convertToInt32(val2);
+                int n = convertToInt32(numeratorBytes);
+                int d = convertToInt32(denominatorBytes);
 
                 Rational rational = new Rational(n, d);
 
@@ -743,11 +743,11 @@ namespace metalib.Parsers.ImageParser
                 }
 
                 // Same "n/d" format as the unsigned pair, with signed parts.
-                string[] nd = strValue.Split('/');
-                byte[] prop = new byte[8];
-                Array.Copy(convertInt32ToBytesArray((uint)System.Convert.ToInt32(nd[0])), 0, prop, 0, 4);
-                Array.Copy(convertInt32ToBytesArray((uint)System.Convert.ToInt32(nd[1])), 0, prop, 4, 4);
-                return prop;
+                string[] parts = strValue.Split('/');
+                byte[] bytes = new byte[8];
+                Array.Copy(convertInt32ToBytesArray((uint)System.Convert.ToInt32(parts[0])), 0, bytes, 0, 4);
+                Array.Copy(convertInt32ToBytesArray((uint)System.Convert.ToInt32(parts[1])), 0, bytes, 4, 4);
+                return bytes;
             }
         }
 

@@ -79,7 +79,7 @@ namespace metalib.Parsers.XmpParsers
 				);
 
 				IMetadataElement foundMetadataElement = null;
-				string propertySchemaNs, propertyName, propertyData, itemPath, subPropertyName;
+				string propertySchemaNs, propertyName, propertyData, itemPath, arrayItemValue;
 				PropertyFlags propertyFlags, itemFlags;
 
 				while (schemaIter.Next(out propertySchemaNs, out propertyName, out propertyData, out propertyFlags))
@@ -113,8 +113,8 @@ namespace metalib.Parsers.XmpParsers
 								int i = 1;
 
 								// The path out-parameter receives the item path used for the
-								// qualifier lookup, and the item's value lands in subPropertyName.
-								while (arrIter.Next(out propertySchemaNs, out itemPath, out subPropertyName, out itemFlags))
+								// qualifier lookup, and the item's value lands in arrayItemValue.
+								while (arrIter.Next(out propertySchemaNs, out itemPath, out arrayItemValue, out itemFlags))
 								{
 									string qualifierValue;
 									PropertyFlags qualOptions;
@@ -136,7 +136,7 @@ namespace metalib.Parsers.XmpParsers
 									foundMetadataElement = new XmpArrayItemMetaDataElement
 									(
 										i,
-										subPropertyName,
+										arrayItemValue,
 										propertySchemaNs,
 										propertyName,
 										itemFlags,
