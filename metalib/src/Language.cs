@@ -217,8 +217,7 @@ namespace metalib
 		public override int GetHashCode()
 		{
 			// Follows Equals; ISO639Code must not be null when hashing.
-			int result = this.ISO639Code.GetHashCode();
-			return result;
+			return this.ISO639Code.GetHashCode();
 		}
 
 		#endregion

@@ -301,7 +301,7 @@ namespace metalib
 			// value must be non-null. A string passes through unchanged; other types go to the
 			// base converter.
 			if (value.GetType() == typeof(string)) 
-				return Convert.ToString(value);
+				return value;
 			
 			return base.ConvertFrom(context, culture, value);
 		}

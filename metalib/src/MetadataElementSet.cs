@@ -148,10 +148,9 @@ namespace metalib
         /// </summary>
         private MetadataElement FindElementByName(string elementName, string elementType)
         {
-            MetadataElement element = this.Elements.Find(delegate (MetadataElement e) {
+            return this.Elements.Find(delegate (MetadataElement e) {
                 return (e.Name == elementName) && (e.ElementType == elementType);
             });
-            return element;
         }
 
         /// <summary>
@@ -303,7 +302,7 @@ namespace metalib
         /// </summary>
         public static MetadataElementSet FromServerElementSet(metalib.MetadataServer.ServerMetadataElementSet serverSet, Guid serverID)
         {
-            MetadataElementSet set = new MetadataElementSet(new Guid?(serverID));
+            MetadataElementSet set = new MetadataElementSet(serverID);
             set.Name = string.Format("{0} [{1}]", serverSet.Name, serverSet.Language.Name);
             set.Language = Language.FromServerLanguage(serverSet.Language);
             set.ServerTimestamp = serverSet.Version;

@@ -109,8 +109,7 @@ namespace metalib
                 string pathString = this.Path;
                 // Text after the last "/", e.g. "/docs/a.aspx" gives "a.aspx". A path ending in
                 // "/" gives an empty name.
-                string pageName = pathString.Substring(pathString.LastIndexOf("/") + 1);
-                return pageName;
+                return pathString.Substring(pathString.LastIndexOf("/") + 1);
             }
 
             set
@@ -165,7 +164,6 @@ namespace metalib
             string[] paramNames = new string[count];	//holds all the keys
             string[] paramValues = new string[count];	//holds all the values
             string[] queryString = new string[count];	//holds the key1=value1 strings
-            string qString;								//final query string
 
             // Keys and Values enumerate in the same order, so index i pairs each name with its own
             // value.
@@ -179,10 +177,8 @@ namespace metalib
             }
 
             //join the string array by putting & between key/value strings
-            qString = String.Join("&", queryString);
-
             // UriBuilder adds the leading "?" when Query is set.
-            this.Query = qString;	//set the property
+            this.Query = String.Join("&", queryString);	//set the property
             return;
         }
     }

@@ -16,8 +16,7 @@ namespace metalib.Configuration
         protected override ConfigurationElement CreateNewElement()
         {
             // The configuration system calls this for each entry it reads into the collection.
-            ConfigurationElement el = new DocumentTypePluginElement();
-            return el;
+            return new DocumentTypePluginElement();
         }
 
         /// <summary>

@@ -30,9 +30,7 @@ namespace metalib.DocumentStorages
 				ushort codePoint = ushort.Parse(code, System.Globalization.NumberStyles.HexNumber);
 
 				byte[] bytes = BitConverter.GetBytes(codePoint);
-				string letter = Encoding.Unicode.GetString(bytes);
-
-				return letter;
+				return Encoding.Unicode.GetString(bytes);
 			});
 		}
 
@@ -183,8 +181,6 @@ namespace metalib.DocumentStorages
 				return;
 			}
 
-			Uri fu = new Uri(ListItem.List.Web.Browser.ServerUrl, FileRef);
-
 			XmlNamespaceManager nsm = new XmlNamespaceManager(ItemXml.OwnerDocument.NameTable);
 			string rowsetPrefix = ItemXml.GetPrefixOfNamespace("#RowsetSchema");
 			nsm.AddNamespace(rowsetPrefix, "#RowsetSchema");
@@ -199,7 +195,7 @@ namespace metalib.DocumentStorages
 				lists.PreAuthenticate = true;
 				lists.CookieContainer = new CookieContainer();
 
-				bool isCheckedIn = lists.UndoCheckOut(FileUri.AbsoluteUri);
+				lists.UndoCheckOut(FileUri.AbsoluteUri);
 			}
 
 		}
@@ -214,8 +210,6 @@ namespace metalib.DocumentStorages
 			{
 				return;
 			}
-
-			Uri fu = new Uri(ListItem.List.Web.Browser.ServerUrl, FileRef);
 
 			XmlNamespaceManager nsm = new XmlNamespaceManager(ItemXml.OwnerDocument.NameTable);
 			string rowsetPrefix = ItemXml.GetPrefixOfNamespace("#RowsetSchema");
@@ -233,7 +227,7 @@ namespace metalib.DocumentStorages
 
 				try
 				{
-					bool isCheckedIn = lists.CheckOutFile(FileUri.AbsoluteUri, toLocal ? "true" : "false", lastModifiedNode.Value);
+					lists.CheckOutFile(FileUri.AbsoluteUri, toLocal ? "true" : "false", lastModifiedNode.Value);
 				}
 				catch (Exception ex)
 				{
@@ -270,7 +264,7 @@ namespace metalib.DocumentStorages
 
 				try
 				{
-					bool isCheckedIn = lists.CheckInFile(FileUri.AbsoluteUri, "Saved from EldaRen", "1");
+					lists.CheckInFile(FileUri.AbsoluteUri, "Saved from EldaRen", "1");
 				}
 				catch (Exception ex)
 				{
@@ -297,17 +291,12 @@ namespace metalib.DocumentStorages
 		{
 			get
 			{
-				Uri ret;
-
 				if (FileRef == null)
 				{
-					ret = null;
-					return ret;
+					return null;
 				}
 
-				ret = new Uri(ListItem.List.Web.Browser.ServerUrl, FileRef);
-
-				return ret;
+				return new Uri(ListItem.List.Web.Browser.ServerUrl, FileRef);
 			}
 		}
 
@@ -396,7 +385,7 @@ namespace metalib.DocumentStorages
 
 				try
 				{
-					XmlNode result = lists.UpdateListItems(ListItem.List.Name, elBatch);
+					lists.UpdateListItems(ListItem.List.Name, elBatch);
 
 					if (RequireOnlineCheckout)
 					{
@@ -507,9 +496,7 @@ namespace metalib.DocumentStorages
 				elementList = ExtractMetaTagsFromItem();
 			}
 
-			MetadataTagsContainer ret = new MetadataTagsContainer(elementList, MetadataTagsContainer.MetaElementsType.Sharepoint);
-
-			return ret;
+			return new MetadataTagsContainer(elementList, MetadataTagsContainer.MetaElementsType.Sharepoint);
 		}
 
 		/// <summary>
@@ -610,7 +597,6 @@ namespace metalib.DocumentStorages
 			foreach (XmlAttribute attr in rowNode.Attributes)
 			{
 				string name = attr.Name;
-				string orig = name;
 
 				if (name.StartsWith("ows_"))
 				{
@@ -684,7 +670,7 @@ namespace metalib.DocumentStorages
 				XmlNode listInfo = LoadList();
 
 				XmlNamespaceManager nsm = new XmlNamespaceManager(listInfo.OwnerDocument.NameTable);
-				nsm.AddNamespace("sp", "http://schemas.microsoft.com/sharepoint/soap/");
+				nsm.AddNamespace("sp", SharePointLists.Lists.ServiceNamespace);
 
 				// Hidden, read-only and attachment fields cannot be edited here. FileLeafRef is
 				// also left out below.

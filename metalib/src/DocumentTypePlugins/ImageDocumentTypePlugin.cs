@@ -59,8 +59,7 @@ namespace metalib.DocumentTypePlugins
         /// </summary>
         public override BaseDocument OpenDocument(BaseDocumentStorage storage)
         {
-            BaseDocument document = new ImageDocument(storage);
-            return document;
+            return new ImageDocument(storage);
         }
 
         #endregion Public methods

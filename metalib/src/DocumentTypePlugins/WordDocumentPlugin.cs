@@ -115,8 +115,7 @@ namespace metalib.DocumentTypePlugins
         public override BaseDocument OpenDocument(BaseDocumentStorage storage)
         {
             // Both "doc" and "docx" are opened as OfficeDocument over the given storage.
-            var document = new OfficeDocument(storage);
-            return document;
+            return new OfficeDocument(storage);
         }
 
         protected override void RebuildSupportedDocumentTypes()

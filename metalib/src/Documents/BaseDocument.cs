@@ -107,7 +107,7 @@ namespace metalib.Documents
         {
             // ".DOCX." becomes "docx". The match below is exact, so plugin extensions must be
             // lower-case with no dot. A null extension throws.
-            string normalizedExtension = (extension as string).ToLower().TrimStart('.').TrimEnd('.');
+            string normalizedExtension = extension.ToLower().TrimStart('.').TrimEnd('.');
             DocumentType result = GetDocumentType(normalizedExtension);
             if (null == result)
             {
@@ -203,17 +203,15 @@ namespace metalib.Documents
 
         private static string GetDefaultFileName(DocumentType docType)
         {
-            string format = "{0}{1}.{2}";
             // Description "Document", third call, extensions {"docx"} gives "Document3.docx";
             // FileExtensions must not be empty.
-            return string.Format(format, docType.DocumentTypeDescription, GetNextUntitledDocumentNumber().ToString(), docType.FileExtensions[0]);
+            return string.Format("{0}{1}.{2}", docType.DocumentTypeDescription, GetNextUntitledDocumentNumber().ToString(), docType.FileExtensions[0]);
         }
 
         public static BaseDocument CreateEmptyDocument(DocumentType docType)
         {
             string fileName = GetDefaultFileName(docType);
-            BaseDocument result = docType.Plugin.OpenDocument(BaseDocumentStorage.CreateNewDocumentStorage(fileName));
-            return result;
+            return docType.Plugin.OpenDocument(BaseDocumentStorage.CreateNewDocumentStorage(fileName));
         }
 
         public abstract BaseDocumentParser Parser

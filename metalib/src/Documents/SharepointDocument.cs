@@ -54,7 +54,7 @@ namespace metalib.Documents
         {
             // Each visible field name goes through DecodeSharepointFieldName before being
             // returned.
-            get { return Storage.VisibleFields.ConvertAll<string>(new Converter<string, string>(SharepointDocumentStorage.DecodeSharepointFieldName)); }
+            get { return Storage.VisibleFields.ConvertAll(SharepointDocumentStorage.DecodeSharepointFieldName); }
         }
     }
 }

@@ -8,7 +8,7 @@ namespace metalib.MetadataServer
     /// XmlSerializer writes these by name, so renaming a member breaks the server contract. None is
     /// 0.
     /// </summary>
-    [Serializable, GeneratedCode("System.Xml", "4.0.30319.233"), XmlType(Namespace="http://eldaren.net/")]
+    [Serializable, GeneratedCode("System.Xml", "4.0.30319.233"), XmlType(Namespace = MetadataService.ServiceNamespace)]
     public enum EditorType
     {
         CheckEdit = 7,

@@ -8,7 +8,7 @@ namespace metalib.MetadataServer
     /// <summary>
     /// Serialized by name. Optional is 0, so an unset level reads as optional.
     /// </summary>
-    [Serializable, GeneratedCode("System.Xml", "4.0.30319.233"), XmlType(Namespace="http://eldaren.net/")]
+    [Serializable, GeneratedCode("System.Xml", "4.0.30319.233"), XmlType(Namespace = MetadataService.ServiceNamespace)]
     public enum MetadataElementRecommendationLevel
     {
         Mandatory = 2,

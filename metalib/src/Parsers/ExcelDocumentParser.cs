@@ -62,8 +62,7 @@ namespace metalib.Parsers
             // open password.
             object writePassword = OfficeDocPwdManager.GetDocumentPassword(Document.Storage.LocalCopyPath + ":w");
 
-            bool isSucceed = InnerOpen(Document.Storage.LocalCopyPath, openPassword, writePassword, false);
-            if (!isSucceed)
+            if (!InnerOpen(Document.Storage.LocalCopyPath, openPassword, writePassword, false))
             {
                 // Opening read-only with no write password tests only the open password, so this
                 // loop ends once that password is right.
@@ -109,20 +108,17 @@ namespace metalib.Parsers
         {
             // Unsaved changes are discarded, so SaveDocument must run first if edits are to be
             // kept.
-            object saveChanges = false;
             object missing = Missing.Value;
             CultureInfo enUsCulture = new CultureInfo("en-US");
             ExcelDocument.GetType().InvokeMember(
                 "Close", BindingFlags.InvokeMethod, null, ExcelDocument,
-                new object[] { saveChanges, missing, missing }, enUsCulture);
+                new object[] { false, missing, missing }, enUsCulture);
             ExcelDocument = null;
         }
 
         private bool InnerOpen(string localCopyPath, object passwordOpen, object passwordEdit, bool asReadOnly)
         {
             object missing = Missing.Value;
-            object optionalTrue = true;
-            object optionalFalse = false;
             // Positional arguments to Workbooks.Open, so their order matters. Missing.Value leaves
             // that slot at Excel's default.
             object[] args = new object[] {
@@ -132,14 +128,14 @@ namespace metalib.Parsers
                 missing, // format
                 passwordOpen, // password
                 passwordEdit, // writePassword
-                optionalFalse, // IgnoreReadOnlyRecommended
+                false, // IgnoreReadOnlyRecommended
                 missing, // Origin
                 missing, // Delimiter
                 missing, // Editable
                 missing, // Notify
                 missing, // Converter
                 false, // AddToMru
-                optionalTrue, // Local
+                true, // Local
                 missing // CorruptLoad
                 };
             try

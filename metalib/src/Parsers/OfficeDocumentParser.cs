@@ -32,8 +32,7 @@ namespace metalib.Parsers
                 CloseDocument();
             }
 
-            MetadataTagsContainer result = ExtractMetaTags(listMetadataElement, MetadataTagsContainer.MetaElementsType.Office);
-            return result;
+            return ExtractMetaTags(listMetadataElement, MetadataTagsContainer.MetaElementsType.Office);
         }
 
         private void ExtractMetaTagsFromProperties(List<IMetadataElement> elements, object documentProperties, bool isCustomProperties)

@@ -114,8 +114,7 @@ namespace metalib.Parsers.ImageParser
                         imgElements.Add(new ImageElementItem(propertyName, strValue, i));
                 }
             }
-            IEnumerable<ImageElementItem> res = imgElements;
-            return res;
+            return imgElements;
         }
 
         public static Image LoadImage(string imgPath)
@@ -188,8 +187,7 @@ namespace metalib.Parsers.ImageParser
 
         private string GetPropertyName(int propertyID)
         {
-            string propertyName = (string)_translation[propertyID];
-            return propertyName;
+            return (string)_translation[propertyID];
         }
 
         /// <summary>

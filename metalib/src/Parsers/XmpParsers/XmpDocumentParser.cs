@@ -40,8 +40,7 @@ namespace metalib.Parsers.XmpParsers
 		{
 			get
 			{
-				XmpDocument xmpDocument = (XmpDocument)base.Document;
-				return xmpDocument;
+				return (XmpDocument)base.Document;
 			}
 			private set
 			{
@@ -219,8 +218,7 @@ namespace metalib.Parsers.XmpParsers
 			}
 
 			this._xmp.Dispose();
-			MetadataTagsContainer result = base.ExtractMetaTags(foundMetadataElements, MetadataTagsContainer.MetaElementsType.Office);
-			return result;
+			return base.ExtractMetaTags(foundMetadataElements, MetadataTagsContainer.MetaElementsType.Office);
 		}
 
 		/// <summary>
@@ -278,7 +276,7 @@ namespace metalib.Parsers.XmpParsers
 					(
 						0,
 						el.Value,
-						"http://purl.org/dc/elements/1.1/",
+						RdfMetadataTagsContainer.DublinCoreNamespaceUri,
 						el.Name,
 						PropertyFlags.IsArrayAlternate | PropertyFlags.IsQualifier,
 						el.DocumentUrl,
