@@ -209,8 +209,7 @@ namespace metalib
         }
 
         /// <summary>
-        /// FileMode.Create truncates an existing file before writing. The XML is written as UTF-16.
-        /// Failures are only printed to the console.
+        /// The XML is written as UTF-16. Failures are only printed to the console.
         /// </summary>
         public static void SaveMES(MetadataElementSet mes)
         {
@@ -222,8 +221,6 @@ namespace metalib
                 {
                     XmlWriter writer = new XmlTextWriter(stream, Encoding.Unicode);
                     serializer.Serialize(writer, mes);
-                    // Closing the writer flushes its buffer into the stream. Without this the file
-                    // may be left incomplete.
                     writer.Close();
                 }
             }

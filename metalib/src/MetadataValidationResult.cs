@@ -30,8 +30,7 @@ namespace metalib
 
         /// <summary>
         /// Counts validated URLs that have no error (a Success result is none), using Uri
-        /// equality. Example: A, B and C validated, with errors on A twice and on B once, gives 1.
-        /// A URL listed twice counts twice.
+        /// equality. A URL listed twice counts twice.
         /// </summary>
         public int CompliantDocumentsCount
         {

@@ -181,8 +181,7 @@ namespace metalib
                     {
                         foreach (IMetadataElement element in elementsGroup.Value)
                         {
-                            // Lengths are counted in characters. For example, with MaxLength 10, a
-                            // 12-character value gives ContentTooLarge carrying 10.
+                            // Lengths are counted in characters.
                             if (editor.MaxLength.HasValue && element.Value.Length > editor.MaxLength.Value)
                             {
                                 result.ValidationErrors.Add(new MetadataElementValidationResult(element, ValidationErrorSeverity.Error, ValidationErrorClass.ContentTooLarge, editor.MaxLength.Value));

@@ -15,7 +15,6 @@ namespace metalib.Configuration
         /// <returns>New instance of System.Configuration.ConfigurationElement class.</returns>
         protected override ConfigurationElement CreateNewElement()
         {
-            // The configuration system calls this for each entry it reads into the collection.
             return new DocumentTypePluginElement();
         }
 

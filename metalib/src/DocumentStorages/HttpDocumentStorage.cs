@@ -36,8 +36,6 @@ namespace metalib.DocumentStorages
                 const int BUFFER_SIZE = 1024 * 64;
                 byte[] buffer = new byte[BUFFER_SIZE];
                 int bytesRead;
-                // Read returns 0 only at end of stream. Shorter reads are written with their
-                // actual count.
                 while ((bytesRead = source.Read(buffer, 0, buffer.Length)) > 0)
                 {
                     destination.Write(buffer, 0, bytesRead);

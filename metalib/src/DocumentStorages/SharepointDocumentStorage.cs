@@ -103,7 +103,7 @@ namespace metalib.DocumentStorages
                 catch (Exception ex)
                 {
                     // Whatever XML was built or fetched is attached to the exception so the
-                    // failing call can be diagnosed; the bare throw keeps the stack trace.
+                    // failing call can be diagnosed.
                     if (ListXml != null)
                     {
                         ex.Data.Add("ListXml", ListXml.OuterXml);

@@ -60,8 +60,7 @@ namespace metalib.Documents
                     List<IDocumentTypePlugin> result = new List<IDocumentTypePlugin>();
                     foreach (DocumentTypePluginElement element in section.DocumentTypePlugins)
                     {
-                        // Each configured type needs a public parameterless constructor. A type
-                        // that is not an IDocumentTypePlugin yields null from "as".
+                        // Each configured type needs a public parameterless constructor.
                         IDocumentTypePlugin plugin = Activator.CreateInstance(element.Type) as IDocumentTypePlugin;
                         if (null == plugin)
                         {

@@ -60,8 +60,7 @@ namespace metalib.Documents
         {
             get 
             {
-                // Cached in a static field and shared by all instances. The names are sorted with
-                // the default culture-aware string comparer.
+                // The names are sorted with the default culture-aware string comparer.
                 if (builtInElementNames == null)
                 {
                     Translation translation = new Translation();

@@ -36,7 +36,7 @@ namespace metalib.Documents
                     string path = Storage.Url.LocalPath;
 
                     // Matching ignores case, so "Scan.PDF" yields ".pdf" and gets the PDF parser.
-                    switch (System.IO.Path.GetExtension(path).ToLower()) // this way is to get object of specific class type
+                    switch (System.IO.Path.GetExtension(path).ToLower())
                     {
                         case ".pdf":
                             _parser = new Parsers.XmpParsers.PdfXmpDocumentParser(this);

@@ -290,8 +290,7 @@ namespace metalib.Parsers
             {
                 string replacement = newContent.Substring( item.StartB, item.insertedB );
                 // Earlier replacements shift later positions: StartA is an index in the original
-                // text, so the running offset is added. Example: after deleting 3 and inserting 5
-                // characters, a later change at original index 40 lands at 42.
+                // text, so the running offset is added.
                 contentHolder.ReplaceText( item.StartA + offsetDiff, item.deletedA, replacement );
 
                 offsetDiff -= item.deletedA;

@@ -275,7 +275,6 @@ namespace metalib.Settings
             //end file
             
             textWriter.WriteEndDocument();
-            // Close flushes the writer; without it the file may be left truncated.
             textWriter.Close();
         }
 

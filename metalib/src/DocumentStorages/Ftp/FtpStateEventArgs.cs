@@ -14,7 +14,6 @@ namespace metalib.DocumentStorages.Ftp
 		public string StateMessage
 		{
 			get { return _message; }
-			// Any holder of the args can replace the message after construction.
 			set 
 			{ 
 				_message = value; 

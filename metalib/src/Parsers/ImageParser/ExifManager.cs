@@ -103,7 +103,6 @@ namespace metalib.Parsers.ImageParser
             {                
                 if (i.Value != null && (jpegTagIds == null || jpegTagIds.Contains(i.Id)))
                 {
-                    //get converter from ConverterFactory
                     var converter = GetConverter(i);
 
                     // create meta data object
@@ -207,7 +206,6 @@ namespace metalib.Parsers.ImageParser
         /// </summary>
         public void SetExifMetaTag(int prId, short type, string newValue)
         {
-            // get converter from ConversionFactory            
             try
             {
 
@@ -300,8 +298,7 @@ namespace metalib.Parsers.ImageParser
             public abstract byte[] GetBytesValue(string strValue);
 
             /// <summary>
-            /// Little-endian. For example, {0x34, 0x12} gives 0x1234, which is 4660. Only an array
-            /// of exactly 2 bytes decodes; any other length gives 0.
+            /// Little-endian. Only an array of exactly 2 bytes decodes; any other length gives 0.
             /// </summary>
             public static uint convertToInt16U(byte[] arr)
             {
@@ -327,8 +324,7 @@ namespace metalib.Parsers.ImageParser
             }
 
             /// <summary>
-            /// Signed little-endian, so {0xFF, 0xFF, 0xFF, 0xFF} gives -1. Any length other than 4
-            /// gives 0.
+            /// Signed little-endian. Any length other than 4 gives 0.
             /// </summary>
             public static int convertToInt32(byte[] arr)
             {
@@ -337,7 +333,7 @@ namespace metalib.Parsers.ImageParser
             }
 
             /// <summary>
-            /// Writes the low byte first. For example, 4660 gives {0x34, 0x12, 0x00, 0x00}.
+            /// Writes the low byte first.
             /// </summary>
             public static byte[] convertInt32ToBytesArray(uint integer)
             {
@@ -350,8 +346,7 @@ namespace metalib.Parsers.ImageParser
             }
 
             /// <summary>
-            /// Holds a numerator and denominator reduced by their greatest common divisor. For
-            /// example, 28/10 is stored as 14/5.
+            /// Holds a numerator and denominator reduced by their greatest common divisor.
             /// </summary>
             internal class Rational
             {
@@ -616,11 +611,10 @@ namespace metalib.Parsers.ImageParser
                     case 33434: //PropertyTagExifExposureTime:
                         return rational.ToDouble().ToString();
                     case 33437: //PropertyTagExifFNumber:
-                        // For example, 28/10 gives 2.8, shown as "F/2.8".
                         return "F/" + rational.ToDouble().ToString();
                     case 37378: //PropertyTagApertureValue:
                         // The stored value is in APEX units, and the f-number is sqrt(2) raised to
-                        // it. For example, 3 gives "F/2.83".
+                        // it.
                         return "F/" + Math.Round(Math.Pow(Math.Sqrt(2), rational.ToDouble()),2).ToString();
                     case 37386: //PropertyTagExifFocalLength:
                         return rational.ToDouble().ToString();
@@ -721,8 +715,7 @@ namespace metalib.Parsers.ImageParser
                 switch (PropertyId)
                 {
                     case 37377: //PropertyTagShutterSpeed:
-                        // The stored value is in APEX units, and the exposure is 1/2^value. For
-                        // example, 8 gives "1/256".
+                        // The stored value is in APEX units, and the exposure is 1/2^value.
                         return "1/" + Math.Round(Math.Pow(2, rational.ToDouble()),2);
                     case 37379: //PropertyTagBrightness:
                         return Math.Round(rational.ToDouble(), 4).ToString();

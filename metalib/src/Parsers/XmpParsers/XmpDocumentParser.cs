@@ -345,8 +345,7 @@ namespace metalib.Parsers.XmpParsers
 				else
 				{
 					_xmp.XmpCore.AppendArrayItem(arrEl.XmpSchemaNS, arrEl.Name, PropertyFlags.IsArrayAlternate, arrEl.Value, PropertyFlags.None);
-					// The appended item is last, so its index equals the count. With two items the
-					// new one is 3, and its qualifier goes to "Name[3]".
+					// The appended item is last, so its index equals the count.
 					arrEl.ItemIndex = this.GetArrayItemsCount(arrEl.XmpSchemaNS, arrEl.Name);
 
 					_xmp.XmpCore.SetQualifier
@@ -365,7 +364,7 @@ namespace metalib.Parsers.XmpParsers
 				new Dictionary<string, List<XmpArrayItemMetaDataElement>>();
 			List<IMetadataElement> updatedMetaTags = new List<IMetadataElement>(metaTags);
 		   
-			// Every deleted element must be an XMP element; the foreach cast throws otherwise.
+			// Every deleted element must be an XMP element.
 			foreach (XmpMetaDataElement el in deletedMetaTags)
 			{
 				if (el is XmpSimpleValueMetaDataElement)
