@@ -78,6 +78,7 @@ namespace EldaRen
 			get { return _currentProject; }
 			set 
 			{
+				// Assigning the same instance again returns early and raises no events.
 				if (_currentProject == value) return;
 				_currentProject = value;
 				// The project notice is raised before the element-set notice, so element-set

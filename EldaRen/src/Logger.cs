@@ -16,6 +16,7 @@ namespace EldaRen
 
         void OnLogRecordAdded()
         {
+            // The sender is null here, while LogCleared passes this.
             if (LogRecordAdded != null) LogRecordAdded(null, new EventArgs());
         }
 

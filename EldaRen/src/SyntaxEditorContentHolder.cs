@@ -57,6 +57,8 @@ namespace EldaRen
             // Files are always written with CRLF line endings, whatever terminators the text held
             // in memory.
             Document.SaveFile(path, LineTerminator.CrLf);
+            // Clears the dirty flag only after SaveFile returns, so a save that throws leaves the
+            // document marked modified.
             Document.Modified = false;
         }
 

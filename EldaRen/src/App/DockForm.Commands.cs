@@ -155,8 +155,10 @@ namespace EldaRen.App
 
             // Disable commands bases on selected document type.
             BarButtonCommand markLineModificationsCommand = this.barManager.Commands["Edit.MarkLineModifications"] as BarButtonCommand;
-            // When disabled, Checked is also cleared so the button never shows a stale state for a
-            // window that cannot mark lines.
+            // canChangeLineMarkingMode can only be true when documentWindow is non-null, so the
+            // dereference below is reached only with a selected window. When disabled, Checked is
+            // also cleared so the button never shows a stale state for a window that cannot mark
+            // lines.
             if (canChangeLineMarkingMode)
             {
                 markLineModificationsCommand.Enabled = true;
@@ -765,7 +767,9 @@ namespace EldaRen.App
         {
             Project currentProject = ApplicationContext.CurrentProject;
 
-            // A project with no file path yet is routed to Save As.
+            // A project with no file path yet is routed to Save As. The modified flag and the
+            // recent projects list are updated only after Save returns. If Save throws, the flag
+            // stays set and the exception propagates after the cursor is restored.
             if (!string.IsNullOrEmpty(currentProject.ProjectFilePath))
             {
                 Cursor previousCursor = this.Cursor;
@@ -936,6 +940,8 @@ namespace EldaRen.App
             this.Cursor = Cursors.WaitCursor;
             try
             {
+                // CurrentProject changes only if Load returns. A load exception propagates with
+                // the previous value left in place and the cursor restored.
                 ApplicationContext.CurrentProject = Data.Project.Load(projectFileName);
                 // A freshly loaded project starts unmodified. The element set commands are
                 // refreshed after the project is set so they see the new project.

@@ -834,6 +834,8 @@ namespace EldaRen.App
             }
             else if (validateOnOpen)
             {
+                // This else belongs to the batch test, so the summary is printed here when zero or
+                // one document was opened.
                 PrintValidationSummary(validationResultsList.ValidationResults);
             }
             Cursor = previousCursor;

@@ -680,6 +680,9 @@ namespace EldaRen.App
                     }
                 }
 
+                // This conversion replaces any value assigned in the stored-selection branch; it is
+                // null while no set is selected (a server that lists none). The project is updated
+                // only when the result is not null.
                 ApplicationContext.MetadataElementSet = ApplicationContext.ElementSetSelection == null ? null :
                 MetadataElementSet.FromServerElementSet(ApplicationContext.ElementSetSelection, ApplicationContext.CollabServerSelection.ServerID);
                 if (ApplicationContext.MetadataElementSet != null )
